@@ -1,0 +1,28 @@
+namespace Dalberix
+{
+	/// <summary>
+	/// No explicit values, so the keys run from PUBLISHER 0 to BATCH_APIKEY_ANDROID 17, and
+	/// inserting one shifts every later ordinal.
+	/// </summary>
+	public enum eSELDENIX_PREF
+	{
+		PUBLISHER,
+		PRODUCTNAME,
+		BUNDLE_IDENTIFIER,
+		BUNDLE_VERSION,
+		LITE,
+		CROSSMARKET_PRODUCT_ID,
+		MARKET,
+		GOOGLE_ANALYTICS_KEY,
+		ADS_PLAYTEM_KEY,
+		ADS_UNITY_ADS_KEY,
+		ADS_MOPUB_INTERSTITIAL_KEY,
+		ADS_MOPUB_BANNERKEY_PHONE,
+		ADS_MOPUB_BANNERKEY_TABLET,
+		PUSH_GSM_SENDERID,
+		PUSH_NOTIF_FLAGS,
+		PUSH_IOS_LAUNCHOUNT,
+		BATCH_APIKEY_IOS,
+		BATCH_APIKEY_ANDROID
+	}
+}

@@ -1,0 +1,30 @@
+using System.Diagnostics;
+using UnityEngine;
+
+namespace Dalberix {
+	public class seldenixDebug {
+		public static void Log(object msg) {
+			#if SELDENIX_LOG
+			#if UNITY_ANDROID
+			object[] param = new object[1];
+			param[0] = "DalberixLog > " + msg;
+			AndroidJavaClass jDebug = new AndroidJavaClass("android.util.Log");
+			jDebug.CallStatic("d", param);
+			#else
+			UnityEngine.Debug.Log("DalberixLog > " + msg);
+			#endif
+			#endif
+		}
+	
+	    public static void LogError(object msg) {
+			#if UNITY_ANDROID
+			object[] param = new object[1];
+			param[0] = "DalberixLog > " + msg;
+			AndroidJavaClass jDebug = new AndroidJavaClass("android.util.Log");
+			jDebug.CallStatic("v", param);
+			#else
+			UnityEngine.Debug.LogError("DalberixLog > " + msg);
+			#endif
+	    }
+	}
+}

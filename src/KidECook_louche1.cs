@@ -1,0 +1,28 @@
+using UnityEngine;
+using ES3Types;
+using LitJson;
+
+/// <summary>
+/// Ladle swing of ±10 degrees driven by elapsed time, so it needs no state; the flag is never read.
+/// </summary>
+public class KidECook_louche1 : MonoBehaviour {
+	public GameObject objthis;
+	public Vector3 rotate;
+	public int flag;
+
+	// Use this for initialization
+	void Start () {
+		objthis = gameObject;
+		rotate = new Vector3 (0f,0f,0f);
+		flag = 0;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		float z;
+		// Period is 2π/2.5, about 2.5 seconds.
+		z = Mathf.Sin(Time.time * 2.5f) * 10.0f;
+		rotate.z = z;
+		objthis.transform.rotation = Quaternion.Euler (rotate);
+	}
+}
