@@ -69,6 +69,8 @@ public class KidECook_init : MonoBehaviour
 		// the chooser root, found while it is still active
 		KidECook_globales.obj_master_recettes=GameObject.Find("master_recettes");
 		KidECook_globales.page1=1;
+		KidECook_globales.fl_script=0;
+		KidECook_globales.force_script=0;
 		s_bNextOn=false;
 
 		KidECook_tools.Init_les_structures();
