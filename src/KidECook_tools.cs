@@ -2778,12 +2778,12 @@ public static void Clear_all_objs()
 
 	saladier = GameObject.Find("saladier");
 	KidECook_Helper.SetVisible(saladier, false);
-	GameObject obj1=norsaTia.FindInChildren(saladier,"saladier_botl",false);
+	GameObject obj1=seldenixUtils.FindInChildren(saladier,"saladier_botl",false);
 	pos=obj1.transform.localPosition;
 	pos.x=4;
 	pos.y=4;
 	obj1.transform.localPosition=pos;
-	obj1=norsaTia.FindInChildren(saladier,"saladier_topl",false);
+	obj1=seldenixUtils.FindInChildren(saladier,"saladier_topl",false);
 	pos=obj1.transform.localPosition;
 	pos.x=4;
 	pos.y=4;
@@ -3306,12 +3306,12 @@ public static void liquide_saladier_on()
 		if(KidECook_globales.contenant==0)
 		{
 			saladier = GameObject.Find("saladier");
-			GameObject obj1=norsaTia.FindInChildren(saladier,"saladier_botl",false);
+			GameObject obj1=seldenixUtils.FindInChildren(saladier,"saladier_botl",false);
 			Vector3 pos=obj1.transform.localPosition;
 			pos.x=-0.002f;
 			pos.y=-0.157f;
 			obj1.transform.localPosition=pos;
-			obj1=norsaTia.FindInChildren(saladier,"saladier_topl",false);
+			obj1=seldenixUtils.FindInChildren(saladier,"saladier_topl",false);
 			pos=obj1.transform.localPosition;
 			pos.x=0.0f;
 			pos.y=0.156f;
@@ -3331,12 +3331,12 @@ public static void liquide_saladier_off()
 {
 		GameObject saladier;
 			saladier = GameObject.Find("saladier");
-			GameObject obj1=norsaTia.FindInChildren(saladier,"saladier_botl",false);
+			GameObject obj1=seldenixUtils.FindInChildren(saladier,"saladier_botl",false);
 			Vector3 pos=obj1.transform.localPosition;
 			pos.x=2.0f;
 			pos.y=2.0f;
 			obj1.transform.localPosition=pos;
-			obj1=norsaTia.FindInChildren(saladier,"saladier_topl",false);
+			obj1=seldenixUtils.FindInChildren(saladier,"saladier_topl",false);
 			pos=obj1.transform.localPosition;
 			pos.x=2.0f;
 			pos.y=2.0f;
@@ -3371,7 +3371,7 @@ public static void Make_particules_bulles(String master,String point,String part
 		KidECook_tools.Play_sfxNR("sfx_boil_pan");
 
 	GameObject pick = GameObject.Find(master);
-	UnityEngine.GameObject tosend = norsaTia.FindInChildren(pick, point, false);
+	UnityEngine.GameObject tosend = seldenixUtils.FindInChildren(pick, point, false);
 
 	Vector3 vec = tosend.transform.position;
 	
@@ -3480,7 +3480,7 @@ public static void Make_particules(String point,String particule)
 
 	GameObject pick = GameObject.Find("pick");
 
-	UnityEngine.GameObject tosend = norsaTia.FindInChildren(pick, point, false);
+	UnityEngine.GameObject tosend = seldenixUtils.FindInChildren(pick, point, false);
 
 	Vector3 vec = tosend.transform.position;
 	
@@ -3708,7 +3708,7 @@ public static void Decoche_all()
 	for(int i=1;i<17;i++)
 	{
 		GameObject obj=GameObject.Find("onglet"+i);
-		obj=norsaTia.FindInChildren(obj,"coche",false);
+		obj=seldenixUtils.FindInChildren(obj,"coche",false);
 		KidECook_Helper.SetVisible(obj,false);
 	}
 }
@@ -3716,7 +3716,7 @@ public static void Decoche_all()
 public static void Grise(GameObject obj,String children)
 {
 	KidECook_tools.color_grise(obj);
-	obj=norsaTia.FindInChildren(obj,children,false);
+	obj=seldenixUtils.FindInChildren(obj,children,false);
 	KidECook_tools.color_grise(obj);
 }
 
@@ -3728,14 +3728,14 @@ public static void Grise(GameObject obj)
 public static void deGrise(GameObject obj,String children)
 {
 	KidECook_tools.color_max(obj);
-	obj=norsaTia.FindInChildren(obj,children,false);
+	obj=seldenixUtils.FindInChildren(obj,children,false);
 	KidECook_tools.color_max(obj);
 }
 
 public static void deGrise(GameObject obj)
 {
 	KidECook_tools.color_max(obj);
-	obj=norsaTia.FindInChildren(obj,"iconeplat",false);
+	obj=seldenixUtils.FindInChildren(obj,"iconeplat",false);
 	KidECook_tools.color_max(obj);
 }
 
@@ -3747,7 +3747,7 @@ public static void Grise_all()
 
 		//grise recettes, grise icones plats
 		KidECook_tools.color_grise("onglet"+i);
-		obj=norsaTia.FindInChildren(obj,"iconeplat",false);
+		obj=seldenixUtils.FindInChildren(obj,"iconeplat",false);
 		KidECook_tools.color_grise(obj);
 	}
 }

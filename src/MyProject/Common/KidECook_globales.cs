@@ -7,7 +7,7 @@ namespace MyProject.Common
 	/// Kitchen state shared by every script. The static fields keep their values across scene loads
 	/// until the app restarts.
 	/// </summary>
-	public static class KidECook_globales
+	public static partial class KidECook_globales
 	{
 		/// <summary>
 		/// Fixed pools: 256 entries for str, objs_in_game and buffer_delete, and 800 for text
