@@ -191,8 +191,17 @@ namespace UnityEngine
 	/// <summary>A real HTTP GET, through the machine's proxy setting (http_proxy) where there is one.</summary>
 	public sealed class WWW : IDisposable
 	{
-		static readonly HttpClient client = new HttpClient();
 		readonly System.Threading.Tasks.Task task;
+
+		/// <summary>The proxy named by http_proxy (or HTTP_PROXY) at the time of the request, if any.</summary>
+		static HttpClient Client()
+		{
+			string proxy = Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY");
+			HttpClientHandler handler = new HttpClientHandler();
+			if (!string.IsNullOrEmpty(proxy)) handler.Proxy = new System.Net.WebProxy(proxy);
+			else handler.UseProxy = false;
+			return new HttpClient(handler);
+		}
 
 		public WWW(string url)
 		{
@@ -200,7 +209,7 @@ namespace UnityEngine
 			{
 				try
 				{
-					HttpResponseMessage r = await client.GetAsync(url);
+					HttpResponseMessage r = await Client().GetAsync(url);
 					text = await r.Content.ReadAsStringAsync();
 					if (!r.IsSuccessStatusCode) error = (int)r.StatusCode + " " + r.ReasonPhrase;
 				}
