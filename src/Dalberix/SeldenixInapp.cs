@@ -34,7 +34,11 @@ namespace Dalberix
 		/// </summary>
 		SUCCESS,
 		SUCCESS_WITH_ERRORS,
-		CRITICAL_ERROR
+		CRITICAL_ERROR,
+		/// <summary>
+		/// The store has started and takes purchases: the same value as SUCCESS.
+		/// </summary>
+		READY = SUCCESS
 	}
 	public enum eSeldenixInapp_Type
 	{
