@@ -89,7 +89,7 @@ public class KidECook_BGM : MonoBehaviour {
 		while (time < duration) {
 			time += Time.deltaTime;
 			if (time > duration) time = duration;
-			GetComponent<AudioSource>().volume = KidECook_Tween.SineEaseOut(time, init, delta, duration);
+			GetComponent<AudioSource>().volume = Dalberix.seldenixTween.SineEaseOut(time, init, delta, duration);
 			yield return null;
 		}
 	}

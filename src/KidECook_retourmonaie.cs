@@ -214,8 +214,8 @@ public class KidECook_retourmonaie : MonoBehaviour {
 		time=starttime;
 		while ( time-starttime<0.5f) {
 			
-			tempvector.x=KidECook_Tween.SineEaseOut(time-starttime,0,targetx,0.5f);
-			tempvector.y=KidECook_Tween.SineEaseOut(time-starttime,0,targety,0.5f);
+			tempvector.x=Dalberix.seldenixTween.SineEaseOut(time-starttime,0,targetx,0.5f);
+			tempvector.y=Dalberix.seldenixTween.SineEaseOut(time-starttime,0,targety,0.5f);
 			tempvector.z=-0.5f;
 			KidECook_globales2.items[index].transform.localPosition=tempvector;
 			// Records which panel belongs to this list position; it is written again each frame
@@ -264,8 +264,8 @@ public class KidECook_retourmonaie : MonoBehaviour {
 		time=starttime;
 		while ( time-starttime<0.5f) {
 			
-			tempvector.x=KidECook_Tween.SineEaseOut(time-starttime,0,targetx,0.5f);
-			tempvector.y=KidECook_Tween.SineEaseOut(time-starttime,0,targety,0.5f);
+			tempvector.x=Dalberix.seldenixTween.SineEaseOut(time-starttime,0,targetx,0.5f);
+			tempvector.y=Dalberix.seldenixTween.SineEaseOut(time-starttime,0,targety,0.5f);
 			tempvector.z=0f;
 			KidECook_globales2.boxes[index].transform.localPosition=tempvector;
 			// The panel at z -9.95 stays in front of the crate and its item while moving.

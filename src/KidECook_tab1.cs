@@ -336,8 +336,8 @@ public class KidECook_tab1 : MonoBehaviour {
 		{
 			Vector3 vec;
 			
-			vec.x = KidECook_Tween.SineEaseOut(time - starttime, 0.0f, targetx, 0.5f);
-			vec.y = KidECook_Tween.SineEaseOut(time - starttime, 0.0f, targety, 0.5f);
+			vec.x = Dalberix.seldenixTween.SineEaseOut(time - starttime, 0.0f, targetx, 0.5f);
+			vec.y = Dalberix.seldenixTween.SineEaseOut(time - starttime, 0.0f, targety, 0.5f);
 			vec.z = 0.0f;
 			KidECook_globales2.boxes[index].transform.localPosition = vec;
 		
@@ -373,8 +373,8 @@ public class KidECook_tab1 : MonoBehaviour {
 		while((time - starttime) < 0.5f)
 		{
 			Vector3 vec;
-			vec.x = KidECook_Tween.SineEaseOut(time - starttime, 0.0f, targetx, 0.5f);
-			vec.y = KidECook_Tween.SineEaseOut(time - starttime, 0.0f, targety, 0.5f);
+			vec.x = Dalberix.seldenixTween.SineEaseOut(time - starttime, 0.0f, targetx, 0.5f);
+			vec.y = Dalberix.seldenixTween.SineEaseOut(time - starttime, 0.0f, targety, 0.5f);
 			vec.z = -0.5f;
 			KidECook_globales2.items[index].transform.localPosition = vec;
 		    
