@@ -17,7 +17,7 @@ namespace KidECookHost
 		public static string ScenesFolder = Path.Combine(AppContext.BaseDirectory, "scenes");
 		const int MaxFrames = 600, QuietFrames = 10;
 
-		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
 		readonly List<string> lines = new List<string>();
 		public Action<string> Echo;
 
@@ -227,11 +227,25 @@ namespace KidECookHost
 				case "text": Add<tk2dTextMesh>(g).text = value; Add<tk2dTextMesh>(g).shown = value; Add<MeshRenderer>(g); break;
 				case "alpha": Color c = Add<tk2dSprite>(g).color; c.a = float.Parse(value, CultureInfo.InvariantCulture); Add<tk2dSprite>(g).color = c; break;
 				default:
+					if (eq > 0) { Set(g, key, value); break; }
 					Type t = Find(key);
 					if (t == null) Engine.Print("error", "no component " + key + " on " + g.name);
 					else if (g.GetComponent<Component>() == null || !HasExactly(g, t)) g.AddComponent(t);
 					break;
 			}
+		}
+
+		/// <summary>name=value sets a public field of one of the object's scripts, as the editor would.</summary>
+		static void Set(GameObject g, string name, string value)
+		{
+			foreach (Component c in g.GetComponentsInChildren<Component>(true))
+			{
+				FieldInfo f = c.gameObject == g ? c.GetType().GetField(name) : null;
+				if (f == null) continue;
+				f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
+				return;
+			}
+			Engine.Print("error", "no field " + name + " on " + g.name);
 		}
 
 		static bool HasExactly(GameObject g, Type t)

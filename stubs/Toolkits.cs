@@ -71,7 +71,7 @@ public class tk2dTextMesh : MonoBehaviour
 	public void Commit()
 	{
 		shown = text;
-		Engine.Print("text", name + ": " + text);
+		Engine.Print("text", name + ": " + text.Replace("\n", "\\n"));
 	}
 }
 
