@@ -25,9 +25,44 @@ namespace KidECookHost
 		public Game(string dataDir = null)
 		{
 			Engine.Reset();
+			RestoreStatics();
 			if (dataDir != null) Application.persistentDataPath = dataDir;
 			Engine.Output = line => { lines.Add(line); Echo?.Invoke(line); };
 			Engine.SceneBuilder = Build;
+		}
+
+		static Dictionary<FieldInfo, object> pristine;
+
+		/// <summary>
+		/// A new run of the program starts with the game's static fields as they were first initialised (as a new process
+		/// would), so that several runs can share one process, as the tests do.
+		/// </summary>
+		static void RestoreStatics()
+		{
+			bool first = pristine == null;
+			if (first) pristine = new Dictionary<FieldInfo, object>();
+			foreach (Type t in typeof(MyProject.Common.KidECook_globales).Assembly.GetTypes())
+			{
+				if (t.ContainsGenericParameters) continue;
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsLiteral) continue;
+					if (first) { pristine[f] = Copy(f.GetValue(null)); continue; }
+					object value = Copy(pristine[f]);
+					if (!f.IsInitOnly) f.SetValue(null, value);
+					else if (value is Array) Array.Copy((Array)value, (Array)f.GetValue(null), ((Array)value).Length);
+				}
+			}
+		}
+
+		static object Copy(object value)
+		{
+			Array a = value as Array;
+			if (a == null) return value;
+			Array c = (Array)a.Clone();
+			if (a.Rank == 1 && !a.GetType().GetElementType().IsValueType)
+				for (int i = 0; i < a.Length; i++) c.SetValue(Copy(a.GetValue(i)), i);
+			return c;
 		}
 
 		/// <summary>Every line printed since this game began.</summary>
