@@ -93,5 +93,88 @@ namespace KidECook.Tests
 			Assert.Equal(1, KidECook_globales.page1);
 			Assert.Equal(0, KidECook_globales.fl_script);
 		}
+	
+		// the flan, as typed on the host, up to the whisk
+		static readonly string[] flan_debut = {
+			"tap onglet8", "tap ok",
+			"tap tirette_plaques", "drag casserole collision_plaque", "tap bouton_plaques",
+			"tap tirette_placard", "drag sucre collision_desserte", "drag saladier_sucre collision_plaque",
+			"tap tirette_frigo", "drag eau collision_desserte", "drag saladier_eau collision_plaque", "frames 200",
+			"tap bouton_plaques", "tap tirette_plaques", "drag moule collision_desserte",
+			"drag saladier_caramel collision_desserte",
+		};
+
+		static void Oeuf(Play p)
+		{
+			p.Do("tap tirette_frigo");
+			p.Do("drag oeuf collision_desserte");
+			p.Do("tap demi_jaune");
+			p.Do("tap demi_blanc");
+		}
+
+		[Fact]
+		public void FlanIsCookedToTheDishAndItsTickIsSaved()
+		{
+			Play p = new Play("cuisine");
+			foreach (string c in flan_debut) p.Do(c);
+			for (int i = 0; i < 6; i++) Oeuf(p);
+			p.Do("tap tirette_frigo");
+			Play.Has(p.Do("drag lait collision_desserte"), "show saladier_lait");
+			p.Do("drag saladier_lait collision_desserte");
+			p.Do("down batteur_doigt");
+			for (int i = 0; i < 26; i++) { p.Do("move -0.1 -0.12"); p.Do("move 0.35 -0.12"); }
+			p.Do("up");
+			Play.Has(p.Do("tap marchearretfour"), "text Textscript1: Open the oven and put the mould in.");
+			Play.Lacks(p.Do("drag saladier_moule collision_plaque"), "text");
+			p.Do("tap tirette_four");
+			var lines = p.Do("drag saladier_moule collision_plaque");
+			lines.AddRange(p.Do("frames 200"));
+			Play.Has(lines, "sprite plat_fini flan");
+			Play.Has(lines, "sound sfx_win");
+			Assert.True(KidECook_init.s_bNextOn);
+			Assert.Equal(1, PlayerPrefs.GetInt("flags_recettes_17"));
+			lines = p.Do("tap next");
+			Play.Has(lines, "ads interstitial GAME_OVER");
+			Assert.Equal(8, KidECook_globales.nr_script);
+			p.Restart("cuisine");
+			Assert.True(seldenixUtils.FindInChildren(GameObject.Find("onglet8"), "coche", false).GetComponent<Renderer>().enabled);
+		}
+
+		[Fact]
+		public void PourIsRefusedForAWrongIngredientAndEndsAtTheMark()
+		{
+			Play p = new Play("cuisine");
+			for (int i = 0; i < 5; i++) p.Do(flan_debut[i]);
+			p.Do("tap tirette_frigo");
+			Play.Has(p.Do("drag lait collision_desserte"), "sound sfx_locked");
+			Assert.Equal(Constants.GETSUGAR, KidECook_globales.commande_script);
+			p.Do("tap tirette_placard");
+			var lines = p.Do("drag sucre collision_desserte");
+			Play.Has(lines, "text Textscript1: Put the sugar in the saucepan.");
+			Play.Has(lines, "show saladier_sucre");
+		}
+
+		[Fact]
+		public void UtensilDroppedBesideTheHobWaitsForAnotherTry()
+		{
+			Play p = new Play("cuisine");
+			p.Do("tap onglet8");
+			p.Do("tap ok");
+			p.Do("tap tirette_plaques");
+			Play.Lacks(p.Do("drag casserole ok"), "text Textscript1");
+			Play.Has(p.Do("drag casserole collision_plaque"), "text Textscript1: Switch the hob on.");
+		}
+
+		[Fact]
+		public void EggNeedsTheYolkAndTheWhite()
+		{
+			Play p = new Play("cuisine");
+			foreach (string c in flan_debut) p.Do(c);
+			p.Do("tap tirette_frigo");
+			p.Do("drag oeuf collision_desserte");
+			Play.Lacks(p.Do("tap demi_jaune"), "text");
+			Play.Has(p.Do("tap demi_blanc"), "show fond_blanc_oeuf0");
+			Assert.Equal(1, KidECook_globales.index_jaune_oeuf);
+		}
 	}
 }
