@@ -51,14 +51,34 @@ public class KidECook_init : MonoBehaviour
 		Constants.WAITBAKING,3,
 	};
 
+	static long[] salade=new long[]{
+		Constants.SHOWGLASSBOWL,0,
+		Constants.CUTANANAS,4,
+		Constants.CUTBANANE,10,
+		Constants.CUTPOMME,4,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTKIWI,4,
+		Constants.PLACEFRUITS,37,
+		Constants.GETJUICE,50,
+		Constants.PDTPUTKEPTJUICE,0,
+		Constants.GETSUGAR,50,
+		Constants.PDTPUTKEPTSUGAR,0,
+	};
+
 	static long[][] recettes=new long[][]{
-		null,null,null,null,null,null,null,flan,null,null,null,null,null,null,null,null,
+		null,null,null,null,null,null,salade,flan,null,null,null,null,null,null,null,null,
 	};
 
 	long[] etapes;			// the recipe being cooked
 	bool entree;			// the current step is entered
 	int ligne;				// its first text line
 	int verse;				// particles arrived in the jug
+	int coupe;				// cut: 0 while the fruit is brought, 1 with the knife
+	int nb_coupes;			// slices cut
+	float compteur;			// frames left in a knife stroke
+	float y_couteau;		// knife height on the last frame
 	string[] gardes=new string[6];	// the bowl kept on each shelf slot
 	Vector3 doseur_pos;
 	Vector3 doseur_scale;
@@ -131,7 +151,7 @@ public class KidECook_init : MonoBehaviour
 			if(Nb_lignes(etapes[i])>0)
 				KidECook_globales.string_script[n++]=KidECook_languagetreatment_kook.GetTextWithKey("STEP_"+Nom_etape(etapes[i]));
 			if(Nb_lignes(etapes[i])>1)
-				KidECook_globales.string_script[n++]=KidECook_languagetreatment_kook.GetTextWithKey("STEP_NEEDEDQUANTITY");
+				KidECook_globales.string_script[n++]=KidECook_languagetreatment_kook.GetTextWithKey((Fruit(etapes[i])!=null) ? "STEP_SETGESTURE1" : "STEP_NEEDEDQUANTITY");
 		}
 		for(int k=0;k<5;k++)
 			KidECook_globales.string_script[n++]=string.Empty;
@@ -176,25 +196,53 @@ public class KidECook_init : MonoBehaviour
 		case Constants.APPLYMIXER: return "APPLYMIXER";
 		case Constants.WAITCUISSON: return "WAITCUISSON";
 		case Constants.WAITBAKING: return "WAITBAKING";
+		case Constants.CUTANANAS: return "CUTANANAS";
+		case Constants.CUTBANANE: return "CUTBANANE";
+		case Constants.CUTPOMME: return "CUTPOMME";
+		case Constants.CUTFRAISE: return "CUTFRAISE";
+		case Constants.CUTKIWI: return "CUTKIWI";
+		case Constants.PLACEFRUITS: return "PLACEFRUITS";
+		case Constants.GETJUICE: return "GETJUICE";
+		case Constants.PDTPUTKEPTJUICE: return "PDTPUTKEPTJUICE";
+		case Constants.PDTPUTKEPTSUGAR: return "PDTPUTKEPTSUGAR";
 		}
 		return string.Empty;
 	}
 
-	// a pour has a second line once the ingredient is grabbed; the runner's own steps have none
+	// a pour has a second line once the ingredient is grabbed, a cut once the fruit is on the
+	// worktop; the runner's own steps have none
 	static int Nb_lignes(long code)
 	{
+		if(Fruit(code)!=null)
+			return 2;
 		switch(code)
 		{
 		case Constants.GETSUGAR:
 		case Constants.GETWATER:
 		case Constants.GETMILK:
+		case Constants.GETJUICE:
 			return 2;
 		case Constants.KEEPCARAMELS:
 		case Constants.KEEPFLANMOULE:
 		case Constants.SHOWBOWL:
+		case Constants.SHOWGLASSBOWL:
 			return 0;
 		}
 		return 1;
+	}
+
+	// the fruit a cut step brings
+	static string Fruit(long code)
+	{
+		switch(code)
+		{
+		case Constants.CUTANANAS: return "ananas";
+		case Constants.CUTBANANE: return "banane";
+		case Constants.CUTPOMME: return "pomme";
+		case Constants.CUTFRAISE: return "fraise";
+		case Constants.CUTKIWI: return "kiwi";
+		}
+		return null;
 	}
 
 	// ingredient poured, its bowl, its colour row in colorliquide
@@ -204,6 +252,7 @@ public class KidECook_init : MonoBehaviour
 		{
 		case Constants.GETWATER: saladier="saladier_eau"; couleur=0; return "eau";
 		case Constants.GETMILK: saladier="saladier_lait"; couleur=2; return "lait";
+		case Constants.GETJUICE: saladier="saladier_jus"; couleur=1; return "jus_orange";
 		}
 		saladier="saladier_sucre"; couleur=3; return "sucre";
 	}
@@ -217,6 +266,8 @@ public class KidECook_init : MonoBehaviour
 		case Constants.PLATEPUTKEPTWATER: return "saladier_eau";
 		case Constants.PDTPUTKEPTCARAMEL: return "saladier_caramel";
 		case Constants.PDTPUTKEPTMILK: return "saladier_lait";
+		case Constants.PDTPUTKEPTJUICE: return "saladier_jus";
+		case Constants.PDTPUTKEPTSUGAR: return "saladier_sucre";
 		}
 		return "saladier_moule";
 	}
@@ -250,6 +301,7 @@ public class KidECook_init : MonoBehaviour
 		case Constants.GETSUGAR:
 		case Constants.GETWATER:
 		case Constants.GETMILK:
+		case Constants.GETJUICE:
 			KidECook_globales.type_objet=2;
 			KidECook_globales.id_voulu=KidECook_tools.getID(Versement(code,out saladier,out couleur));
 			KidECook_globales.lock_frigo=0;
@@ -264,7 +316,29 @@ public class KidECook_init : MonoBehaviour
 		case Constants.PLATEPUTKEPTWATER:
 		case Constants.PDTPUTKEPTCARAMEL:
 		case Constants.PDTPUTKEPTMILK:
+		case Constants.PDTPUTKEPTJUICE:
+		case Constants.PDTPUTKEPTSUGAR:
 			KidECook_globales.str[Str_saladier(Saladier_etape(code))].flag_pick=1;
+			break;
+		case Constants.CUTANANAS:
+		case Constants.CUTBANANE:
+		case Constants.CUTPOMME:
+		case Constants.CUTFRAISE:
+		case Constants.CUTKIWI:
+			KidECook_globales.type_objet=2;
+			KidECook_globales.id_voulu=KidECook_tools.getID(Fruit(code));
+			KidECook_globales.lock_frigo=0;
+			coupe=0;
+			nb_coupes=0;
+			break;
+		case Constants.PLACEFRUITS:
+			KidECook_globales.nb_rondelles_in_plate=0;
+			KidECook_globales.index_rondelles=0;
+			KidECook_globales.rondelle=0;
+			KidECook_globales.test_rondelles=1;
+			break;
+		case Constants.SHOWGLASSBOWL:
+			KidECook_tools.allume("confiture");
 			break;
 		case Constants.OVENPUTFLAN:
 			// the mould goes in once the oven is open
@@ -328,11 +402,22 @@ public class KidECook_init : MonoBehaviour
 		case Constants.GETSUGAR:
 		case Constants.GETWATER:
 		case Constants.GETMILK:
+		case Constants.GETJUICE:
 			return verse*10>=val;
+		case Constants.CUTANANAS:
+		case Constants.CUTBANANE:
+		case Constants.CUTPOMME:
+		case Constants.CUTFRAISE:
+		case Constants.CUTKIWI:
+			return Coupe(code,val);
+		case Constants.PLACEFRUITS:
+			return KidECook_globales.nb_rondelles_in_plate==val;
 		case Constants.PLATEPUTKEPTSUGAR:
 		case Constants.PLATEPUTKEPTWATER:
 		case Constants.PDTPUTKEPTCARAMEL:
 		case Constants.PDTPUTKEPTMILK:
+		case Constants.PDTPUTKEPTJUICE:
+		case Constants.PDTPUTKEPTSUGAR:
 			return KidECook_globales.str[Str_saladier(Saladier_etape(code))].commande==17;
 		case Constants.OVENPUTFLAN:
 			if(KidECook_globales.state_four==1)
@@ -377,6 +462,7 @@ public class KidECook_init : MonoBehaviour
 		case Constants.GETSUGAR:
 		case Constants.GETWATER:
 		case Constants.GETMILK:
+		case Constants.GETJUICE:
 			// the held ingredient is put back, the jug emptied, the measure kept in its bowl
 			obj=GameObject.Find("pick");
 			obj.transform.localRotation=Quaternion.Euler(0f,0f,0f);
@@ -398,7 +484,9 @@ public class KidECook_init : MonoBehaviour
 		case Constants.PLATEPUTKEPTWATER:
 		case Constants.PDTPUTKEPTCARAMEL:
 		case Constants.PDTPUTKEPTMILK:
-			// the bowl is poured: into the pan, the mould or the worktop bowl
+		case Constants.PDTPUTKEPTJUICE:
+		case Constants.PDTPUTKEPTSUGAR:
+			// the bowl is poured: into the pan, the mould, the worktop bowl or the glass bowl
 			saladier=Saladier_etape(code);
 			s=Str_saladier(saladier);
 			KidECook_globales.str[s].commande=0;
@@ -409,15 +497,26 @@ public class KidECook_init : MonoBehaviour
 				KidECook_tools.allume("casserole_contenu_top");
 				KidECook_tools.Update_niveau_casserole();
 			}
-			else if(code==Constants.PDTPUTKEPTCARAMEL)
+			if(code==Constants.PDTPUTKEPTCARAMEL)
 			{
 				KidECook_tools.allume("contenu_moule_marron");
 				KidECook_tools.Place_objet("contenu_moule_marron",0f,-0.5f);
 			}
-			else
-			{
+			if(code==Constants.PDTPUTKEPTMILK)
 				KidECook_tools.liquide_saladier_on();
-			}
+			break;
+		case Constants.CUTANANAS:
+		case Constants.CUTBANANE:
+		case Constants.CUTPOMME:
+		case Constants.CUTFRAISE:
+		case Constants.CUTKIWI:
+			// what is left of the fruit (the pineapple's crown) goes
+			KidECook_tools.clear_ingredients();
+			if(code==Constants.CUTFRAISE)
+				KidECook_globales.nb_fraises_coupe++;
+			break;
+		case Constants.PLACEFRUITS:
+			KidECook_globales.test_rondelles=0;
 			break;
 		case Constants.OVENPUTFLAN:
 			KidECook_globales.str[KidECook_globales.str_moule].flag_pick=0;
@@ -457,6 +556,82 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.str[KidECook_globales.str_moule].obj=GameObject.Find("saladier_moule");
 			break;
 		}
+	}
+
+	// The fruit is brought to the worktop, then each knife stroke down across the dotted line
+	// cuts a piece into a slice laid in the tray; after the last one the knife is put away.
+	bool Coupe(long code,long val)
+	{
+		if(coupe==0)
+		{
+			if(KidECook_globales.phase<1) return false;
+			coupe=1;
+			KidECook_globales.type_objet=1;
+			KidECook_globales.id_voulu=19;
+			KidECook_globales.lock_plaques=0;
+			y_couteau=10f;
+			return false;
+		}
+		// the knife's handler moves the text on and back as it is taken and put down
+		if(KidECook_globales.index_textes_script!=ligne+1)
+		{
+			KidECook_globales.index_textes_script=ligne+1;
+			KidECook_tools.Update_textes_script();
+		}
+		if(nb_coupes==val)
+			return KidECook_globales.range_couteau==0;
+		if(KidECook_globales.id_voulu==-10)
+			KidECook_globales.id_voulu=19;
+		if(GameObject.Find("couteau").GetComponent<KidECook_collision_ustensiles>().mypick==-1) return false;
+
+		Transform couteau=GameObject.Find("couteau_doigt").transform;
+		Vector3 pos=couteau.localPosition;
+		if(KidECook_globales.tranche_coupe==1)
+		{
+			pos.y-=Constants.VITESSE_COUTEAU;
+			couteau.localPosition=pos;
+			compteur--;
+			if(compteur>0) return false;
+			KidECook_globales.tranche_coupe=0;
+			Tranche(Fruit(code));
+			nb_coupes++;
+			if(nb_coupes==val)
+				KidECook_globales.range_couteau=1;
+			return false;
+		}
+		float y_pointille=GameObject.Find("pointille").transform.localPosition.y;
+		if(y_couteau>y_pointille && pos.y<=y_pointille)
+		{
+			KidECook_globales.tranche_coupe=1;
+			compteur=Constants.COMPTEUR_COUTEAU;
+			KidECook_tools.Play_sfx("sfx_knife");
+		}
+		y_couteau=pos.y;
+		return false;
+	}
+
+	// the next piece becomes a slice in its slot of the tray
+	void Tranche(string fruit)
+	{
+		float[] places;
+		switch(fruit)
+		{
+		case "ananas": places=KidECook_tools.posrondelles_salade_ananas; break;
+		case "banane": places=KidECook_tools.posrondelles_salade_banane; break;
+		case "pomme": places=KidECook_tools.posrondelles_salade_pomme; break;
+		case "kiwi": places=KidECook_tools.posrondelles_salade_kiwi; break;
+		default:
+			fruit="fraise"+(KidECook_globales.nb_fraises_coupe+1);
+			places=(KidECook_globales.nb_fraises_coupe==0) ? KidECook_tools.posrondelles_salade_fraise1 : (KidECook_globales.nb_fraises_coupe==1) ? KidECook_tools.posrondelles_salade_fraise2 : KidECook_tools.posrondelles_salade_fraise3;
+			break;
+		}
+		GameObject piece=GameObject.Find("ingredient"+nb_coupes);
+		piece.name="rondelle_"+fruit+nb_coupes;
+		Vector3 pos=piece.transform.localPosition;
+		pos.x=places[nb_coupes*2];
+		pos.y=places[nb_coupes*2+1];
+		piece.transform.localPosition=pos;
+		piece.GetComponent<KidECook_test_rondelles>().vec_depart=pos;
 	}
 
 	// puts a bowl on a free shelf slot
