@@ -176,5 +176,59 @@ namespace KidECook.Tests
 			Play.Has(p.Do("tap demi_blanc"), "show fond_blanc_oeuf0");
 			Assert.Equal(1, KidECook_globales.index_jaune_oeuf);
 		}
-	}
+	
+		static void Coupe(Play p, string fruit, int n)
+		{
+			p.Do("tap tirette_frigo");
+			p.Do("drag " + fruit + " collision_desserte");
+			p.Do("down couteau");
+			for (int i = 0; i < n; i++) { p.Do("move 0.1 -0.3"); p.Do("move 0.1 -0.7"); }
+			p.Do("up");
+		}
+
+		[Fact]
+		public void KnifeStrokesCutTheFruitIntoTheTray()
+		{
+			Play p = new Play("cuisine");
+			p.Do("tap onglet7");
+			p.Do("tap ok");
+			p.Do("tap tirette_frigo");
+			Play.Has(p.Do("drag ananas collision_desserte"), "text Textscript1: Take the knife and cut along the dotted line.");
+			p.Do("tap tirette_plaques");
+			p.Do("down couteau");
+			p.Do("move 0.1 -0.3");
+			var lines = p.Do("move 0.1 -0.7");
+			Play.Has(lines, "sound sfx_knife");
+			Play.Has(lines, "move rondelle_ananas0 0.64 -0.88");
+			Play.Has(p.Do("up"), "move couteau_doigt 2 2");
+			p.Do("down couteau");
+			for (int i = 0; i < 3; i++) { p.Do("move 0.1 -0.3"); lines = p.Do("move 0.1 -0.7"); }
+			Play.Has(lines, "move rondelle_ananas3 0.721 -0.778");
+			Play.Has(lines, "text Textscript1: Put the banana on the worktop.");
+			Assert.Null(GameObject.Find("ingredient4"));
+		}
+
+		[Fact]
+		public void SliceMissingTheGlassBowlGoesBack()
+		{
+			Play p = new Play("cuisine");
+			p.Do("tap onglet7");
+			p.Do("tap ok");
+			p.Do("tap tirette_frigo");
+			p.Do("drag ananas collision_desserte");
+			p.Do("tap tirette_plaques");
+			p.Do("down couteau");
+			for (int i = 0; i < 4; i++) { p.Do("move 0.1 -0.3"); p.Do("move 0.1 -0.7"); }
+			p.Do("up");
+			Coupe(p, "banane", 10);
+			Coupe(p, "pomme", 4);
+			for (int i = 0; i < 3; i++) Coupe(p, "fraise", 5);
+			Coupe(p, "kiwi", 4);
+			var lines = p.Do("drag rondelle_kiwi0 logo");
+			Play.Has(lines, "sound sfx_locked");
+			Assert.Equal(-0.332f, GameObject.Find("rondelle_kiwi0").transform.localPosition.x, 3);
+			p.Do("drag rondelle_kiwi0 confiture");
+			Assert.Equal(1, KidECook_globales.nb_rondelles_in_plate);
+		}
+}
 }
