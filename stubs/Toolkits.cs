@@ -61,7 +61,7 @@ public class tk2dBaseSprite : MonoBehaviour
 
 public class tk2dSprite : tk2dBaseSprite { }
 
-/// <summary>A text mesh: text and colour take effect at Commit, which prints the text.</summary>
+/// <summary>A text mesh: text and colour take effect at Commit, which prints the text when it changed.</summary>
 public class tk2dTextMesh : MonoBehaviour
 {
 	public string text { get; set; } = "";
@@ -70,6 +70,7 @@ public class tk2dTextMesh : MonoBehaviour
 
 	public void Commit()
 	{
+		if (shown == text) return;
 		shown = text;
 		Engine.Print("text", name + ": " + text.Replace("\n", "\\n"));
 	}

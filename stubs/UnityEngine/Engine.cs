@@ -40,13 +40,16 @@ namespace UnityEngine
 
 		public static int RunningCoroutines { get { return coroutines.Count; } }
 
-		/// <summary>True while a coroutine waits for game time, a web request or a level load.</summary>
+		/// <summary>True while a coroutine waits for game time, a web request or a level load, or a sound plays once.</summary>
 		public static bool Waiting
 		{
 			get
 			{
 				foreach (Coroutine c in coroutines)
 					if (c.wait is WaitForSeconds || c.wait is WWW || c.wait is AsyncOperation) return true;
+				foreach (GameObject g in objects)
+					foreach (Component k in g.components)
+						if (k is AudioSource a && !a.loop && a.isPlaying) return true;
 				return pendingLevel != null;
 			}
 		}
