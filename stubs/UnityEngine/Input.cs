@@ -19,6 +19,7 @@ namespace UnityEngine
 	public class Input
 	{
 		static bool held, wasHeld, down, released;
+		static Vector3 lastPosition;
 		static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>(), keysSent = new HashSet<KeyCode>();
 
 		public static Vector3 mousePosition { get; set; }
@@ -28,7 +29,7 @@ namespace UnityEngine
 		/// <summary>A key let go during the next frame.</summary>
 		public static void SendKeyUp(KeyCode key) { keysSent.Add(key); }
 
-		internal static void Reset() { held = wasHeld = down = released = false; keysUp.Clear(); keysSent.Clear(); mousePosition = Vector3.zero; }
+		internal static void Reset() { held = wasHeld = down = released = false; keysUp.Clear(); keysSent.Clear(); mousePosition = lastPosition = Vector3.zero; }
 
 		internal static void BeginFrame()
 		{
@@ -39,13 +40,14 @@ namespace UnityEngine
 			keysSent.Clear();
 		}
 
-		internal static void EndFrame() { wasHeld = held; }
+		internal static void EndFrame() { wasHeld = held; lastPosition = mousePosition; }
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && released; }
 		public static bool GetMouseButton(int button) { return button == 0 && held; }
 		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
-		public static float GetAxis(string axisName) { return 0f; }
+		/// <summary>"Mouse Y": the pointer's move up since the last frame, in pixels times 0.1 (Unity's default sensitivity).</summary>
+		public static float GetAxis(string axisName) { return axisName == "Mouse Y" ? (mousePosition.y - lastPosition.y) * 0.1f : 0f; }
 	}
 
 	public sealed class Screen
