@@ -61,17 +61,19 @@ public class tk2dBaseSprite : MonoBehaviour
 
 public class tk2dSprite : tk2dBaseSprite { }
 
-/// <summary>A text mesh: text and colour take effect at Commit, which prints the text when it changed.</summary>
+/// <summary>A text mesh: text and colour take effect at Commit, which prints the text unless it was the last one committed.</summary>
 public class tk2dTextMesh : MonoBehaviour
 {
 	public string text { get; set; } = "";
 	public Color color { get; set; } = Color.white;
 	public string shown = "";
+	string committed;
 
 	public void Commit()
 	{
-		if (shown == text) return;
 		shown = text;
+		if (committed == text) return;
+		committed = text;
 		Engine.Print("text", name + ": " + text.Replace("\n", "\\n"));
 	}
 }
