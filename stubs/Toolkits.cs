@@ -67,7 +67,7 @@ public class tk2dTextMesh : MonoBehaviour
 	public string text { get; set; } = "";
 	public Color color { get; set; } = Color.white;
 	public string shown = "";
-	string committed;
+	string committed = "";
 
 	public void Commit()
 	{
