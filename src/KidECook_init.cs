@@ -67,8 +67,34 @@ public class KidECook_init : MonoBehaviour
 		Constants.PDTPUTKEPTSUGAR,0,
 	};
 
+	static long[] caramel=new long[]{
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETSUGAR,300,
+		Constants.PLATEPUTKEPTSUGAR,0,
+		Constants.GETWATER,100,
+		Constants.PLATEPUTKEPTWATER,0,
+		Constants.WAITCUISSON,3,
+		Constants.SWITCHPLATEOFF,0,
+	};
+
+	static long[] riz_lait=new long[]{
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETMILK,1000,
+		Constants.PLATEPUTKEPTMILK,0,
+		Constants.GETVANILLIA,0,
+		Constants.GETRICE,100,
+		Constants.PLATEPUTKEPTRICE,0,
+		Constants.GETSUGAR,100,
+		Constants.PLATEPUTKEPTSUGAR,0,
+		Constants.PLATEAPPLYSPATULE,20,
+		Constants.WAITCUISSON,3,
+		Constants.SWITCHPLATEOFF,0,
+	};
+
 	static long[][] recettes=new long[][]{
-		null,null,null,null,null,null,salade,flan,null,null,null,null,null,null,null,null,
+		null,caramel,null,null,null,riz_lait,salade,flan,null,null,null,null,null,null,null,null,
 	};
 
 	long[] etapes;			// the recipe being cooked
@@ -173,38 +199,13 @@ public class KidECook_init : MonoBehaviour
 		KidECook_tools.Play_sfx("sfx_win");
 	}
 
-	// text key of a step: "STEP_"+name
+	// text key of a step: "STEP_" and the name of its code in Constants
 	static string Nom_etape(long code)
 	{
-		switch(code)
+		foreach(System.Reflection.FieldInfo f in typeof(Constants).GetFields())
 		{
-		case Constants.GETCASEROLE: return "GETCASEROLE";
-		case Constants.GETMOULE: return "GETMOULE";
-		case Constants.SWITCHPLATEON: return "SWITCHPLATEON";
-		case Constants.SWITCHPLATEOFF: return "SWITCHPLATEOFF";
-		case Constants.SWITCHOVENON: return "SWITCHOVENON";
-		case Constants.GETSUGAR: return "GETSUGAR";
-		case Constants.GETWATER: return "GETWATER";
-		case Constants.GETMILK: return "GETMILK";
-		case Constants.PLATEPUTKEPTSUGAR: return "PLATEPUTKEPTSUGAR";
-		case Constants.PLATEPUTKEPTWATER: return "PLATEPUTKEPTWATER";
-		case Constants.PDTPUTKEPTCARAMEL: return "PDTPUTKEPTCARAMEL";
-		case Constants.PDTPUTKEPTMILK: return "PDTPUTKEPTMILK";
-		case Constants.OVENPUTFLAN: return "OVENPUTFLAN";
-		case Constants.TAKEEGG: return "TAKEEGG";
-		case Constants.SETGESTUREEGG: return "SETGESTUREEGG";
-		case Constants.APPLYMIXER: return "APPLYMIXER";
-		case Constants.WAITCUISSON: return "WAITCUISSON";
-		case Constants.WAITBAKING: return "WAITBAKING";
-		case Constants.CUTANANAS: return "CUTANANAS";
-		case Constants.CUTBANANE: return "CUTBANANE";
-		case Constants.CUTPOMME: return "CUTPOMME";
-		case Constants.CUTFRAISE: return "CUTFRAISE";
-		case Constants.CUTKIWI: return "CUTKIWI";
-		case Constants.PLACEFRUITS: return "PLACEFRUITS";
-		case Constants.GETJUICE: return "GETJUICE";
-		case Constants.PDTPUTKEPTJUICE: return "PDTPUTKEPTJUICE";
-		case Constants.PDTPUTKEPTSUGAR: return "PDTPUTKEPTSUGAR";
+			if(f.FieldType==typeof(long) && (long)f.GetValue(null)==code)
+				return f.Name;
 		}
 		return string.Empty;
 	}
@@ -213,15 +214,12 @@ public class KidECook_init : MonoBehaviour
 	// worktop; the runner's own steps have none
 	static int Nb_lignes(long code)
 	{
-		if(Fruit(code)!=null)
+		string saladier;
+		int couleur;
+		if(Fruit(code)!=null || Versement(code,out saladier,out couleur)!=null)
 			return 2;
 		switch(code)
 		{
-		case Constants.GETSUGAR:
-		case Constants.GETWATER:
-		case Constants.GETMILK:
-		case Constants.GETJUICE:
-			return 2;
 		case Constants.KEEPCARAMELS:
 		case Constants.KEEPFLANMOULE:
 		case Constants.SHOWBOWL:
@@ -245,31 +243,42 @@ public class KidECook_init : MonoBehaviour
 		return null;
 	}
 
-	// ingredient poured, its bowl, its colour row in colorliquide
+	// ingredient a pour step measures, the bowl it is kept in, its colour row in colorliquide
 	static string Versement(long code,out string saladier,out int couleur)
 	{
+		couleur=3;
 		switch(code)
 		{
 		case Constants.GETWATER: saladier="saladier_eau"; couleur=0; return "eau";
 		case Constants.GETMILK: saladier="saladier_lait"; couleur=2; return "lait";
 		case Constants.GETJUICE: saladier="saladier_jus"; couleur=1; return "jus_orange";
+		case Constants.GETSUGAR: saladier="saladier_sucre"; return "sucre";
+		case Constants.GETRICE: saladier="saladier_riz"; return "riz";
 		}
-		saladier="saladier_sucre"; couleur=3; return "sucre";
+		saladier=null;
+		return null;
 	}
 
-	// the bowl a PLATEPUTKEPT / PDTPUTKEPT / OVENPUT step moves
-	static string Saladier_etape(long code)
+	// the kept bowl a PLATEPUTKEPT (into the pan) or PDTPUTKEPT (onto the worktop) step moves
+	static string Saladier_etape(long code,out bool casserole)
 	{
+		casserole=true;
 		switch(code)
 		{
 		case Constants.PLATEPUTKEPTSUGAR: return "saladier_sucre";
 		case Constants.PLATEPUTKEPTWATER: return "saladier_eau";
+		case Constants.PLATEPUTKEPTMILK: return "saladier_lait";
+		case Constants.PLATEPUTKEPTRICE: return "saladier_riz";
+		}
+		casserole=false;
+		switch(code)
+		{
 		case Constants.PDTPUTKEPTCARAMEL: return "saladier_caramel";
 		case Constants.PDTPUTKEPTMILK: return "saladier_lait";
 		case Constants.PDTPUTKEPTJUICE: return "saladier_jus";
 		case Constants.PDTPUTKEPTSUGAR: return "saladier_sucre";
 		}
-		return "saladier_moule";
+		return null;
 	}
 
 	static int Str_saladier(string nom)
@@ -281,7 +290,37 @@ public class KidECook_init : MonoBehaviour
 	{
 		string saladier;
 		int couleur;
+		bool casserole;
 
+		string ingredient=Versement(code,out saladier,out couleur);
+		if(ingredient!=null)
+		{
+			KidECook_globales.type_objet=2;
+			KidECook_globales.id_voulu=KidECook_tools.getID(ingredient);
+			KidECook_globales.lock_frigo=0;
+			KidECook_globales.lock_placard=0;
+			KidECook_globales.quantite=val;
+			KidECook_tools.Met_a_niveau();
+			KidECook_tools.Force_color_liquide(couleur);
+			KidECook_tools.allume("verre_doseur");
+			verse=0;
+			return;
+		}
+		saladier=Saladier_etape(code,out casserole);
+		if(saladier!=null)
+		{
+			KidECook_globales.str[Str_saladier(saladier)].flag_pick=1;
+			return;
+		}
+		if(Fruit(code)!=null)
+		{
+			KidECook_globales.type_objet=2;
+			KidECook_globales.id_voulu=KidECook_tools.getID(Fruit(code));
+			KidECook_globales.lock_frigo=0;
+			coupe=0;
+			nb_coupes=0;
+			return;
+		}
 		switch(code)
 		{
 		case Constants.GETCASEROLE:
@@ -298,38 +337,10 @@ public class KidECook_init : MonoBehaviour
 		case Constants.SWITCHOVENON:
 			KidECook_globales.flag_bouton_four=1;
 			break;
-		case Constants.GETSUGAR:
-		case Constants.GETWATER:
-		case Constants.GETMILK:
-		case Constants.GETJUICE:
+		case Constants.GETVANILLIA:
 			KidECook_globales.type_objet=2;
-			KidECook_globales.id_voulu=KidECook_tools.getID(Versement(code,out saladier,out couleur));
-			KidECook_globales.lock_frigo=0;
+			KidECook_globales.id_voulu=KidECook_tools.getID("vanille");
 			KidECook_globales.lock_placard=0;
-			KidECook_globales.quantite=val;
-			KidECook_tools.Met_a_niveau();
-			KidECook_tools.Force_color_liquide(couleur);
-			KidECook_tools.allume("verre_doseur");
-			verse=0;
-			break;
-		case Constants.PLATEPUTKEPTSUGAR:
-		case Constants.PLATEPUTKEPTWATER:
-		case Constants.PDTPUTKEPTCARAMEL:
-		case Constants.PDTPUTKEPTMILK:
-		case Constants.PDTPUTKEPTJUICE:
-		case Constants.PDTPUTKEPTSUGAR:
-			KidECook_globales.str[Str_saladier(Saladier_etape(code))].flag_pick=1;
-			break;
-		case Constants.CUTANANAS:
-		case Constants.CUTBANANE:
-		case Constants.CUTPOMME:
-		case Constants.CUTFRAISE:
-		case Constants.CUTKIWI:
-			KidECook_globales.type_objet=2;
-			KidECook_globales.id_voulu=KidECook_tools.getID(Fruit(code));
-			KidECook_globales.lock_frigo=0;
-			coupe=0;
-			nb_coupes=0;
 			break;
 		case Constants.PLACEFRUITS:
 			KidECook_globales.nb_rondelles_in_plate=0;
@@ -356,12 +367,23 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.blanc_oeuf=1;
 			break;
 		case Constants.APPLYMIXER:
+			// only the whisk works: the spatulas return while batteur is 1
 			KidECook_globales.batteur=1;
 			KidECook_globales.spatule_desserte=0;
 			KidECook_globales.spatule_plaques=0;
 			KidECook_globales.contenant=0;
 			KidECook_globales.nb_move=0;
 			KidECook_tools.Place_objet("batteur_doigt",0.1f,-0.12f);
+			KidECook_globales.melange=1;
+			break;
+		case Constants.PLATEAPPLYSPATULE:
+			// only the hob spatula works: the whisk and the worktop spatula return while
+			// spatule_desserte is 1
+			KidECook_globales.spatule_desserte=1;
+			KidECook_globales.spatule_plaques=0;
+			KidECook_globales.batteur=0;
+			KidECook_globales.nb_move=0;
+			KidECook_tools.Place_objet("spatule_plaque_doigt",0f,-0.3f);
 			KidECook_globales.melange=1;
 			break;
 		case Constants.WAITCUISSON:
@@ -382,6 +404,17 @@ public class KidECook_init : MonoBehaviour
 
 	bool Fini(long code,long val)
 	{
+		string saladier;
+		int couleur;
+		bool casserole;
+
+		if(Versement(code,out saladier,out couleur)!=null)
+			return verse*10>=val;
+		saladier=Saladier_etape(code,out casserole);
+		if(saladier!=null)
+			return KidECook_globales.str[Str_saladier(saladier)].commande==17;
+		if(Fruit(code)!=null)
+			return Coupe(code,val);
 		switch(code)
 		{
 		case Constants.GETCASEROLE:
@@ -399,26 +432,10 @@ public class KidECook_init : MonoBehaviour
 			return KidECook_globales.state_bouton_plaques==0;
 		case Constants.SWITCHOVENON:
 			return KidECook_globales.state_bouton_four==1;
-		case Constants.GETSUGAR:
-		case Constants.GETWATER:
-		case Constants.GETMILK:
-		case Constants.GETJUICE:
-			return verse*10>=val;
-		case Constants.CUTANANAS:
-		case Constants.CUTBANANE:
-		case Constants.CUTPOMME:
-		case Constants.CUTFRAISE:
-		case Constants.CUTKIWI:
-			return Coupe(code,val);
+		case Constants.GETVANILLIA:
+			return KidECook_globales.phase==1 && KidECook_globales.objet_saisi==0;
 		case Constants.PLACEFRUITS:
 			return KidECook_globales.nb_rondelles_in_plate==val;
-		case Constants.PLATEPUTKEPTSUGAR:
-		case Constants.PLATEPUTKEPTWATER:
-		case Constants.PDTPUTKEPTCARAMEL:
-		case Constants.PDTPUTKEPTMILK:
-		case Constants.PDTPUTKEPTJUICE:
-		case Constants.PDTPUTKEPTSUGAR:
-			return KidECook_globales.str[Str_saladier(Saladier_etape(code))].commande==17;
 		case Constants.OVENPUTFLAN:
 			if(KidECook_globales.state_four==1)
 				KidECook_globales.str[KidECook_globales.str_moule].flag_pick=1;
@@ -428,6 +445,7 @@ public class KidECook_init : MonoBehaviour
 		case Constants.SETGESTUREEGG:
 			return KidECook_globales.str[KidECook_globales.str_jaune].commande==18 && KidECook_globales.str[KidECook_globales.str_blanc].commande==19;
 		case Constants.APPLYMIXER:
+		case Constants.PLATEAPPLYSPATULE:
 			return KidECook_globales.nb_move>val;
 		case Constants.WAITCUISSON:
 		case Constants.WAITBAKING:
@@ -442,27 +460,13 @@ public class KidECook_init : MonoBehaviour
 		GameObject obj;
 		string saladier;
 		int couleur;
-		int s;
+		bool casserole;
 
 		KidECook_globales.type_objet=0;
 		KidECook_globales.id_voulu=-10;
 		KidECook_tools.Bloque_tout();
-		switch(code)
+		if(Versement(code,out saladier,out couleur)!=null)
 		{
-		case Constants.GETCASEROLE:
-			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
-			break;
-		case Constants.SWITCHPLATEON:
-		case Constants.SWITCHPLATEOFF:
-			KidECook_globales.flag_bouton_plaque=0;
-			break;
-		case Constants.SWITCHOVENON:
-			KidECook_globales.flag_bouton_four=0;
-			break;
-		case Constants.GETSUGAR:
-		case Constants.GETWATER:
-		case Constants.GETMILK:
-		case Constants.GETJUICE:
 			// the held ingredient is put back, the jug emptied, the measure kept in its bowl
 			obj=GameObject.Find("pick");
 			obj.transform.localRotation=Quaternion.Euler(0f,0f,0f);
@@ -477,22 +481,18 @@ public class KidECook_init : MonoBehaviour
 			obj=GameObject.Find("doseur_milieu");
 			obj.transform.localPosition=doseur_pos;
 			obj.transform.localScale=doseur_scale;
-			Versement(code,out saladier,out couleur);
 			Garde(saladier);
-			break;
-		case Constants.PLATEPUTKEPTSUGAR:
-		case Constants.PLATEPUTKEPTWATER:
-		case Constants.PDTPUTKEPTCARAMEL:
-		case Constants.PDTPUTKEPTMILK:
-		case Constants.PDTPUTKEPTJUICE:
-		case Constants.PDTPUTKEPTSUGAR:
+			return;
+		}
+		saladier=Saladier_etape(code,out casserole);
+		if(saladier!=null)
+		{
 			// the bowl is poured: into the pan, the mould, the worktop bowl or the glass bowl
-			saladier=Saladier_etape(code);
-			s=Str_saladier(saladier);
+			int s=Str_saladier(saladier);
 			KidECook_globales.str[s].commande=0;
 			KidECook_globales.str[s].flag_pick=0;
 			Rend(saladier);
-			if(code==Constants.PLATEPUTKEPTSUGAR || code==Constants.PLATEPUTKEPTWATER)
+			if(casserole)
 			{
 				KidECook_tools.allume("casserole_contenu_top");
 				KidECook_tools.Update_niveau_casserole();
@@ -504,16 +504,27 @@ public class KidECook_init : MonoBehaviour
 			}
 			if(code==Constants.PDTPUTKEPTMILK)
 				KidECook_tools.liquide_saladier_on();
-			break;
-		case Constants.CUTANANAS:
-		case Constants.CUTBANANE:
-		case Constants.CUTPOMME:
-		case Constants.CUTFRAISE:
-		case Constants.CUTKIWI:
+			return;
+		}
+		if(Fruit(code)!=null)
+		{
 			// what is left of the fruit (the pineapple's crown) goes
 			KidECook_tools.clear_ingredients();
 			if(code==Constants.CUTFRAISE)
 				KidECook_globales.nb_fraises_coupe++;
+			return;
+		}
+		switch(code)
+		{
+		case Constants.GETCASEROLE:
+			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
+			break;
+		case Constants.SWITCHPLATEON:
+		case Constants.SWITCHPLATEOFF:
+			KidECook_globales.flag_bouton_plaque=0;
+			break;
+		case Constants.SWITCHOVENON:
+			KidECook_globales.flag_bouton_four=0;
 			break;
 		case Constants.PLACEFRUITS:
 			KidECook_globales.test_rondelles=0;
@@ -533,6 +544,11 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.melange=0;
 			KidECook_globales.batteur=0;
 			KidECook_tools.Place_objet("batteur_doigt",4.0f,4.0f);
+			break;
+		case Constants.PLATEAPPLYSPATULE:
+			KidECook_globales.melange=0;
+			KidECook_globales.spatule_desserte=0;
+			KidECook_tools.Place_objet("spatule_plaque_doigt",4.0f,4.0f);
 			break;
 		case Constants.WAITCUISSON:
 			KidECook_tools.eteind("particles_fumee_poele");
@@ -678,6 +694,21 @@ public class KidECook_init : MonoBehaviour
 					KidECook_globales.nb_particules--;
 					KidECook_globales.flag_niveau=1;
 					verse++;
+				}
+			}
+			// a stirring bubble rises, then bursts
+			if(KidECook_globales.str[index].del==0 && KidECook_globales.str[index].commande==31)
+			{
+				GameObject obj=KidECook_globales.str[index].obj;
+				Vector3 pos=obj.transform.position;
+				pos.y+=KidECook_globales.str[index].vitesse;
+				obj.transform.position=pos;
+				KidECook_globales.str[index].cpt1--;
+				if(KidECook_globales.str[index].cpt1<=0)
+				{
+					Destroy(obj);
+					KidECook_tools.del_str(index);
+					KidECook_globales.nb_particules--;
 				}
 			}
 			index=KidECook_globales.str[index].apres;
