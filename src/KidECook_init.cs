@@ -93,8 +93,41 @@ public class KidECook_init : MonoBehaviour
 		Constants.SWITCHPLATEOFF,0,
 	};
 
+	static long[] carpaccio=new long[]{
+		Constants.SHOWPLATE,0,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.PLACEFRUITS,20,
+		Constants.GETSUGAR,50,
+		Constants.PDTPUTKEPTSUGAR,0,
+	};
+
+	// PLATEAPPLYSPATULE 0: stirred until the strawberries have melted
+	static long[] marmelade=new long[]{
+		Constants.SHOWGLASSBOWL,0,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.PLACEFRUITS,24,
+		Constants.KEEPORANGES,0,
+		Constants.GETSUGAR,400,
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.PLATEPUTKEPTORANGES,0,
+		Constants.PLATEPUTKEPTSUGAR,0,
+		Constants.PLATEAPPLYSPATULE,0,
+		Constants.WAITCUISSON,3,
+		Constants.SWITCHPLATEOFF,0,
+	};
+
 	static long[][] recettes=new long[][]{
-		null,caramel,null,null,null,riz_lait,salade,flan,null,null,null,null,null,null,null,null,
+		carpaccio,caramel,marmelade,null,null,riz_lait,salade,flan,null,null,null,null,null,null,null,null,
 	};
 
 	long[] etapes;			// the recipe being cooked
@@ -224,6 +257,8 @@ public class KidECook_init : MonoBehaviour
 		case Constants.KEEPFLANMOULE:
 		case Constants.SHOWBOWL:
 		case Constants.SHOWGLASSBOWL:
+		case Constants.SHOWPLATE:
+		case Constants.KEEPORANGES:
 			return 0;
 		}
 		return 1;
@@ -269,6 +304,7 @@ public class KidECook_init : MonoBehaviour
 		case Constants.PLATEPUTKEPTWATER: return "saladier_eau";
 		case Constants.PLATEPUTKEPTMILK: return "saladier_lait";
 		case Constants.PLATEPUTKEPTRICE: return "saladier_riz";
+		case Constants.PLATEPUTKEPTORANGES: return "saladier_fraises";
 		}
 		casserole=false;
 		switch(code)
@@ -351,6 +387,9 @@ public class KidECook_init : MonoBehaviour
 		case Constants.SHOWGLASSBOWL:
 			KidECook_tools.allume("confiture");
 			break;
+		case Constants.SHOWPLATE:
+			KidECook_tools.Place_objet("plate",0.9f,-0.3f);
+			break;
 		case Constants.OVENPUTFLAN:
 			// the mould goes in once the oven is open
 			KidECook_globales.lock_four=0;
@@ -383,6 +422,7 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.spatule_plaques=0;
 			KidECook_globales.batteur=0;
 			KidECook_globales.nb_move=0;
+			KidECook_globales.fraises=(val==0) ? 1 : 0;
 			KidECook_tools.Place_objet("spatule_plaque_doigt",0f,-0.3f);
 			KidECook_globales.melange=1;
 			break;
@@ -444,8 +484,11 @@ public class KidECook_init : MonoBehaviour
 			return KidECook_globales.commande_script==-1;
 		case Constants.SETGESTUREEGG:
 			return KidECook_globales.str[KidECook_globales.str_jaune].commande==18 && KidECook_globales.str[KidECook_globales.str_blanc].commande==19;
-		case Constants.APPLYMIXER:
 		case Constants.PLATEAPPLYSPATULE:
+			if(val==0)
+				return KidECook_globales.fraises==0;
+			return KidECook_globales.nb_move>val;
+		case Constants.APPLYMIXER:
 			return KidECook_globales.nb_move>val;
 		case Constants.WAITCUISSON:
 		case Constants.WAITBAKING:
@@ -504,6 +547,11 @@ public class KidECook_init : MonoBehaviour
 			}
 			if(code==Constants.PDTPUTKEPTMILK)
 				KidECook_tools.liquide_saladier_on();
+			if(code==Constants.PLATEPUTKEPTORANGES)
+			{
+				KidECook_tools.Place_objet("fraise_casserole1",-0.165f,-0.485f);
+				KidECook_tools.allume("fraise_casserole1");
+			}
 			return;
 		}
 		if(Fruit(code)!=null)
@@ -555,6 +603,12 @@ public class KidECook_init : MonoBehaviour
 			break;
 		case Constants.WAITBAKING:
 			KidECook_tools.eteind("particles_fumee");
+			break;
+		case Constants.KEEPORANGES:
+			// the strawberries leave the glass bowl for their bowl
+			KidECook_tools.Kill_rondelles();
+			KidECook_tools.eteind("confiture");
+			Garde("saladier_fraises");
 			break;
 		case Constants.KEEPCARAMELS:
 			// the caramel leaves the pan for its bowl
@@ -626,26 +680,34 @@ public class KidECook_init : MonoBehaviour
 		return false;
 	}
 
-	// the next piece becomes a slice in its slot of the tray
+	// the next piece becomes a slice in its slot of the tray: one table per fruit for the fruit
+	// salad, otherwise five slots a strawberry, the first one (the stalk) off screen
 	void Tranche(string fruit)
 	{
-		float[] places;
-		switch(fruit)
+		float[] places=KidECook_tools.posrondelles;
+		int n=KidECook_globales.nb_fraises_coupe*5+nb_coupes;
+		string nom="rondelle"+n;
+		if(KidECook_globales.nr_script==6)
 		{
-		case "ananas": places=KidECook_tools.posrondelles_salade_ananas; break;
-		case "banane": places=KidECook_tools.posrondelles_salade_banane; break;
-		case "pomme": places=KidECook_tools.posrondelles_salade_pomme; break;
-		case "kiwi": places=KidECook_tools.posrondelles_salade_kiwi; break;
-		default:
-			fruit="fraise"+(KidECook_globales.nb_fraises_coupe+1);
-			places=(KidECook_globales.nb_fraises_coupe==0) ? KidECook_tools.posrondelles_salade_fraise1 : (KidECook_globales.nb_fraises_coupe==1) ? KidECook_tools.posrondelles_salade_fraise2 : KidECook_tools.posrondelles_salade_fraise3;
-			break;
+			n=nb_coupes;
+			switch(fruit)
+			{
+			case "ananas": places=KidECook_tools.posrondelles_salade_ananas; break;
+			case "banane": places=KidECook_tools.posrondelles_salade_banane; break;
+			case "pomme": places=KidECook_tools.posrondelles_salade_pomme; break;
+			case "kiwi": places=KidECook_tools.posrondelles_salade_kiwi; break;
+			default:
+				fruit="fraise"+(KidECook_globales.nb_fraises_coupe+1);
+				places=(KidECook_globales.nb_fraises_coupe==0) ? KidECook_tools.posrondelles_salade_fraise1 : (KidECook_globales.nb_fraises_coupe==1) ? KidECook_tools.posrondelles_salade_fraise2 : KidECook_tools.posrondelles_salade_fraise3;
+				break;
+			}
+			nom="rondelle_"+fruit+n;
 		}
 		GameObject piece=GameObject.Find("ingredient"+nb_coupes);
-		piece.name="rondelle_"+fruit+nb_coupes;
+		piece.name=nom;
 		Vector3 pos=piece.transform.localPosition;
-		pos.x=places[nb_coupes*2];
-		pos.y=places[nb_coupes*2+1];
+		pos.x=places[n*2];
+		pos.y=places[n*2+1];
 		piece.transform.localPosition=pos;
 		piece.GetComponent<KidECook_test_rondelles>().vec_depart=pos;
 	}

@@ -3106,6 +3106,14 @@ public static void Aff_Plat()
 	switch(i)
 	{
 		case 0:
+			plat_fini_obj=GameObject.Find("plat_fini");
+			sprite2=plat_fini_obj.GetComponent<tk2dSprite>();
+			sprite2.SetSprite("carpaccio_fraise");
+			vecstart=plat_fini_obj.transform.localPosition;
+			vecstart.x=0.0f;
+			vecstart.y=-0.5f;
+			vecstart.z=-1.0f;
+			plat_fini_obj.transform.localPosition=vecstart;
 		break;
 
 		case 1:
