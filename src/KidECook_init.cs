@@ -126,8 +126,79 @@ public class KidECook_init : MonoBehaviour
 		Constants.SWITCHPLATEOFF,0,
 	};
 
+	static long[] creme_anglaise=new long[]{
+		Constants.SHOWBOWL,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.GETSUGAR,100,
+		Constants.PDTPUTKEPTSUGAR,0,
+		Constants.APPLYMIXER,50,
+		Constants.KEEPYELLOWEGGS,0,
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETMILK,1000,
+		Constants.PLATEPUTKEPTMILK,0,
+		Constants.GETVANILLIA,0,
+		Constants.PLATEPUTKEPTYELLOW,0,
+		Constants.PLATEAPPLYSPATULE,20,
+		Constants.WAITCUISSON,3,
+		Constants.SWITCHPLATEOFF,0,
+	};
+
+	static long[] crepes=new long[]{
+		Constants.SHOWBOWL,0,
+		Constants.GETFLOUR,250,
+		Constants.PDTPUTKEPTFLOUR,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.GETMILK,500,
+		Constants.PDTPUTKEPTMILK,0,
+		Constants.GETSALT,20,
+		Constants.GETOIL,0,
+		Constants.APPLYMIXER,50,
+		Constants.KEEPPATEACREPE,0,
+		Constants.GETPOELE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.PLATEPUTKEPTPATECREPE,0,
+		Constants.WAITCUISSON,3,
+		Constants.SHOWPLATE,0,
+		Constants.KEEPCREPES,5,
+		Constants.SWITCHPLATEOFF,0,
+	};
+
+	static long[] gateau_semoule=new long[]{
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETMILK,1000,
+		Constants.PLATEPUTKEPTMILK,0,
+		Constants.GETVANILLIA,0,
+		Constants.GETSEMOULE,150,
+		Constants.PLATEPUTKEPTSEMOULE,0,
+		Constants.GETSUGAR,125,
+		Constants.PLATEPUTKEPTSUGAR,0,
+		Constants.PLATEAPPLYSPATULE,20,
+		Constants.SWITCHPLATEOFF,0,
+		Constants.SHOWBOWL,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.GETSALT,20,
+		Constants.KEEPYELLOWEGGS,0,
+		Constants.PLATEPUTKEPTYELLOW,0,
+		Constants.GETMOULE,0,
+		Constants.KEEPSEMOULECAKE,0,
+		Constants.SWITCHOVENON,0,
+		Constants.OVENPUTFLAN,0,
+		Constants.WAITBAKING,3,
+	};
+
 	static long[][] recettes=new long[][]{
-		carpaccio,caramel,marmelade,null,null,riz_lait,salade,flan,null,null,null,null,null,null,null,null,
+		carpaccio,caramel,marmelade,creme_anglaise,null,riz_lait,salade,flan,crepes,null,gateau_semoule,null,null,null,null,null,
 	};
 
 	long[] etapes;			// the recipe being cooked
@@ -138,6 +209,7 @@ public class KidECook_init : MonoBehaviour
 	int nb_coupes;			// slices cut
 	float compteur;			// frames left in a knife stroke
 	float y_couteau;		// knife height on the last frame
+	int crepe;				// the pancake in the pan
 	string[] gardes=new string[6];	// the bowl kept on each shelf slot
 	Vector3 doseur_pos;
 	Vector3 doseur_scale;
@@ -259,6 +331,9 @@ public class KidECook_init : MonoBehaviour
 		case Constants.SHOWGLASSBOWL:
 		case Constants.SHOWPLATE:
 		case Constants.KEEPORANGES:
+		case Constants.KEEPYELLOWEGGS:
+		case Constants.KEEPSEMOULECAKE:
+		case Constants.KEEPPATEACREPE:
 			return 0;
 		}
 		return 1;
@@ -289,6 +364,9 @@ public class KidECook_init : MonoBehaviour
 		case Constants.GETJUICE: saladier="saladier_jus"; couleur=1; return "jus_orange";
 		case Constants.GETSUGAR: saladier="saladier_sucre"; return "sucre";
 		case Constants.GETRICE: saladier="saladier_riz"; return "riz";
+		case Constants.GETSEMOULE: saladier="saladier_semoule"; return "semoule";
+		case Constants.GETFLOUR: saladier="saladier_farine"; return "farine";
+		case Constants.GETSALT: saladier=null; return "sel";
 		}
 		saladier=null;
 		return null;
@@ -305,6 +383,9 @@ public class KidECook_init : MonoBehaviour
 		case Constants.PLATEPUTKEPTMILK: return "saladier_lait";
 		case Constants.PLATEPUTKEPTRICE: return "saladier_riz";
 		case Constants.PLATEPUTKEPTORANGES: return "saladier_fraises";
+		case Constants.PLATEPUTKEPTYELLOW: return "saladier_jaunes";
+		case Constants.PLATEPUTKEPTSEMOULE: return "saladier_semoule";
+		case Constants.PLATEPUTKEPTPATECREPE: return "saladier_patecrepe";
 		}
 		casserole=false;
 		switch(code)
@@ -313,6 +394,7 @@ public class KidECook_init : MonoBehaviour
 		case Constants.PDTPUTKEPTMILK: return "saladier_lait";
 		case Constants.PDTPUTKEPTJUICE: return "saladier_jus";
 		case Constants.PDTPUTKEPTSUGAR: return "saladier_sucre";
+		case Constants.PDTPUTKEPTFLOUR: return "saladier_farine";
 		}
 		return null;
 	}
@@ -360,9 +442,10 @@ public class KidECook_init : MonoBehaviour
 		switch(code)
 		{
 		case Constants.GETCASEROLE:
+		case Constants.GETPOELE:
 		case Constants.GETMOULE:
 			KidECook_globales.type_objet=1;
-			KidECook_globales.id_voulu=(code==Constants.GETCASEROLE) ? 20 : 27;
+			KidECook_globales.id_voulu=(code==Constants.GETCASEROLE) ? 20 : (code==Constants.GETPOELE) ? 26 : 27;
 			KidECook_globales.lock_plaques=0;
 			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
 			break;
@@ -374,8 +457,9 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.flag_bouton_four=1;
 			break;
 		case Constants.GETVANILLIA:
+		case Constants.GETOIL:
 			KidECook_globales.type_objet=2;
-			KidECook_globales.id_voulu=KidECook_tools.getID("vanille");
+			KidECook_globales.id_voulu=KidECook_tools.getID((code==Constants.GETOIL) ? "huile" : "vanille");
 			KidECook_globales.lock_placard=0;
 			break;
 		case Constants.PLACEFRUITS:
@@ -388,7 +472,7 @@ public class KidECook_init : MonoBehaviour
 			KidECook_tools.allume("confiture");
 			break;
 		case Constants.SHOWPLATE:
-			KidECook_tools.Place_objet("plate",0.9f,-0.3f);
+			KidECook_tools.Place_objet("plate",1.0f,-0.45f);
 			break;
 		case Constants.OVENPUTFLAN:
 			// the mould goes in once the oven is open
@@ -400,10 +484,18 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.lock_frigo=0;
 			break;
 		case Constants.SETGESTUREEGG:
+		case Constants.SETGESTUREEGGSELECTY:
 			KidECook_globales.str[KidECook_globales.str_jaune].commande=0;
 			KidECook_globales.str[KidECook_globales.str_blanc].commande=0;
 			KidECook_globales.jaune_oeuf=1;
-			KidECook_globales.blanc_oeuf=1;
+			KidECook_globales.blanc_oeuf=(code==Constants.SETGESTUREEGG) ? 1 : 0;
+			break;
+		case Constants.KEEPCREPES:
+			// the pancakes, one after the other from the pan to the plate
+			KidECook_globales.speciales=(int)val;
+			KidECook_globales.id=KidECook_globales.str_free;
+			KidECook_globales.str[KidECook_globales.id].commande=1;
+			crepe=-1;
 			break;
 		case Constants.APPLYMIXER:
 			// only the whisk works: the spatulas return while batteur is 1
@@ -458,9 +550,10 @@ public class KidECook_init : MonoBehaviour
 		switch(code)
 		{
 		case Constants.GETCASEROLE:
+		case Constants.GETPOELE:
 			// a drop beside the hob ends the drag with id_voulu -10: the step waits again
 			if(KidECook_globales.id_voulu==-10 && KidECook_globales.str[KidECook_globales.str_plaques].commande!=4)
-				KidECook_globales.id_voulu=20;
+				KidECook_globales.id_voulu=(code==Constants.GETPOELE) ? 26 : 20;
 			return KidECook_globales.str[KidECook_globales.str_plaques].commande==4;
 		case Constants.GETMOULE:
 			if(KidECook_globales.id_voulu==-10 && KidECook_globales.commande_script!=-1)
@@ -474,6 +567,20 @@ public class KidECook_init : MonoBehaviour
 			return KidECook_globales.state_bouton_four==1;
 		case Constants.GETVANILLIA:
 			return KidECook_globales.phase==1 && KidECook_globales.objet_saisi==0;
+		case Constants.GETOIL:
+			return KidECook_globales.phase>=1;
+		case Constants.SETGESTUREEGGSELECTY:
+			return KidECook_globales.str[KidECook_globales.str_jaune].commande==18;
+		case Constants.KEEPCREPES:
+			// the next pancake comes into the pan
+			if(KidECook_globales.str[KidECook_globales.id].commande==1)
+			{
+				KidECook_globales.str[KidECook_globales.id].commande=0;
+				crepe++;
+				KidECook_globales.str[KidECook_globales.id].obj=GameObject.Find("crepe"+crepe);
+				KidECook_tools.Place_objet("crepe"+crepe,-0.27f,-0.65f);
+			}
+			return KidECook_globales.speciales==0;
 		case Constants.PLACEFRUITS:
 			return KidECook_globales.nb_rondelles_in_plate==val;
 		case Constants.OVENPUTFLAN:
@@ -524,7 +631,8 @@ public class KidECook_init : MonoBehaviour
 			obj=GameObject.Find("doseur_milieu");
 			obj.transform.localPosition=doseur_pos;
 			obj.transform.localScale=doseur_scale;
-			Garde(saladier);
+			if(saladier!=null)
+				Garde(saladier);
 			return;
 		}
 		saladier=Saladier_etape(code,out casserole);
@@ -535,7 +643,9 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.str[s].commande=0;
 			KidECook_globales.str[s].flag_pick=0;
 			Rend(saladier);
-			if(casserole)
+			if(code==Constants.PLATEPUTKEPTPATECREPE)
+				KidECook_tools.allume("crepe_poele");
+			else if(casserole)
 			{
 				KidECook_tools.allume("casserole_contenu_top");
 				KidECook_tools.Update_niveau_casserole();
@@ -565,6 +675,7 @@ public class KidECook_init : MonoBehaviour
 		switch(code)
 		{
 		case Constants.GETCASEROLE:
+		case Constants.GETPOELE:
 			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
 			break;
 		case Constants.SWITCHPLATEON:
@@ -579,6 +690,12 @@ public class KidECook_init : MonoBehaviour
 			break;
 		case Constants.OVENPUTFLAN:
 			KidECook_globales.str[KidECook_globales.str_moule].flag_pick=0;
+			break;
+		case Constants.SETGESTUREEGGSELECTY:
+			KidECook_tools.Make_jaune_oeuf();
+			KidECook_tools.Place_objet("demi_jaune",4.0f,4.0f);
+			KidECook_tools.Place_objet("demi_blanc",4.0f,4.0f);
+			KidECook_globales.jaune_oeuf=0;
 			break;
 		case Constants.SETGESTUREEGG:
 			KidECook_tools.Make_jaune_oeuf();
@@ -615,8 +732,21 @@ public class KidECook_init : MonoBehaviour
 			KidECook_tools.eteind("casserole_contenu_top");
 			Garde("saladier_caramel");
 			break;
+		case Constants.KEEPYELLOWEGGS:
+		case Constants.KEEPPATEACREPE:
+			// what the worktop bowl holds goes into its own bowl
+			KidECook_tools.liquide_saladier_off();
+			KidECook_tools.eteind("saladier");
+			KidECook_tools.clear_oeufs();
+			Garde((code==Constants.KEEPYELLOWEGGS) ? "saladier_jaunes" : "saladier_patecrepe");
+			break;
+		case Constants.KEEPCREPES:
+			KidECook_tools.eteind("crepe_poele");
+			break;
 		case Constants.KEEPFLANMOULE:
+		case Constants.KEEPSEMOULECAKE:
 			// the cream is poured into the mould, which waits on the shelf for the oven
+			KidECook_tools.eteind("casserole_contenu_top");
 			KidECook_tools.liquide_saladier_off();
 			KidECook_tools.eteind("saladier");
 			KidECook_tools.eteind("contenu_moule_marron");
