@@ -197,8 +197,107 @@ public class KidECook_init : MonoBehaviour
 		Constants.WAITBAKING,3,
 	};
 
+	// PLATEAPPLYSPATULE -1: stirred until the chocolate has melted
+	static long[] mousse=new long[]{
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETCHOCOLAT,0,
+		Constants.PLATEAPPLYSPATULE,-1,
+		Constants.SWITCHPLATEOFF,0,
+		Constants.KEEPCHOCOLAT,0,
+		Constants.SHOWBOWL,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.GETSALT,20,
+		Constants.APPLYMIXER,50,
+		Constants.PDTPUTKEPTCHOCOLAT,0,
+		Constants.APPLYSPATULE,20,
+	};
+
+	static long[] quatre_quarts=new long[]{
+		Constants.CUTBEURRE,4,
+		Constants.SHOWGLASSBOWL,0,
+		Constants.PLACEFRUITS,4,
+		Constants.KEEPBUTTER,0,
+		Constants.SHOWBOWL,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.GETSUGAR,150,
+		Constants.PDTPUTKEPTSUGAR,0,
+		Constants.APPLYMIXER,50,
+		Constants.PDTPUTKEPTBUTTER,0,
+		Constants.GETFLOUR,150,
+		Constants.PDTPUTKEPTFLOUR,0,
+		Constants.GETSALT,20,
+		Constants.APPLYSPATULE,20,
+		Constants.GETMOULE,0,
+		Constants.KEEPFLANMOULE,0,
+		Constants.SWITCHOVENON,0,
+		Constants.OVENPUTFLAN,0,
+		Constants.WAITBAKING,3,
+	};
+
+	static long[] gateau_chocolat=new long[]{
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETCHOCOLAT,0,
+		Constants.PLATEAPPLYSPATULE,-1,
+		Constants.SWITCHPLATEOFF,0,
+		Constants.KEEPCHOCOLAT,0,
+		Constants.SHOWBOWL,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.GETSUGAR,250,
+		Constants.PDTPUTKEPTSUGAR,0,
+		Constants.APPLYMIXER,50,
+		Constants.GETFLOUR,100,
+		Constants.PDTPUTKEPTFLOUR,0,
+		Constants.PDTPUTKEPTCHOCOLAT,0,
+		Constants.APPLYSPATULE,20,
+		Constants.GETMOULE,0,
+		Constants.KEEPCHOCOMOULE,0,
+		Constants.SWITCHOVENON,0,
+		Constants.OVENPUTFLAN,0,
+		Constants.WAITBAKING,3,
+	};
+
+	static long[] gateau_pomme=new long[]{
+		Constants.CUTPOMME,4,
+		Constants.CUTPOMME,4,
+		Constants.CUTPOMME,4,
+		Constants.CUTPOMME,4,
+		Constants.SHOWGLASSBOWL,0,
+		Constants.PLACEFRUITS,16,
+		Constants.KEEPPOMMES,0,
+		Constants.SHOWBOWL,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.GETSUGAR,125,
+		Constants.PDTPUTKEPTSUGAR,0,
+		Constants.APPLYMIXER,50,
+		Constants.GETFLOUR,125,
+		Constants.PDTPUTKEPTFLOUR,0,
+		Constants.GETSALT,20,
+		Constants.APPLYSPATULE,20,
+		Constants.PDTPUTKEPTPOMMES,0,
+		Constants.GETMOULE,0,
+		Constants.KEEPFLANMOULE,0,
+		Constants.SWITCHOVENON,0,
+		Constants.OVENPUTFLAN,0,
+		Constants.WAITBAKING,3,
+	};
+
 	static long[][] recettes=new long[][]{
-		carpaccio,caramel,marmelade,creme_anglaise,null,riz_lait,salade,flan,crepes,null,gateau_semoule,null,null,null,null,null,
+		carpaccio,caramel,marmelade,creme_anglaise,null,riz_lait,salade,flan,crepes,mousse,gateau_semoule,null,null,quatre_quarts,gateau_chocolat,gateau_pomme,
 	};
 
 	long[] etapes;			// the recipe being cooked
@@ -210,6 +309,7 @@ public class KidECook_init : MonoBehaviour
 	float compteur;			// frames left in a knife stroke
 	float y_couteau;		// knife height on the last frame
 	int crepe;				// the pancake in the pan
+	int nb_pommes;			// apples cut
 	string[] gardes=new string[6];	// the bowl kept on each shelf slot
 	Vector3 doseur_pos;
 	Vector3 doseur_scale;
@@ -288,6 +388,7 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.string_script[n++]=string.Empty;
 
 		ligne=0;
+		nb_pommes=0;
 		entree=false;
 		KidECook_globales.index_script=0;
 		KidECook_globales.fl_script=1;
@@ -334,6 +435,10 @@ public class KidECook_init : MonoBehaviour
 		case Constants.KEEPYELLOWEGGS:
 		case Constants.KEEPSEMOULECAKE:
 		case Constants.KEEPPATEACREPE:
+		case Constants.KEEPCHOCOLAT:
+		case Constants.KEEPBUTTER:
+		case Constants.KEEPPOMMES:
+		case Constants.KEEPCHOCOMOULE:
 			return 0;
 		}
 		return 1;
@@ -349,6 +454,7 @@ public class KidECook_init : MonoBehaviour
 		case Constants.CUTPOMME: return "pomme";
 		case Constants.CUTFRAISE: return "fraise";
 		case Constants.CUTKIWI: return "kiwi";
+		case Constants.CUTBEURRE: return "beurre";
 		}
 		return null;
 	}
@@ -395,6 +501,9 @@ public class KidECook_init : MonoBehaviour
 		case Constants.PDTPUTKEPTJUICE: return "saladier_jus";
 		case Constants.PDTPUTKEPTSUGAR: return "saladier_sucre";
 		case Constants.PDTPUTKEPTFLOUR: return "saladier_farine";
+		case Constants.PDTPUTKEPTCHOCOLAT: return "saladier_chocolat";
+		case Constants.PDTPUTKEPTBUTTER: return "saladier_beurre";
+		case Constants.PDTPUTKEPTPOMMES: return "saladier_pommes";
 		}
 		return null;
 	}
@@ -457,9 +566,10 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.flag_bouton_four=1;
 			break;
 		case Constants.GETVANILLIA:
+		case Constants.GETCHOCOLAT:
 		case Constants.GETOIL:
 			KidECook_globales.type_objet=2;
-			KidECook_globales.id_voulu=KidECook_tools.getID((code==Constants.GETOIL) ? "huile" : "vanille");
+			KidECook_globales.id_voulu=KidECook_tools.getID((code==Constants.GETOIL) ? "huile" : (code==Constants.GETCHOCOLAT) ? "chocolat" : "vanille");
 			KidECook_globales.lock_placard=0;
 			break;
 		case Constants.PLACEFRUITS:
@@ -507,6 +617,16 @@ public class KidECook_init : MonoBehaviour
 			KidECook_tools.Place_objet("batteur_doigt",0.1f,-0.12f);
 			KidECook_globales.melange=1;
 			break;
+		case Constants.APPLYSPATULE:
+			// only the worktop spatula works: the whisk and the hob spatula return while
+			// spatule_plaques is 1
+			KidECook_globales.spatule_plaques=1;
+			KidECook_globales.spatule_desserte=0;
+			KidECook_globales.batteur=0;
+			KidECook_globales.nb_move=0;
+			KidECook_tools.Place_objet("spatule_doigt",0f,-0.33f);
+			KidECook_globales.melange=1;
+			break;
 		case Constants.PLATEAPPLYSPATULE:
 			// only the hob spatula works: the whisk and the worktop spatula return while
 			// spatule_desserte is 1
@@ -515,6 +635,7 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.batteur=0;
 			KidECook_globales.nb_move=0;
 			KidECook_globales.fraises=(val==0) ? 1 : 0;
+			KidECook_globales.tablette=(val<0) ? 1 : 0;
 			KidECook_tools.Place_objet("spatule_plaque_doigt",0f,-0.3f);
 			KidECook_globales.melange=1;
 			break;
@@ -566,6 +687,7 @@ public class KidECook_init : MonoBehaviour
 		case Constants.SWITCHOVENON:
 			return KidECook_globales.state_bouton_four==1;
 		case Constants.GETVANILLIA:
+		case Constants.GETCHOCOLAT:
 			return KidECook_globales.phase==1 && KidECook_globales.objet_saisi==0;
 		case Constants.GETOIL:
 			return KidECook_globales.phase>=1;
@@ -594,8 +716,11 @@ public class KidECook_init : MonoBehaviour
 		case Constants.PLATEAPPLYSPATULE:
 			if(val==0)
 				return KidECook_globales.fraises==0;
+			if(val<0)
+				return KidECook_globales.tablette==0;
 			return KidECook_globales.nb_move>val;
 		case Constants.APPLYMIXER:
+		case Constants.APPLYSPATULE:
 			return KidECook_globales.nb_move>val;
 		case Constants.WAITCUISSON:
 		case Constants.WAITBAKING:
@@ -670,6 +795,8 @@ public class KidECook_init : MonoBehaviour
 			KidECook_tools.clear_ingredients();
 			if(code==Constants.CUTFRAISE)
 				KidECook_globales.nb_fraises_coupe++;
+			if(code==Constants.CUTPOMME)
+				nb_pommes++;
 			return;
 		}
 		switch(code)
@@ -715,6 +842,24 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.spatule_desserte=0;
 			KidECook_tools.Place_objet("spatule_plaque_doigt",4.0f,4.0f);
 			break;
+		case Constants.APPLYSPATULE:
+			KidECook_globales.melange=0;
+			KidECook_globales.spatule_plaques=0;
+			KidECook_tools.Place_objet("spatule_doigt",4.0f,4.0f);
+			break;
+		case Constants.KEEPCHOCOLAT:
+			// the melted chocolate leaves the pan for its bowl
+			KidECook_tools.eteind("casserole_contenu_top");
+			KidECook_tools.eteind("chocolat_casserole1");
+			Garde("saladier_chocolat");
+			break;
+		case Constants.KEEPBUTTER:
+		case Constants.KEEPPOMMES:
+			// the slices leave the glass bowl for their bowl
+			KidECook_tools.Kill_rondelles();
+			KidECook_tools.eteind("confiture");
+			Garde((code==Constants.KEEPBUTTER) ? "saladier_beurre" : "saladier_pommes");
+			break;
 		case Constants.WAITCUISSON:
 			KidECook_tools.eteind("particles_fumee_poele");
 			break;
@@ -745,15 +890,17 @@ public class KidECook_init : MonoBehaviour
 			break;
 		case Constants.KEEPFLANMOULE:
 		case Constants.KEEPSEMOULECAKE:
+		case Constants.KEEPCHOCOMOULE:
 			// the cream is poured into the mould, which waits on the shelf for the oven
+			saladier=(code==Constants.KEEPCHOCOMOULE) ? "saladier_moule_marron" : "saladier_moule";
 			KidECook_tools.eteind("casserole_contenu_top");
 			KidECook_tools.liquide_saladier_off();
 			KidECook_tools.eteind("saladier");
 			KidECook_tools.eteind("contenu_moule_marron");
 			KidECook_tools.clear_oeufs();
 			KidECook_tools.Place_objet("moule_doigt",4.0f,4.0f);
-			Garde("saladier_moule");
-			KidECook_globales.str[KidECook_globales.str_moule].obj=GameObject.Find("saladier_moule");
+			Garde(saladier);
+			KidECook_globales.str[KidECook_globales.str_moule].obj=GameObject.Find(saladier);
 			break;
 		}
 	}
@@ -811,11 +958,22 @@ public class KidECook_init : MonoBehaviour
 	}
 
 	// the next piece becomes a slice in its slot of the tray: one table per fruit for the fruit
-	// salad, otherwise five slots a strawberry, the first one (the stalk) off screen
+	// salad; otherwise four slots an apple, four for the butter, five a strawberry (the first one,
+	// the stalk, off screen)
 	void Tranche(string fruit)
 	{
 		float[] places=KidECook_tools.posrondelles;
 		int n=KidECook_globales.nb_fraises_coupe*5+nb_coupes;
+		if(fruit=="pomme")
+		{
+			places=KidECook_tools.posrondelles_pommes;
+			n=nb_pommes*4+nb_coupes;
+		}
+		if(fruit=="beurre")
+		{
+			places=KidECook_tools.posrondelles_beurre;
+			n=nb_coupes;
+		}
 		string nom="rondelle"+n;
 		if(KidECook_globales.nr_script==6)
 		{
