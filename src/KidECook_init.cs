@@ -296,8 +296,105 @@ public class KidECook_init : MonoBehaviour
 		Constants.WAITBAKING,3,
 	};
 
+	static long[] pate_tarte=new long[]{
+		Constants.SHOWGLASSBOWL,0,
+		Constants.GETFLOUR,300,
+		Constants.PDTPUTKEPTFLOUR,0,
+		Constants.CUTBEURRE,4,
+		Constants.PLACEFRUITS,4,
+		Constants.GETSALT,20,
+		Constants.GETSUGAR,10,
+		Constants.PDTPUTKEPTSUGAR,0,
+		Constants.GETWATER,100,
+		Constants.PDTPUTKEPTWATER,0,
+		Constants.PUTBOULE,0,
+		Constants.APPLYROULEAU,0,
+		Constants.GETMOULETARTE,0,
+		Constants.KEEPTARTEPATE,0,
+		Constants.SWITCHOVENON,0,
+		Constants.OVENPUTTARTE,0,
+		Constants.WAITBAKINGTARTE,3,
+	};
+
+	// the whites whisked into islands, floated on a custard
+	static long[] ile_flottante=new long[]{
+		Constants.SHOWBOWL,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTW,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTW,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTW,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTW,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTW,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTW,0,
+		Constants.GETSALT,20,
+		Constants.APPLYMIXER,50,
+		Constants.KEEPISLAND,0,
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETMILK,1000,
+		Constants.PLATEPUTKEPTMILK,0,
+		Constants.GETVANILLIA,0,
+		Constants.GETSUGAR,470,
+		Constants.PLATEPUTKEPTSUGAR,0,
+		Constants.PLATEAPPLYSPATULE,20,
+		Constants.SWITCHPLATEOFF,0,
+		Constants.KEEPCREME,0,
+		Constants.PUTILE1,0,
+		Constants.PDTPUTKEPTCREME,0,
+		Constants.PDTPUTKEPTISLAND,0,
+	};
+
+	// the baked pastry, a pastry cream, the strawberries on top
+	static long[] tarte_fraise=new long[]{
+		Constants.SHOWGLASSBOWL,0,
+		Constants.GETFLOUR,300,
+		Constants.PDTPUTKEPTFLOUR,0,
+		Constants.CUTBEURRE,4,
+		Constants.PLACEFRUITS,4,
+		Constants.GETSALT,20,
+		Constants.GETSUGAR,10,
+		Constants.PDTPUTKEPTSUGAR,0,
+		Constants.GETWATER,100,
+		Constants.PDTPUTKEPTWATER,0,
+		Constants.PUTBOULE,0,
+		Constants.APPLYROULEAU,0,
+		Constants.GETMOULETARTE,0,
+		Constants.KEEPTARTEPATE,0,
+		Constants.SWITCHOVENON,0,
+		Constants.OVENPUTTARTE,0,
+		Constants.WAITBAKINGTARTE,3,
+		Constants.PDTGETTARTE,0,
+		Constants.SHOWBOWL,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.GETSUGAR,110,
+		Constants.PDTPUTKEPTSUGAR,0,
+		Constants.APPLYMIXER,50,
+		Constants.KEEPYELLOWEGGS,0,
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETMILK,1000,
+		Constants.PLATEPUTKEPTMILK,0,
+		Constants.GETVANILLIA,0,
+		Constants.PLATEPUTKEPTYELLOW,0,
+		Constants.PLATEAPPLYSPATULE,20,
+		Constants.SWITCHPLATEOFF,0,
+		Constants.KEEPCREME,0,
+		Constants.PDTPUTKEPTCREME,0,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.PLACEFRUITS,24,
+	};
+
 	static long[][] recettes=new long[][]{
-		carpaccio,caramel,marmelade,creme_anglaise,null,riz_lait,salade,flan,crepes,mousse,gateau_semoule,null,null,quatre_quarts,gateau_chocolat,gateau_pomme,
+		carpaccio,caramel,marmelade,creme_anglaise,pate_tarte,riz_lait,salade,flan,crepes,mousse,gateau_semoule,ile_flottante,tarte_fraise,quatre_quarts,gateau_chocolat,gateau_pomme,
 	};
 
 	long[] etapes;			// the recipe being cooked
@@ -439,6 +536,11 @@ public class KidECook_init : MonoBehaviour
 		case Constants.KEEPBUTTER:
 		case Constants.KEEPPOMMES:
 		case Constants.KEEPCHOCOMOULE:
+		case Constants.PUTBOULE:
+		case Constants.KEEPTARTEPATE:
+		case Constants.KEEPISLAND:
+		case Constants.KEEPCREME:
+		case Constants.PUTILE1:
 			return 0;
 		}
 		return 1;
@@ -504,8 +606,23 @@ public class KidECook_init : MonoBehaviour
 		case Constants.PDTPUTKEPTCHOCOLAT: return "saladier_chocolat";
 		case Constants.PDTPUTKEPTBUTTER: return "saladier_beurre";
 		case Constants.PDTPUTKEPTPOMMES: return "saladier_pommes";
+		case Constants.PDTPUTKEPTWATER: return "saladier_eau";
+		case Constants.PDTPUTKEPTCREME: return "saladier_creme";
+		case Constants.PDTPUTKEPTISLAND: return "saladier_ile";
 		}
 		return null;
+	}
+
+	// the utensil a GET step wants: pan, frying pan, mould, tart dish
+	static int Id_ustensile(long code)
+	{
+		switch(code)
+		{
+		case Constants.GETCASEROLE: return 20;
+		case Constants.GETPOELE: return 26;
+		case Constants.GETMOULE: return 27;
+		}
+		return 25;
 	}
 
 	static int Str_saladier(string nom)
@@ -553,8 +670,10 @@ public class KidECook_init : MonoBehaviour
 		case Constants.GETCASEROLE:
 		case Constants.GETPOELE:
 		case Constants.GETMOULE:
+		case Constants.GETMOULETARTE:
+		case Constants.PDTGETTARTE:
 			KidECook_globales.type_objet=1;
-			KidECook_globales.id_voulu=(code==Constants.GETCASEROLE) ? 20 : (code==Constants.GETPOELE) ? 26 : 27;
+			KidECook_globales.id_voulu=Id_ustensile(code);
 			KidECook_globales.lock_plaques=0;
 			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
 			break;
@@ -573,6 +692,8 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.lock_placard=0;
 			break;
 		case Constants.PLACEFRUITS:
+			// the tart's strawberries go onto the tart, not into the glass bowl
+			KidECook_globales.placefruits=(KidECook_globales.nr_script==12 && KidECook_globales.nb_fraises_coupe>0) ? 1 : 0;
 			KidECook_globales.nb_rondelles_in_plate=0;
 			KidECook_globales.index_rondelles=0;
 			KidECook_globales.rondelle=0;
@@ -585,8 +706,26 @@ public class KidECook_init : MonoBehaviour
 			KidECook_tools.Place_objet("plate",1.0f,-0.45f);
 			break;
 		case Constants.OVENPUTFLAN:
+		case Constants.OVENPUTTARTE:
 			// the mould goes in once the oven is open
 			KidECook_globales.lock_four=0;
+			break;
+		case Constants.PUTBOULE:
+			// the butter and the flour make a ball of dough on the worktop
+			KidECook_tools.Kill_rondelles();
+			KidECook_tools.eteind("confiture");
+			KidECook_tools.allume("pate0");
+			break;
+		case Constants.APPLYROULEAU:
+			KidECook_globales.type_objet=1;
+			KidECook_globales.id_voulu=24;
+			KidECook_globales.lock_plaques=0;
+			KidECook_globales.nb_move=0;
+			break;
+		case Constants.PUTILE1:
+			KidECook_tools.Place_objet("assiette_ile1",-0.3f,-0.45f);
+			KidECook_tools.Place_objet("assiette_ile2",0.05f,-0.45f);
+			KidECook_tools.Place_objet("assiette_ile3",0.4f,-0.45f);
 			break;
 		case Constants.TAKEEGG:
 			KidECook_globales.type_objet=2;
@@ -595,10 +734,11 @@ public class KidECook_init : MonoBehaviour
 			break;
 		case Constants.SETGESTUREEGG:
 		case Constants.SETGESTUREEGGSELECTY:
+		case Constants.SETGESTUREEGGSELECTW:
 			KidECook_globales.str[KidECook_globales.str_jaune].commande=0;
 			KidECook_globales.str[KidECook_globales.str_blanc].commande=0;
-			KidECook_globales.jaune_oeuf=1;
-			KidECook_globales.blanc_oeuf=(code==Constants.SETGESTUREEGG) ? 1 : 0;
+			KidECook_globales.jaune_oeuf=(code==Constants.SETGESTUREEGGSELECTW) ? 0 : 1;
+			KidECook_globales.blanc_oeuf=(code==Constants.SETGESTUREEGGSELECTY) ? 0 : 1;
 			break;
 		case Constants.KEEPCREPES:
 			// the pancakes, one after the other from the pan to the plate
@@ -645,6 +785,7 @@ public class KidECook_init : MonoBehaviour
 			KidECook_tools.Play_sfx("sfx_cook_pan");
 			break;
 		case Constants.WAITBAKING:
+		case Constants.WAITBAKINGTARTE:
 			KidECook_globales.temp=0;
 			KidECook_tools.allume("particles_fumee");
 			KidECook_tools.Play_sfx("sfx_cook_oven");
@@ -674,12 +815,28 @@ public class KidECook_init : MonoBehaviour
 		case Constants.GETPOELE:
 			// a drop beside the hob ends the drag with id_voulu -10: the step waits again
 			if(KidECook_globales.id_voulu==-10 && KidECook_globales.str[KidECook_globales.str_plaques].commande!=4)
-				KidECook_globales.id_voulu=(code==Constants.GETPOELE) ? 26 : 20;
+				KidECook_globales.id_voulu=Id_ustensile(code);
 			return KidECook_globales.str[KidECook_globales.str_plaques].commande==4;
 		case Constants.GETMOULE:
 			if(KidECook_globales.id_voulu==-10 && KidECook_globales.commande_script!=-1)
 				KidECook_globales.id_voulu=27;
 			return KidECook_globales.commande_script==-1;
+		case Constants.GETMOULETARTE:
+		case Constants.PDTGETTARTE:
+			if(KidECook_globales.id_voulu==-10 && KidECook_globales.phase<1)
+				KidECook_globales.id_voulu=25;
+			return KidECook_globales.phase>=1;
+		case Constants.APPLYROULEAU:
+			// the rolling pin only follows the finger while move is 1; an early release ends the
+			// drag with id_voulu -10 and the pin is taken again
+			if(KidECook_globales.id_voulu==-10)
+			{
+				KidECook_globales.id_voulu=24;
+				KidECook_globales.move=0;
+			}
+			if(GameObject.Find("rouleau").GetComponent<KidECook_collision_ustensiles>().mypick==1)
+				KidECook_globales.move=1;
+			return KidECook_globales.id_voulu==-16;
 		case Constants.SWITCHPLATEON:
 			return KidECook_globales.state_bouton_plaques==1;
 		case Constants.SWITCHPLATEOFF:
@@ -693,6 +850,8 @@ public class KidECook_init : MonoBehaviour
 			return KidECook_globales.phase>=1;
 		case Constants.SETGESTUREEGGSELECTY:
 			return KidECook_globales.str[KidECook_globales.str_jaune].commande==18;
+		case Constants.SETGESTUREEGGSELECTW:
+			return KidECook_globales.str[KidECook_globales.str_blanc].commande==19;
 		case Constants.KEEPCREPES:
 			// the next pancake comes into the pan
 			if(KidECook_globales.str[KidECook_globales.id].commande==1)
@@ -706,8 +865,9 @@ public class KidECook_init : MonoBehaviour
 		case Constants.PLACEFRUITS:
 			return KidECook_globales.nb_rondelles_in_plate==val;
 		case Constants.OVENPUTFLAN:
+		case Constants.OVENPUTTARTE:
 			if(KidECook_globales.state_four==1)
-				KidECook_globales.str[KidECook_globales.str_moule].flag_pick=1;
+				KidECook_globales.str[(code==Constants.OVENPUTFLAN) ? KidECook_globales.str_moule : KidECook_globales.str_tarte].flag_pick=1;
 			return KidECook_globales.commande_script==-1;
 		case Constants.TAKEEGG:
 			return KidECook_globales.commande_script==-1;
@@ -724,6 +884,7 @@ public class KidECook_init : MonoBehaviour
 			return KidECook_globales.nb_move>val;
 		case Constants.WAITCUISSON:
 		case Constants.WAITBAKING:
+		case Constants.WAITBAKINGTARTE:
 			KidECook_globales.temp+=Time.deltaTime;
 			return KidECook_globales.temp>=val;
 		}
@@ -805,6 +966,9 @@ public class KidECook_init : MonoBehaviour
 		case Constants.GETPOELE:
 			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
 			break;
+		case Constants.GETMOULETARTE:
+			KidECook_globales.str[KidECook_globales.str_tarte].flag_pick=0;
+			break;
 		case Constants.SWITCHPLATEON:
 		case Constants.SWITCHPLATEOFF:
 			KidECook_globales.flag_bouton_plaque=0;
@@ -817,6 +981,41 @@ public class KidECook_init : MonoBehaviour
 			break;
 		case Constants.OVENPUTFLAN:
 			KidECook_globales.str[KidECook_globales.str_moule].flag_pick=0;
+			break;
+		case Constants.OVENPUTTARTE:
+			KidECook_globales.str[KidECook_globales.str_tarte].flag_pick=0;
+			break;
+		case Constants.APPLYROULEAU:
+			KidECook_globales.move=0;
+			break;
+		case Constants.KEEPTARTEPATE:
+			// the rolled dough in its tart dish waits on the shelf for the oven
+			KidECook_tools.eteind("pate0");
+			KidECook_tools.Place_objet("plattarte_doigt",4.0f,4.0f);
+			Garde("saladier_tarte");
+			KidECook_globales.str[KidECook_globales.str_tarte].obj=GameObject.Find("saladier_tarte");
+			break;
+		case Constants.PDTGETTARTE:
+			// the baked tart comes out of the oven onto its dish
+			KidECook_tools.Place_objet("saladier_tarte",0f,-0.5f);
+			break;
+		case Constants.KEEPISLAND:
+			// the whisked whites wait in their bowl
+			KidECook_tools.liquide_saladier_off();
+			KidECook_tools.eteind("saladier");
+			KidECook_tools.clear_oeufs();
+			Garde("saladier_ile");
+			break;
+		case Constants.KEEPCREME:
+			// the cream leaves the pan for its bowl
+			KidECook_tools.eteind("casserole_contenu_top");
+			Garde("saladier_creme");
+			break;
+		case Constants.SETGESTUREEGGSELECTW:
+			KidECook_tools.Make_blanc_oeuf();
+			KidECook_tools.Place_objet("demi_jaune",4.0f,4.0f);
+			KidECook_tools.Place_objet("demi_blanc",4.0f,4.0f);
+			KidECook_globales.blanc_oeuf=0;
 			break;
 		case Constants.SETGESTUREEGGSELECTY:
 			KidECook_tools.Make_jaune_oeuf();
