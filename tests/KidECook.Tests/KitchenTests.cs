@@ -230,5 +230,21 @@ namespace KidECook.Tests
 			p.Do("drag rondelle_kiwi0 confiture");
 			Assert.Equal(1, KidECook_globales.nb_rondelles_in_plate);
 		}
+
+		[Fact]
+		public void ChocolateGoesOnlyOnTheHobAndMeltsAsItIsStirred()
+		{
+			Play p = new Play("cuisine");
+			foreach (string c in new[] { "tap onglet10", "tap ok", "tap tirette_plaques", "drag casserole collision_plaque", "tap bouton_plaques", "tap tirette_placard" })
+				p.Do(c);
+			Play.Has(p.Do("drag chocolat collision_desserte"), "sound sfx_locked");
+			var lines = p.Do("drag chocolat collision_plaque");
+			Play.Has(lines, "show chocolat_casserole1");
+			Play.Has(lines, "text Textscript1: Stir with the spatula.");
+			p.Do("down spatule_plaque_doigt");
+			for (int i = 0; i < 45; i++) { p.Do("move -0.25 -0.3"); p.Do("move 0.2 -0.3"); }
+			Assert.Equal(0, KidECook_globales.tablette);
+			Assert.Equal(Constants.SWITCHPLATEOFF, KidECook_globales.commande_script);
+		}
 }
 }
