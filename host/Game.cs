@@ -270,14 +270,21 @@ namespace KidECookHost
 			}
 		}
 
-		/// <summary>name=value sets a public field of one of the object's scripts, as the editor would.</summary>
+		/// <summary>
+		/// name=value sets a public field or property of one of the object's components, as the editor would (an
+		/// AudioClip by its path under Resources).
+		/// </summary>
 		static void Set(GameObject g, string name, string value)
 		{
 			foreach (Component c in g.GetComponentsInChildren<Component>(true))
 			{
 				FieldInfo f = c.gameObject == g ? c.GetType().GetField(name) : null;
-				if (f == null) continue;
-				f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
+				PropertyInfo p = c.gameObject == g && f == null ? c.GetType().GetProperty(name) : null;
+				Type type = f != null ? f.FieldType : p != null && p.CanWrite ? p.PropertyType : null;
+				if (type == null) continue;
+				object v = type == typeof(AudioClip) ? Resources.Load<AudioClip>(value)
+					: type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+				if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
 				return;
 			}
 			Engine.Print("error", "no field " + name + " on " + g.name);

@@ -51,7 +51,7 @@ public class KidECook_BGM : MonoBehaviour {
 	
 	public static void Resume() {
 		Instance.StopAllCoroutines();
-		Instance.StartCoroutine(Instance.doFade(1f, 0f));
+		Instance.StartCoroutine(Instance.doFade(0f, 1f));
 	}
 	
     public static void FadeIn(float duration = 0.2f) {
@@ -92,5 +92,6 @@ public class KidECook_BGM : MonoBehaviour {
 			GetComponent<AudioSource>().volume = Dalberix.seldenixTween.SineEaseOut(time, init, delta, duration);
 			yield return null;
 		}
+		GetComponent<AudioSource>().volume = destVolume;
 	}
 }

@@ -85,7 +85,14 @@ namespace TMPro
 {
 	public class TextMeshPro : MonoBehaviour
 	{
-		public string text { get; set; } = "";
+		string shown = "";
+
+		/// <summary>Shown as soon as it is set.</summary>
+		public string text
+		{
+			get { return shown; }
+			set { shown = value ?? ""; Engine.Print("text", name + ": " + shown.Replace("\n", "\\n")); }
+		}
 		public float fontSize { get; set; } = 36f;
 	}
 }

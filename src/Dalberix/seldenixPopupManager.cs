@@ -144,9 +144,9 @@ namespace Dalberix {
 
             while ( true ) {
 
-                // Waits until the state machine is idle, so a new popup never replaces one still
-                // showing.
-                while ( m_State != eSTATE.fsmWAIT ) { yield return null; }
+                // Waits until the state machine is idle and has taken the last popup, so a new
+                // popup never replaces one not yet shown or still showing.
+                while ( m_State != eSTATE.fsmWAIT || m_CurrentPopup != null ) { yield return null; }
 
                 if ( m_PendingPopupList.Count > 0 ) {
                     // pop a popup out and show
