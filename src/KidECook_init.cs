@@ -51,14 +51,165 @@ public class KidECook_init : MonoBehaviour
 		Constants.WAITBAKING,3,
 	};
 
+	static long[] salade=new long[]{
+		Constants.SHOWGLASSBOWL,0,
+		Constants.CUTANANAS,4,
+		Constants.CUTBANANE,10,
+		Constants.CUTPOMME,4,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTKIWI,4,
+		Constants.PLACEFRUITS,37,
+		Constants.GETJUICE,50,
+		Constants.PDTPUTKEPTJUICE,0,
+		Constants.GETSUGAR,50,
+		Constants.PDTPUTKEPTSUGAR,0,
+	};
+
+	static long[] caramel=new long[]{
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETSUGAR,300,
+		Constants.PLATEPUTKEPTSUGAR,0,
+		Constants.GETWATER,100,
+		Constants.PLATEPUTKEPTWATER,0,
+		Constants.WAITCUISSON,3,
+		Constants.SWITCHPLATEOFF,0,
+	};
+
+	static long[] riz_lait=new long[]{
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETMILK,1000,
+		Constants.PLATEPUTKEPTMILK,0,
+		Constants.GETVANILLIA,0,
+		Constants.GETRICE,100,
+		Constants.PLATEPUTKEPTRICE,0,
+		Constants.GETSUGAR,100,
+		Constants.PLATEPUTKEPTSUGAR,0,
+		Constants.PLATEAPPLYSPATULE,20,
+		Constants.WAITCUISSON,3,
+		Constants.SWITCHPLATEOFF,0,
+	};
+
+	static long[] carpaccio=new long[]{
+		Constants.SHOWPLATE,0,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.PLACEFRUITS,20,
+		Constants.GETSUGAR,50,
+		Constants.PDTPUTKEPTSUGAR,0,
+	};
+
+	// PLATEAPPLYSPATULE 0: stirred until the strawberries have melted
+	static long[] marmelade=new long[]{
+		Constants.SHOWGLASSBOWL,0,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.CUTFRAISE,5,
+		Constants.PLACEFRUITS,24,
+		Constants.KEEPORANGES,0,
+		Constants.GETSUGAR,400,
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.PLATEPUTKEPTORANGES,0,
+		Constants.PLATEPUTKEPTSUGAR,0,
+		Constants.PLATEAPPLYSPATULE,0,
+		Constants.WAITCUISSON,3,
+		Constants.SWITCHPLATEOFF,0,
+	};
+
+	static long[] creme_anglaise=new long[]{
+		Constants.SHOWBOWL,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGGSELECTY,0,
+		Constants.GETSUGAR,100,
+		Constants.PDTPUTKEPTSUGAR,0,
+		Constants.APPLYMIXER,50,
+		Constants.KEEPYELLOWEGGS,0,
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETMILK,1000,
+		Constants.PLATEPUTKEPTMILK,0,
+		Constants.GETVANILLIA,0,
+		Constants.PLATEPUTKEPTYELLOW,0,
+		Constants.PLATEAPPLYSPATULE,20,
+		Constants.WAITCUISSON,3,
+		Constants.SWITCHPLATEOFF,0,
+	};
+
+	static long[] crepes=new long[]{
+		Constants.SHOWBOWL,0,
+		Constants.GETFLOUR,250,
+		Constants.PDTPUTKEPTFLOUR,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.GETMILK,500,
+		Constants.PDTPUTKEPTMILK,0,
+		Constants.GETSALT,20,
+		Constants.GETOIL,0,
+		Constants.APPLYMIXER,50,
+		Constants.KEEPPATEACREPE,0,
+		Constants.GETPOELE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.PLATEPUTKEPTPATECREPE,0,
+		Constants.WAITCUISSON,3,
+		Constants.SHOWPLATE,0,
+		Constants.KEEPCREPES,5,
+		Constants.SWITCHPLATEOFF,0,
+	};
+
+	static long[] gateau_semoule=new long[]{
+		Constants.GETCASEROLE,0,
+		Constants.SWITCHPLATEON,0,
+		Constants.GETMILK,1000,
+		Constants.PLATEPUTKEPTMILK,0,
+		Constants.GETVANILLIA,0,
+		Constants.GETSEMOULE,150,
+		Constants.PLATEPUTKEPTSEMOULE,0,
+		Constants.GETSUGAR,125,
+		Constants.PLATEPUTKEPTSUGAR,0,
+		Constants.PLATEAPPLYSPATULE,20,
+		Constants.SWITCHPLATEOFF,0,
+		Constants.SHOWBOWL,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.TAKEEGG,0, Constants.SETGESTUREEGG,0,
+		Constants.GETSALT,20,
+		Constants.KEEPYELLOWEGGS,0,
+		Constants.PLATEPUTKEPTYELLOW,0,
+		Constants.GETMOULE,0,
+		Constants.KEEPSEMOULECAKE,0,
+		Constants.SWITCHOVENON,0,
+		Constants.OVENPUTFLAN,0,
+		Constants.WAITBAKING,3,
+	};
+
 	static long[][] recettes=new long[][]{
-		null,null,null,null,null,null,null,flan,null,null,null,null,null,null,null,null,
+		carpaccio,caramel,marmelade,creme_anglaise,null,riz_lait,salade,flan,crepes,null,gateau_semoule,null,null,null,null,null,
 	};
 
 	long[] etapes;			// the recipe being cooked
 	bool entree;			// the current step is entered
 	int ligne;				// its first text line
 	int verse;				// particles arrived in the jug
+	int coupe;				// cut: 0 while the fruit is brought, 1 with the knife
+	int nb_coupes;			// slices cut
+	float compteur;			// frames left in a knife stroke
+	float y_couteau;		// knife height on the last frame
+	int crepe;				// the pancake in the pan
 	string[] gardes=new string[6];	// the bowl kept on each shelf slot
 	Vector3 doseur_pos;
 	Vector3 doseur_scale;
@@ -131,7 +282,7 @@ public class KidECook_init : MonoBehaviour
 			if(Nb_lignes(etapes[i])>0)
 				KidECook_globales.string_script[n++]=KidECook_languagetreatment_kook.GetTextWithKey("STEP_"+Nom_etape(etapes[i]));
 			if(Nb_lignes(etapes[i])>1)
-				KidECook_globales.string_script[n++]=KidECook_languagetreatment_kook.GetTextWithKey("STEP_NEEDEDQUANTITY");
+				KidECook_globales.string_script[n++]=KidECook_languagetreatment_kook.GetTextWithKey((Fruit(etapes[i])!=null) ? "STEP_SETGESTURE1" : "STEP_NEEDEDQUANTITY");
 		}
 		for(int k=0;k<5;k++)
 			KidECook_globales.string_script[n++]=string.Empty;
@@ -153,72 +304,99 @@ public class KidECook_init : MonoBehaviour
 		KidECook_tools.Play_sfx("sfx_win");
 	}
 
-	// text key of a step: "STEP_"+name
+	// text key of a step: "STEP_" and the name of its code in Constants
 	static string Nom_etape(long code)
 	{
-		switch(code)
+		foreach(System.Reflection.FieldInfo f in typeof(Constants).GetFields())
 		{
-		case Constants.GETCASEROLE: return "GETCASEROLE";
-		case Constants.GETMOULE: return "GETMOULE";
-		case Constants.SWITCHPLATEON: return "SWITCHPLATEON";
-		case Constants.SWITCHPLATEOFF: return "SWITCHPLATEOFF";
-		case Constants.SWITCHOVENON: return "SWITCHOVENON";
-		case Constants.GETSUGAR: return "GETSUGAR";
-		case Constants.GETWATER: return "GETWATER";
-		case Constants.GETMILK: return "GETMILK";
-		case Constants.PLATEPUTKEPTSUGAR: return "PLATEPUTKEPTSUGAR";
-		case Constants.PLATEPUTKEPTWATER: return "PLATEPUTKEPTWATER";
-		case Constants.PDTPUTKEPTCARAMEL: return "PDTPUTKEPTCARAMEL";
-		case Constants.PDTPUTKEPTMILK: return "PDTPUTKEPTMILK";
-		case Constants.OVENPUTFLAN: return "OVENPUTFLAN";
-		case Constants.TAKEEGG: return "TAKEEGG";
-		case Constants.SETGESTUREEGG: return "SETGESTUREEGG";
-		case Constants.APPLYMIXER: return "APPLYMIXER";
-		case Constants.WAITCUISSON: return "WAITCUISSON";
-		case Constants.WAITBAKING: return "WAITBAKING";
+			if(f.FieldType==typeof(long) && (long)f.GetValue(null)==code)
+				return f.Name;
 		}
 		return string.Empty;
 	}
 
-	// a pour has a second line once the ingredient is grabbed; the runner's own steps have none
+	// a pour has a second line once the ingredient is grabbed, a cut once the fruit is on the
+	// worktop; the runner's own steps have none
 	static int Nb_lignes(long code)
 	{
+		string saladier;
+		int couleur;
+		if(Fruit(code)!=null || Versement(code,out saladier,out couleur)!=null)
+			return 2;
 		switch(code)
 		{
-		case Constants.GETSUGAR:
-		case Constants.GETWATER:
-		case Constants.GETMILK:
-			return 2;
 		case Constants.KEEPCARAMELS:
 		case Constants.KEEPFLANMOULE:
 		case Constants.SHOWBOWL:
+		case Constants.SHOWGLASSBOWL:
+		case Constants.SHOWPLATE:
+		case Constants.KEEPORANGES:
+		case Constants.KEEPYELLOWEGGS:
+		case Constants.KEEPSEMOULECAKE:
+		case Constants.KEEPPATEACREPE:
 			return 0;
 		}
 		return 1;
 	}
 
-	// ingredient poured, its bowl, its colour row in colorliquide
+	// the fruit a cut step brings
+	static string Fruit(long code)
+	{
+		switch(code)
+		{
+		case Constants.CUTANANAS: return "ananas";
+		case Constants.CUTBANANE: return "banane";
+		case Constants.CUTPOMME: return "pomme";
+		case Constants.CUTFRAISE: return "fraise";
+		case Constants.CUTKIWI: return "kiwi";
+		}
+		return null;
+	}
+
+	// ingredient a pour step measures, the bowl it is kept in, its colour row in colorliquide
 	static string Versement(long code,out string saladier,out int couleur)
 	{
+		couleur=3;
 		switch(code)
 		{
 		case Constants.GETWATER: saladier="saladier_eau"; couleur=0; return "eau";
 		case Constants.GETMILK: saladier="saladier_lait"; couleur=2; return "lait";
+		case Constants.GETJUICE: saladier="saladier_jus"; couleur=1; return "jus_orange";
+		case Constants.GETSUGAR: saladier="saladier_sucre"; return "sucre";
+		case Constants.GETRICE: saladier="saladier_riz"; return "riz";
+		case Constants.GETSEMOULE: saladier="saladier_semoule"; return "semoule";
+		case Constants.GETFLOUR: saladier="saladier_farine"; return "farine";
+		case Constants.GETSALT: saladier=null; return "sel";
 		}
-		saladier="saladier_sucre"; couleur=3; return "sucre";
+		saladier=null;
+		return null;
 	}
 
-	// the bowl a PLATEPUTKEPT / PDTPUTKEPT / OVENPUT step moves
-	static string Saladier_etape(long code)
+	// the kept bowl a PLATEPUTKEPT (into the pan) or PDTPUTKEPT (onto the worktop) step moves
+	static string Saladier_etape(long code,out bool casserole)
 	{
+		casserole=true;
 		switch(code)
 		{
 		case Constants.PLATEPUTKEPTSUGAR: return "saladier_sucre";
 		case Constants.PLATEPUTKEPTWATER: return "saladier_eau";
+		case Constants.PLATEPUTKEPTMILK: return "saladier_lait";
+		case Constants.PLATEPUTKEPTRICE: return "saladier_riz";
+		case Constants.PLATEPUTKEPTORANGES: return "saladier_fraises";
+		case Constants.PLATEPUTKEPTYELLOW: return "saladier_jaunes";
+		case Constants.PLATEPUTKEPTSEMOULE: return "saladier_semoule";
+		case Constants.PLATEPUTKEPTPATECREPE: return "saladier_patecrepe";
+		}
+		casserole=false;
+		switch(code)
+		{
 		case Constants.PDTPUTKEPTCARAMEL: return "saladier_caramel";
 		case Constants.PDTPUTKEPTMILK: return "saladier_lait";
+		case Constants.PDTPUTKEPTJUICE: return "saladier_jus";
+		case Constants.PDTPUTKEPTSUGAR: return "saladier_sucre";
+		case Constants.PDTPUTKEPTFLOUR: return "saladier_farine";
 		}
-		return "saladier_moule";
+		return null;
 	}
 
 	static int Str_saladier(string nom)
@@ -230,13 +408,44 @@ public class KidECook_init : MonoBehaviour
 	{
 		string saladier;
 		int couleur;
+		bool casserole;
 
+		string ingredient=Versement(code,out saladier,out couleur);
+		if(ingredient!=null)
+		{
+			KidECook_globales.type_objet=2;
+			KidECook_globales.id_voulu=KidECook_tools.getID(ingredient);
+			KidECook_globales.lock_frigo=0;
+			KidECook_globales.lock_placard=0;
+			KidECook_globales.quantite=val;
+			KidECook_tools.Met_a_niveau();
+			KidECook_tools.Force_color_liquide(couleur);
+			KidECook_tools.allume("verre_doseur");
+			verse=0;
+			return;
+		}
+		saladier=Saladier_etape(code,out casserole);
+		if(saladier!=null)
+		{
+			KidECook_globales.str[Str_saladier(saladier)].flag_pick=1;
+			return;
+		}
+		if(Fruit(code)!=null)
+		{
+			KidECook_globales.type_objet=2;
+			KidECook_globales.id_voulu=KidECook_tools.getID(Fruit(code));
+			KidECook_globales.lock_frigo=0;
+			coupe=0;
+			nb_coupes=0;
+			return;
+		}
 		switch(code)
 		{
 		case Constants.GETCASEROLE:
+		case Constants.GETPOELE:
 		case Constants.GETMOULE:
 			KidECook_globales.type_objet=1;
-			KidECook_globales.id_voulu=(code==Constants.GETCASEROLE) ? 20 : 27;
+			KidECook_globales.id_voulu=(code==Constants.GETCASEROLE) ? 20 : (code==Constants.GETPOELE) ? 26 : 27;
 			KidECook_globales.lock_plaques=0;
 			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
 			break;
@@ -247,24 +456,23 @@ public class KidECook_init : MonoBehaviour
 		case Constants.SWITCHOVENON:
 			KidECook_globales.flag_bouton_four=1;
 			break;
-		case Constants.GETSUGAR:
-		case Constants.GETWATER:
-		case Constants.GETMILK:
+		case Constants.GETVANILLIA:
+		case Constants.GETOIL:
 			KidECook_globales.type_objet=2;
-			KidECook_globales.id_voulu=KidECook_tools.getID(Versement(code,out saladier,out couleur));
-			KidECook_globales.lock_frigo=0;
+			KidECook_globales.id_voulu=KidECook_tools.getID((code==Constants.GETOIL) ? "huile" : "vanille");
 			KidECook_globales.lock_placard=0;
-			KidECook_globales.quantite=val;
-			KidECook_tools.Met_a_niveau();
-			KidECook_tools.Force_color_liquide(couleur);
-			KidECook_tools.allume("verre_doseur");
-			verse=0;
 			break;
-		case Constants.PLATEPUTKEPTSUGAR:
-		case Constants.PLATEPUTKEPTWATER:
-		case Constants.PDTPUTKEPTCARAMEL:
-		case Constants.PDTPUTKEPTMILK:
-			KidECook_globales.str[Str_saladier(Saladier_etape(code))].flag_pick=1;
+		case Constants.PLACEFRUITS:
+			KidECook_globales.nb_rondelles_in_plate=0;
+			KidECook_globales.index_rondelles=0;
+			KidECook_globales.rondelle=0;
+			KidECook_globales.test_rondelles=1;
+			break;
+		case Constants.SHOWGLASSBOWL:
+			KidECook_tools.allume("confiture");
+			break;
+		case Constants.SHOWPLATE:
+			KidECook_tools.Place_objet("plate",1.0f,-0.45f);
 			break;
 		case Constants.OVENPUTFLAN:
 			// the mould goes in once the oven is open
@@ -276,18 +484,38 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.lock_frigo=0;
 			break;
 		case Constants.SETGESTUREEGG:
+		case Constants.SETGESTUREEGGSELECTY:
 			KidECook_globales.str[KidECook_globales.str_jaune].commande=0;
 			KidECook_globales.str[KidECook_globales.str_blanc].commande=0;
 			KidECook_globales.jaune_oeuf=1;
-			KidECook_globales.blanc_oeuf=1;
+			KidECook_globales.blanc_oeuf=(code==Constants.SETGESTUREEGG) ? 1 : 0;
+			break;
+		case Constants.KEEPCREPES:
+			// the pancakes, one after the other from the pan to the plate
+			KidECook_globales.speciales=(int)val;
+			KidECook_globales.id=KidECook_globales.str_free;
+			KidECook_globales.str[KidECook_globales.id].commande=1;
+			crepe=-1;
 			break;
 		case Constants.APPLYMIXER:
+			// only the whisk works: the spatulas return while batteur is 1
 			KidECook_globales.batteur=1;
 			KidECook_globales.spatule_desserte=0;
 			KidECook_globales.spatule_plaques=0;
 			KidECook_globales.contenant=0;
 			KidECook_globales.nb_move=0;
 			KidECook_tools.Place_objet("batteur_doigt",0.1f,-0.12f);
+			KidECook_globales.melange=1;
+			break;
+		case Constants.PLATEAPPLYSPATULE:
+			// only the hob spatula works: the whisk and the worktop spatula return while
+			// spatule_desserte is 1
+			KidECook_globales.spatule_desserte=1;
+			KidECook_globales.spatule_plaques=0;
+			KidECook_globales.batteur=0;
+			KidECook_globales.nb_move=0;
+			KidECook_globales.fraises=(val==0) ? 1 : 0;
+			KidECook_tools.Place_objet("spatule_plaque_doigt",0f,-0.3f);
 			KidECook_globales.melange=1;
 			break;
 		case Constants.WAITCUISSON:
@@ -308,12 +536,24 @@ public class KidECook_init : MonoBehaviour
 
 	bool Fini(long code,long val)
 	{
+		string saladier;
+		int couleur;
+		bool casserole;
+
+		if(Versement(code,out saladier,out couleur)!=null)
+			return verse*10>=val;
+		saladier=Saladier_etape(code,out casserole);
+		if(saladier!=null)
+			return KidECook_globales.str[Str_saladier(saladier)].commande==17;
+		if(Fruit(code)!=null)
+			return Coupe(code,val);
 		switch(code)
 		{
 		case Constants.GETCASEROLE:
+		case Constants.GETPOELE:
 			// a drop beside the hob ends the drag with id_voulu -10: the step waits again
 			if(KidECook_globales.id_voulu==-10 && KidECook_globales.str[KidECook_globales.str_plaques].commande!=4)
-				KidECook_globales.id_voulu=20;
+				KidECook_globales.id_voulu=(code==Constants.GETPOELE) ? 26 : 20;
 			return KidECook_globales.str[KidECook_globales.str_plaques].commande==4;
 		case Constants.GETMOULE:
 			if(KidECook_globales.id_voulu==-10 && KidECook_globales.commande_script!=-1)
@@ -325,15 +565,24 @@ public class KidECook_init : MonoBehaviour
 			return KidECook_globales.state_bouton_plaques==0;
 		case Constants.SWITCHOVENON:
 			return KidECook_globales.state_bouton_four==1;
-		case Constants.GETSUGAR:
-		case Constants.GETWATER:
-		case Constants.GETMILK:
-			return verse*10>=val;
-		case Constants.PLATEPUTKEPTSUGAR:
-		case Constants.PLATEPUTKEPTWATER:
-		case Constants.PDTPUTKEPTCARAMEL:
-		case Constants.PDTPUTKEPTMILK:
-			return KidECook_globales.str[Str_saladier(Saladier_etape(code))].commande==17;
+		case Constants.GETVANILLIA:
+			return KidECook_globales.phase==1 && KidECook_globales.objet_saisi==0;
+		case Constants.GETOIL:
+			return KidECook_globales.phase>=1;
+		case Constants.SETGESTUREEGGSELECTY:
+			return KidECook_globales.str[KidECook_globales.str_jaune].commande==18;
+		case Constants.KEEPCREPES:
+			// the next pancake comes into the pan
+			if(KidECook_globales.str[KidECook_globales.id].commande==1)
+			{
+				KidECook_globales.str[KidECook_globales.id].commande=0;
+				crepe++;
+				KidECook_globales.str[KidECook_globales.id].obj=GameObject.Find("crepe"+crepe);
+				KidECook_tools.Place_objet("crepe"+crepe,-0.27f,-0.65f);
+			}
+			return KidECook_globales.speciales==0;
+		case Constants.PLACEFRUITS:
+			return KidECook_globales.nb_rondelles_in_plate==val;
 		case Constants.OVENPUTFLAN:
 			if(KidECook_globales.state_four==1)
 				KidECook_globales.str[KidECook_globales.str_moule].flag_pick=1;
@@ -342,6 +591,10 @@ public class KidECook_init : MonoBehaviour
 			return KidECook_globales.commande_script==-1;
 		case Constants.SETGESTUREEGG:
 			return KidECook_globales.str[KidECook_globales.str_jaune].commande==18 && KidECook_globales.str[KidECook_globales.str_blanc].commande==19;
+		case Constants.PLATEAPPLYSPATULE:
+			if(val==0)
+				return KidECook_globales.fraises==0;
+			return KidECook_globales.nb_move>val;
 		case Constants.APPLYMIXER:
 			return KidECook_globales.nb_move>val;
 		case Constants.WAITCUISSON:
@@ -357,26 +610,13 @@ public class KidECook_init : MonoBehaviour
 		GameObject obj;
 		string saladier;
 		int couleur;
-		int s;
+		bool casserole;
 
 		KidECook_globales.type_objet=0;
 		KidECook_globales.id_voulu=-10;
 		KidECook_tools.Bloque_tout();
-		switch(code)
+		if(Versement(code,out saladier,out couleur)!=null)
 		{
-		case Constants.GETCASEROLE:
-			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
-			break;
-		case Constants.SWITCHPLATEON:
-		case Constants.SWITCHPLATEOFF:
-			KidECook_globales.flag_bouton_plaque=0;
-			break;
-		case Constants.SWITCHOVENON:
-			KidECook_globales.flag_bouton_four=0;
-			break;
-		case Constants.GETSUGAR:
-		case Constants.GETWATER:
-		case Constants.GETMILK:
 			// the held ingredient is put back, the jug emptied, the measure kept in its bowl
 			obj=GameObject.Find("pick");
 			obj.transform.localRotation=Quaternion.Euler(0f,0f,0f);
@@ -391,36 +631,71 @@ public class KidECook_init : MonoBehaviour
 			obj=GameObject.Find("doseur_milieu");
 			obj.transform.localPosition=doseur_pos;
 			obj.transform.localScale=doseur_scale;
-			Versement(code,out saladier,out couleur);
-			Garde(saladier);
-			break;
-		case Constants.PLATEPUTKEPTSUGAR:
-		case Constants.PLATEPUTKEPTWATER:
-		case Constants.PDTPUTKEPTCARAMEL:
-		case Constants.PDTPUTKEPTMILK:
-			// the bowl is poured: into the pan, the mould or the worktop bowl
-			saladier=Saladier_etape(code);
-			s=Str_saladier(saladier);
+			if(saladier!=null)
+				Garde(saladier);
+			return;
+		}
+		saladier=Saladier_etape(code,out casserole);
+		if(saladier!=null)
+		{
+			// the bowl is poured: into the pan, the mould, the worktop bowl or the glass bowl
+			int s=Str_saladier(saladier);
 			KidECook_globales.str[s].commande=0;
 			KidECook_globales.str[s].flag_pick=0;
 			Rend(saladier);
-			if(code==Constants.PLATEPUTKEPTSUGAR || code==Constants.PLATEPUTKEPTWATER)
+			if(code==Constants.PLATEPUTKEPTPATECREPE)
+				KidECook_tools.allume("crepe_poele");
+			else if(casserole)
 			{
 				KidECook_tools.allume("casserole_contenu_top");
 				KidECook_tools.Update_niveau_casserole();
 			}
-			else if(code==Constants.PDTPUTKEPTCARAMEL)
+			if(code==Constants.PDTPUTKEPTCARAMEL)
 			{
 				KidECook_tools.allume("contenu_moule_marron");
 				KidECook_tools.Place_objet("contenu_moule_marron",0f,-0.5f);
 			}
-			else
-			{
+			if(code==Constants.PDTPUTKEPTMILK)
 				KidECook_tools.liquide_saladier_on();
+			if(code==Constants.PLATEPUTKEPTORANGES)
+			{
+				KidECook_tools.Place_objet("fraise_casserole1",-0.165f,-0.485f);
+				KidECook_tools.allume("fraise_casserole1");
 			}
+			return;
+		}
+		if(Fruit(code)!=null)
+		{
+			// what is left of the fruit (the pineapple's crown) goes
+			KidECook_tools.clear_ingredients();
+			if(code==Constants.CUTFRAISE)
+				KidECook_globales.nb_fraises_coupe++;
+			return;
+		}
+		switch(code)
+		{
+		case Constants.GETCASEROLE:
+		case Constants.GETPOELE:
+			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
+			break;
+		case Constants.SWITCHPLATEON:
+		case Constants.SWITCHPLATEOFF:
+			KidECook_globales.flag_bouton_plaque=0;
+			break;
+		case Constants.SWITCHOVENON:
+			KidECook_globales.flag_bouton_four=0;
+			break;
+		case Constants.PLACEFRUITS:
+			KidECook_globales.test_rondelles=0;
 			break;
 		case Constants.OVENPUTFLAN:
 			KidECook_globales.str[KidECook_globales.str_moule].flag_pick=0;
+			break;
+		case Constants.SETGESTUREEGGSELECTY:
+			KidECook_tools.Make_jaune_oeuf();
+			KidECook_tools.Place_objet("demi_jaune",4.0f,4.0f);
+			KidECook_tools.Place_objet("demi_blanc",4.0f,4.0f);
+			KidECook_globales.jaune_oeuf=0;
 			break;
 		case Constants.SETGESTUREEGG:
 			KidECook_tools.Make_jaune_oeuf();
@@ -435,19 +710,43 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.batteur=0;
 			KidECook_tools.Place_objet("batteur_doigt",4.0f,4.0f);
 			break;
+		case Constants.PLATEAPPLYSPATULE:
+			KidECook_globales.melange=0;
+			KidECook_globales.spatule_desserte=0;
+			KidECook_tools.Place_objet("spatule_plaque_doigt",4.0f,4.0f);
+			break;
 		case Constants.WAITCUISSON:
 			KidECook_tools.eteind("particles_fumee_poele");
 			break;
 		case Constants.WAITBAKING:
 			KidECook_tools.eteind("particles_fumee");
 			break;
+		case Constants.KEEPORANGES:
+			// the strawberries leave the glass bowl for their bowl
+			KidECook_tools.Kill_rondelles();
+			KidECook_tools.eteind("confiture");
+			Garde("saladier_fraises");
+			break;
 		case Constants.KEEPCARAMELS:
 			// the caramel leaves the pan for its bowl
 			KidECook_tools.eteind("casserole_contenu_top");
 			Garde("saladier_caramel");
 			break;
+		case Constants.KEEPYELLOWEGGS:
+		case Constants.KEEPPATEACREPE:
+			// what the worktop bowl holds goes into its own bowl
+			KidECook_tools.liquide_saladier_off();
+			KidECook_tools.eteind("saladier");
+			KidECook_tools.clear_oeufs();
+			Garde((code==Constants.KEEPYELLOWEGGS) ? "saladier_jaunes" : "saladier_patecrepe");
+			break;
+		case Constants.KEEPCREPES:
+			KidECook_tools.eteind("crepe_poele");
+			break;
 		case Constants.KEEPFLANMOULE:
+		case Constants.KEEPSEMOULECAKE:
 			// the cream is poured into the mould, which waits on the shelf for the oven
+			KidECook_tools.eteind("casserole_contenu_top");
 			KidECook_tools.liquide_saladier_off();
 			KidECook_tools.eteind("saladier");
 			KidECook_tools.eteind("contenu_moule_marron");
@@ -457,6 +756,90 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.str[KidECook_globales.str_moule].obj=GameObject.Find("saladier_moule");
 			break;
 		}
+	}
+
+	// The fruit is brought to the worktop, then each knife stroke down across the dotted line
+	// cuts a piece into a slice laid in the tray; after the last one the knife is put away.
+	bool Coupe(long code,long val)
+	{
+		if(coupe==0)
+		{
+			if(KidECook_globales.phase<1) return false;
+			coupe=1;
+			KidECook_globales.type_objet=1;
+			KidECook_globales.id_voulu=19;
+			KidECook_globales.lock_plaques=0;
+			y_couteau=10f;
+			return false;
+		}
+		// the knife's handler moves the text on and back as it is taken and put down
+		if(KidECook_globales.index_textes_script!=ligne+1)
+		{
+			KidECook_globales.index_textes_script=ligne+1;
+			KidECook_tools.Update_textes_script();
+		}
+		if(nb_coupes==val)
+			return KidECook_globales.range_couteau==0;
+		if(KidECook_globales.id_voulu==-10)
+			KidECook_globales.id_voulu=19;
+		if(GameObject.Find("couteau").GetComponent<KidECook_collision_ustensiles>().mypick==-1) return false;
+
+		Transform couteau=GameObject.Find("couteau_doigt").transform;
+		Vector3 pos=couteau.localPosition;
+		if(KidECook_globales.tranche_coupe==1)
+		{
+			pos.y-=Constants.VITESSE_COUTEAU;
+			couteau.localPosition=pos;
+			compteur--;
+			if(compteur>0) return false;
+			KidECook_globales.tranche_coupe=0;
+			Tranche(Fruit(code));
+			nb_coupes++;
+			if(nb_coupes==val)
+				KidECook_globales.range_couteau=1;
+			return false;
+		}
+		float y_pointille=GameObject.Find("pointille").transform.localPosition.y;
+		if(y_couteau>y_pointille && pos.y<=y_pointille)
+		{
+			KidECook_globales.tranche_coupe=1;
+			compteur=Constants.COMPTEUR_COUTEAU;
+			KidECook_tools.Play_sfx("sfx_knife");
+		}
+		y_couteau=pos.y;
+		return false;
+	}
+
+	// the next piece becomes a slice in its slot of the tray: one table per fruit for the fruit
+	// salad, otherwise five slots a strawberry, the first one (the stalk) off screen
+	void Tranche(string fruit)
+	{
+		float[] places=KidECook_tools.posrondelles;
+		int n=KidECook_globales.nb_fraises_coupe*5+nb_coupes;
+		string nom="rondelle"+n;
+		if(KidECook_globales.nr_script==6)
+		{
+			n=nb_coupes;
+			switch(fruit)
+			{
+			case "ananas": places=KidECook_tools.posrondelles_salade_ananas; break;
+			case "banane": places=KidECook_tools.posrondelles_salade_banane; break;
+			case "pomme": places=KidECook_tools.posrondelles_salade_pomme; break;
+			case "kiwi": places=KidECook_tools.posrondelles_salade_kiwi; break;
+			default:
+				fruit="fraise"+(KidECook_globales.nb_fraises_coupe+1);
+				places=(KidECook_globales.nb_fraises_coupe==0) ? KidECook_tools.posrondelles_salade_fraise1 : (KidECook_globales.nb_fraises_coupe==1) ? KidECook_tools.posrondelles_salade_fraise2 : KidECook_tools.posrondelles_salade_fraise3;
+				break;
+			}
+			nom="rondelle_"+fruit+n;
+		}
+		GameObject piece=GameObject.Find("ingredient"+nb_coupes);
+		piece.name=nom;
+		Vector3 pos=piece.transform.localPosition;
+		pos.x=places[n*2];
+		pos.y=places[n*2+1];
+		piece.transform.localPosition=pos;
+		piece.GetComponent<KidECook_test_rondelles>().vec_depart=pos;
 	}
 
 	// puts a bowl on a free shelf slot
@@ -503,6 +886,21 @@ public class KidECook_init : MonoBehaviour
 					KidECook_globales.nb_particules--;
 					KidECook_globales.flag_niveau=1;
 					verse++;
+				}
+			}
+			// a stirring bubble rises, then bursts
+			if(KidECook_globales.str[index].del==0 && KidECook_globales.str[index].commande==31)
+			{
+				GameObject obj=KidECook_globales.str[index].obj;
+				Vector3 pos=obj.transform.position;
+				pos.y+=KidECook_globales.str[index].vitesse;
+				obj.transform.position=pos;
+				KidECook_globales.str[index].cpt1--;
+				if(KidECook_globales.str[index].cpt1<=0)
+				{
+					Destroy(obj);
+					KidECook_tools.del_str(index);
+					KidECook_globales.nb_particules--;
 				}
 			}
 			index=KidECook_globales.str[index].apres;
