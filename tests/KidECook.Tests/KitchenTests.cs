@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using MyProject.Common;
 using UnityEngine;
 using Xunit;
@@ -245,6 +246,151 @@ namespace KidECook.Tests
 			for (int i = 0; i < 45; i++) { p.Do("move -0.25 -0.3"); p.Do("move 0.2 -0.3"); }
 			Assert.Equal(0, KidECook_globales.tablette);
 			Assert.Equal(Constants.SWITCHPLATEOFF, KidECook_globales.commande_script);
+		}
+
+		// one frame with the held finger at x,y: the host's move without its wait for a still scene, for long runs of strokes
+		static List<string> Trait(Play p, float x, float y)
+		{
+			Input.mousePosition = KidECook_globales.m_ViewCamera.WorldToScreenPoint(new Vector3(x, y, 0));
+			return p.Do("frames 1");
+		}
+
+		// 52 whisk strokes, past the 50 a whisking step needs
+		static void Fouet(Play p)
+		{
+			p.Do("down batteur_doigt");
+			for (int i = 0; i < 26; i++) { Trait(p, -0.1f, -0.12f); Trait(p, 0.35f, -0.12f); }
+			p.Do("up");
+		}
+
+		// the butter cut in four, the slices into the glass bowl
+		static void Beurre(Play p)
+		{
+			Coupe(p, "beurre", 4);
+			for (int i = 0; i < 4; i++) p.Do("drag rondelle" + i + " confiture");
+		}
+
+		[Fact]
+		public void RollingPinCountsOnlyStrokesOverTheDoughAndNeedsMoreThan160()
+		{
+			Play p = new Play("cuisine");
+			foreach (string c in new[] { "tap onglet5", "tap ok", "tap tirette_placard", "drag farine collision_desserte", "drag saladier_farine collision_desserte" })
+				p.Do(c);
+			Beurre(p);
+			foreach (string c in new[] { "tap tirette_placard", "drag sel collision_desserte", "drag sucre collision_desserte",
+				"drag saladier_sucre collision_desserte", "tap tirette_frigo", "drag eau collision_desserte" })
+				p.Do(c);
+			Play.Has(p.Do("drag saladier_eau collision_desserte"), "text Textscript1: Roll out the dough with the rolling pin.");
+			p.Do("down rouleau");
+			for (int i = 0; i < 10; i++) { Trait(p, 1f, -0.4f); Trait(p, 1f, -0.6f); }
+			Assert.Equal(0, KidECook_globales.nb_move);
+			for (int i = 0; i < 50; i++) { Trait(p, 0f, -0.4f); Trait(p, 0f, -0.6f); }
+			p.Do("up");
+			p.Do("down rouleau");
+			for (int i = 0; i < 30; i++) { Trait(p, 0f, -0.4f); Trait(p, 0f, -0.6f); }
+			Assert.Equal(160, KidECook_globales.nb_move);
+			Assert.Equal(Constants.APPLYROULEAU, KidECook_globales.commande_script);
+			var lines = Trait(p, 0f, -0.4f);
+			lines.AddRange(p.Do("up"));
+			Play.Has(lines, "sprite pate0 rouleau_pate_tarte_04");
+			Play.Has(lines, "text Textscript1: Put the tart dish on the worktop.");
+		}
+
+		[Fact]
+		public void PancakesGoToThePlateOneByOne()
+		{
+			Play p = new Play("cuisine");
+			foreach (string c in new[] { "tap onglet9", "tap ok", "tap tirette_placard", "drag farine collision_desserte", "drag saladier_farine collision_desserte" })
+				p.Do(c);
+			for (int i = 0; i < 3; i++) Oeuf(p);
+			foreach (string c in new[] { "tap tirette_frigo", "drag lait collision_desserte", "drag saladier_lait collision_desserte",
+				"tap tirette_placard", "drag sel collision_desserte", "drag huile collision_desserte" })
+				p.Do(c);
+			Fouet(p);
+			foreach (string c in new[] { "tap tirette_plaques", "drag poele collision_plaque", "tap bouton_plaques" })
+				p.Do(c);
+			var lines = p.Do("drag saladier_patecrepe collision_plaque");
+			lines.AddRange(p.Do("frames 200"));
+			Play.Has(lines, "move crepe0 -0.27 -0.65");
+			Play.Lacks(p.Do("drag crepe0 logo"), "move crepe");
+			lines = p.Do("drag crepe0 plate");
+			Play.Has(lines, "move crepe0 1.058 -0.473");
+			Play.Has(lines, "move crepe1 -0.27 -0.65");
+			for (int i = 1; i < 4; i++) p.Do("drag crepe" + i + " plate");
+			Assert.Equal(Constants.KEEPCREPES, KidECook_globales.commande_script);
+			lines = p.Do("drag crepe4 plate");
+			Play.Has(lines, "move crepe4 1.058 -0.393");
+			Play.Has(lines, "hide crepe_poele");
+			Play.Has(lines, "text Textscript1: Switch the hob off.");
+			Play.Lacks(lines, "move crepe5");
+		}
+
+		[Fact]
+		public void WorktopSpatulaCountsStrokesAlongTheBowl()
+		{
+			Play p = new Play("cuisine");
+			p.Do("tap onglet14");
+			p.Do("tap ok");
+			Beurre(p);
+			for (int i = 0; i < 3; i++) Oeuf(p);
+			foreach (string c in new[] { "tap tirette_placard", "drag sucre collision_desserte", "drag saladier_sucre collision_desserte" })
+				p.Do(c);
+			Fouet(p);
+			foreach (string c in new[] { "drag saladier_beurre collision_desserte", "tap tirette_placard", "drag farine collision_desserte",
+				"drag saladier_farine collision_desserte", "tap tirette_placard" })
+				p.Do(c);
+			Play.Has(p.Do("drag sel collision_desserte"), "text Textscript1: Stir with the spatula in the bowl.");
+			p.Do("down spatule_doigt");
+			for (int i = 0; i < 10; i++) { Trait(p, 0.08f, 0f); Trait(p, -0.08f, 0f); }
+			Assert.Equal(0, KidECook_globales.nb_move);
+			for (int i = 0; i < 10; i++) { Trait(p, -0.5f, 0f); Trait(p, 0.5f, 0f); }
+			Assert.Equal(-0.33f, GameObject.Find("spatule_doigt").transform.localPosition.y, 3);
+			Assert.Equal(0.26f, GameObject.Find("spatule_doigt").transform.localPosition.x, 3);
+			Assert.Equal(Constants.APPLYSPATULE, KidECook_globales.commande_script);
+			var lines = Trait(p, -0.5f, 0f);
+			lines.AddRange(p.Do("up"));
+			Play.Has(lines, "text Textscript1: Put the mould on the worktop.");
+		}
+
+		[Fact]
+		public void YolkOnlyAndWhiteOnlyEggStepsTakeTheirHalfAlone()
+		{
+			Play p = new Play("cuisine");
+			foreach (string c in new[] { "tap onglet4", "tap ok", "tap tirette_frigo", "drag oeuf collision_desserte" })
+				p.Do(c);
+			Play.Lacks(p.Do("tap demi_blanc"), "text");
+			var lines = p.Do("tap demi_jaune");
+			Play.Has(lines, "text Textscript1: Take an egg from the fridge and break it on the worktop.");
+			Play.Lacks(lines, "show fond_blanc_oeuf");
+			Assert.Equal(1, KidECook_globales.index_jaune_oeuf);
+			p.Restart("cuisine");
+			foreach (string c in new[] { "tap onglet12", "tap ok", "tap tirette_frigo", "drag oeuf collision_desserte" })
+				p.Do(c);
+			Play.Lacks(p.Do("tap demi_jaune"), "text");
+			lines = p.Do("tap demi_blanc");
+			Play.Has(lines, "show fond_blanc_oeuf0");
+			Play.Has(lines, "text Textscript1: Take an egg from the fridge and break it on the worktop.");
+			Assert.Equal(0, KidECook_globales.index_jaune_oeuf);
+		}
+
+		[Fact]
+		public void KeptBowlMovesOnlyInItsStepAndOnlyOntoTheHobOrWorktop()
+		{
+			Play p = new Play("cuisine");
+			for (int i = 0; i < 14; i++) p.Do(flan_debut[i]);
+			Vector3 etagere = GameObject.Find("saladier_caramel").transform.localPosition;
+			Assert.Equal(1, KidECook_tools.placesaladiers[0]);
+			Play.Lacks(p.Do("drag saladier_caramel collision_desserte"), "move saladier_caramel");
+			p.Do("drag moule collision_desserte");
+			var lines = p.Do("drag saladier_caramel logo");
+			Play.Lacks(lines, "text");
+			Assert.Equal(etagere, GameObject.Find("saladier_caramel").transform.localPosition);
+			Assert.Equal(Constants.PDTPUTKEPTCARAMEL, KidECook_globales.commande_script);
+			lines = p.Do("drag saladier_caramel collision_desserte");
+			Play.Has(lines, "hide saladier_caramel");
+			Play.Has(lines, "show contenu_moule_marron");
+			Play.Has(lines, "text Textscript1: Take an egg from the fridge and break it on the worktop.");
+			Assert.Equal(-1, KidECook_tools.placesaladiers[0]);
 		}
 }
 }
