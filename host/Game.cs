@@ -265,7 +265,7 @@ namespace KidECookHost
 					if (eq > 0) { Set(g, key, value); break; }
 					Type t = Find(key);
 					if (t == null) Engine.Print("error", "no component " + key + " on " + g.name);
-					else if (g.GetComponent<Component>() == null || !HasExactly(g, t)) g.AddComponent(t);
+					else if (!HasExactly(g, t)) g.AddComponent(t);
 					break;
 			}
 		}
@@ -298,9 +298,7 @@ namespace KidECookHost
 
 		static T Add<T>(GameObject g) where T : Component
 		{
-			foreach (Component c in g.GetComponentsInChildren<Component>(true))
-				if (c.gameObject == g && c is T) return (T)c;
-			return g.AddComponent<T>();
+			return g.GetComponent<T>() ?? g.AddComponent<T>();
 		}
 	}
 }
