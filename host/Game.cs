@@ -104,7 +104,15 @@ namespace KidECookHost
 			return lines.GetRange(first, lines.Count - first);
 		}
 
-		static void Press(bool down) { Input.SetButton(down); }
+		/// <summary>
+		/// A finger can only touch the screen. The scenes are laid out loosely about it, so only a press where the code parks
+		/// objects out of sight, over a screen's height above or below it, is refused.
+		/// </summary>
+		static void Press(bool down)
+		{
+			if (down && Mathf.Abs(Input.mousePosition.y - Screen.height / 2f) > Screen.height * 1.5f) Engine.Print("error", "the pointer is off screen");
+			else Input.SetButton(down);
+		}
 
 		/// <summary>Runs frames until nothing changes for a while and no coroutine waits for time (10 s of game time at most).</summary>
 		void Settle()

@@ -33,6 +33,7 @@ public class KidECook_icone_credits : MonoBehaviour
 		// on cache le texte de credits
 		obj = GameObject.Find ("texte_credits");
 		KidECook_Helper.SetVisible (obj, false);
+		KidECook_tools2.Change_Texte_Texte ("texte_credits", KidECook_languagetreatment.mytexts_credits.text);
 
 		
 	}

@@ -30,6 +30,7 @@ public class KidECook_init : MonoBehaviour
 		Constants.PLATEPUTKEPTSUGAR,0,
 		Constants.GETWATER,100,
 		Constants.PLATEPUTKEPTWATER,0,
+		Constants.GETVANILLIA,0,
 		Constants.WAITCUISSON,3,
 		Constants.SWITCHPLATEOFF,0,
 		Constants.KEEPCARAMELS,0,
@@ -243,6 +244,10 @@ public class KidECook_init : MonoBehaviour
 	};
 
 	static long[] gateau_chocolat=new long[]{
+		Constants.CUTBEURRE,4,
+		Constants.SHOWGLASSBOWL,0,
+		Constants.PLACEFRUITS,4,
+		Constants.KEEPBUTTER,0,
 		Constants.GETCASEROLE,0,
 		Constants.SWITCHPLATEON,0,
 		Constants.GETCHOCOLAT,0,
@@ -257,6 +262,7 @@ public class KidECook_init : MonoBehaviour
 		Constants.GETSUGAR,250,
 		Constants.PDTPUTKEPTSUGAR,0,
 		Constants.APPLYMIXER,50,
+		Constants.PDTPUTKEPTBUTTER,0,
 		Constants.GETFLOUR,100,
 		Constants.PDTPUTKEPTFLOUR,0,
 		Constants.PDTPUTKEPTCHOCOLAT,0,
@@ -269,6 +275,10 @@ public class KidECook_init : MonoBehaviour
 	};
 
 	static long[] gateau_pomme=new long[]{
+		Constants.CUTBEURRE,4,
+		Constants.SHOWGLASSBOWL,0,
+		Constants.PLACEFRUITS,4,
+		Constants.KEEPBUTTER,0,
 		Constants.CUTPOMME,4,
 		Constants.CUTPOMME,4,
 		Constants.CUTPOMME,4,
@@ -284,6 +294,7 @@ public class KidECook_init : MonoBehaviour
 		Constants.GETSUGAR,125,
 		Constants.PDTPUTKEPTSUGAR,0,
 		Constants.APPLYMIXER,50,
+		Constants.PDTPUTKEPTBUTTER,0,
 		Constants.GETFLOUR,125,
 		Constants.PDTPUTKEPTFLOUR,0,
 		Constants.GETSALT,20,
@@ -332,6 +343,8 @@ public class KidECook_init : MonoBehaviour
 		Constants.SWITCHPLATEON,0,
 		Constants.GETMILK,1000,
 		Constants.PLATEPUTKEPTMILK,0,
+		Constants.GETWATER,110,
+		Constants.PLATEPUTKEPTWATER,0,
 		Constants.GETVANILLIA,0,
 		Constants.GETSUGAR,470,
 		Constants.PLATEPUTKEPTSUGAR,0,
@@ -676,6 +689,9 @@ public class KidECook_init : MonoBehaviour
 			KidECook_globales.id_voulu=Id_ustensile(code);
 			KidECook_globales.lock_plaques=0;
 			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
+			// the tart dish, hidden since it was first put down, is back on its hook
+			if(code==Constants.PDTGETTARTE)
+				KidECook_tools.allume("plattarte");
 			break;
 		case Constants.SWITCHPLATEON:
 		case Constants.SWITCHPLATEOFF:
@@ -1063,6 +1079,7 @@ public class KidECook_init : MonoBehaviour
 			KidECook_tools.eteind("particles_fumee_poele");
 			break;
 		case Constants.WAITBAKING:
+		case Constants.WAITBAKINGTARTE:
 			KidECook_tools.eteind("particles_fumee");
 			break;
 		case Constants.KEEPORANGES:

@@ -32,7 +32,9 @@ public class KidECook_retour_langues : MonoBehaviour {
 				KidECook_tools2.Place_objet("bulle_options_little_langue",-1.099f,4f);
 				KidECook_globales2.move=1;
 				StartCoroutine(KidECook_tools2.MoveSpriteXY ("bulle_options_little_choix",-1.099f,-0.921f,24, true,false));
-				// Saves on leaving the language screen, so the chosen language persists.
+				// Saves on leaving the language screen, so the chosen language persists; the save is
+				// reloaded first, so the stored profile is written back as it was.
+				KidECook_savefile.Load ();
 				KidECook_savefile.Save ();
 			}
 		}

@@ -100,7 +100,8 @@ namespace KidECook.Tests
 			"tap onglet8", "tap ok",
 			"tap tirette_plaques", "drag casserole collision_plaque", "tap bouton_plaques",
 			"tap tirette_placard", "drag sucre collision_desserte", "drag saladier_sucre collision_plaque",
-			"tap tirette_frigo", "drag eau collision_desserte", "drag saladier_eau collision_plaque", "frames 200",
+			"tap tirette_frigo", "drag eau collision_desserte", "drag saladier_eau collision_plaque",
+			"tap tirette_placard", "drag vanille collision_plaque", "frames 200",
 			"tap bouton_plaques", "tap tirette_plaques", "drag moule collision_desserte",
 			"drag saladier_caramel collision_desserte",
 		};
@@ -117,7 +118,9 @@ namespace KidECook.Tests
 		public void FlanIsCookedToTheDishAndItsTickIsSaved()
 		{
 			Play p = new Play("cuisine");
-			foreach (string c in flan_debut) p.Do(c);
+			List<string> debut = new List<string>();
+			foreach (string c in flan_debut) debut.AddRange(p.Do(c));
+			Play.Has(debut, "sound sfx_vanilla");
 			for (int i = 0; i < 6; i++) Oeuf(p);
 			p.Do("tap tirette_frigo");
 			Play.Has(p.Do("drag lait collision_desserte"), "show saladier_lait");
@@ -271,10 +274,10 @@ namespace KidECook.Tests
 		}
 
 		[Fact]
-		public void RollingPinCountsOnlyStrokesOverTheDoughAndNeedsMoreThan160()
+		public void RollingPinCountsOnlyStrokesOverTheDoughAndTheBakedTartComesOutOntoItsDish()
 		{
 			Play p = new Play("cuisine");
-			foreach (string c in new[] { "tap onglet5", "tap ok", "tap tirette_placard", "drag farine collision_desserte", "drag saladier_farine collision_desserte" })
+			foreach (string c in new[] { "tap onglet13", "tap ok", "tap tirette_placard", "drag farine collision_desserte", "drag saladier_farine collision_desserte" })
 				p.Do(c);
 			Beurre(p);
 			foreach (string c in new[] { "tap tirette_placard", "drag sel collision_desserte", "drag sucre collision_desserte",
@@ -294,6 +297,12 @@ namespace KidECook.Tests
 			lines.AddRange(p.Do("up"));
 			Play.Has(lines, "sprite pate0 rouleau_pate_tarte_04");
 			Play.Has(lines, "text Textscript1: Put the tart dish on the worktop.");
+			foreach (string c in new[] { "tap tirette_plaques", "drag plattarte collision_desserte", "tap marchearretfour", "tap tirette_four" })
+				p.Do(c);
+			lines = p.Do("drag saladier_tarte collision_plaque");
+			Play.Has(lines, "text Textscript1: Put the tart dish on the worktop for the baked tart.");
+			Play.Has(lines, "show plattarte");
+			Assert.False(KidECook_tools.isvisible("particles_fumee"));
 		}
 
 		[Fact]
@@ -377,7 +386,7 @@ namespace KidECook.Tests
 		public void KeptBowlMovesOnlyInItsStepAndOnlyOntoTheHobOrWorktop()
 		{
 			Play p = new Play("cuisine");
-			for (int i = 0; i < 14; i++) p.Do(flan_debut[i]);
+			for (int i = 0; i < 16; i++) p.Do(flan_debut[i]);
 			Vector3 etagere = GameObject.Find("saladier_caramel").transform.localPosition;
 			Assert.Equal(1, KidECook_tools.placesaladiers[0]);
 			Play.Lacks(p.Do("drag saladier_caramel collision_desserte"), "move saladier_caramel");

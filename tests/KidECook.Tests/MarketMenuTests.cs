@@ -124,9 +124,23 @@ namespace KidECook.Tests
 		}
 
 		[Fact]
+		public void LanguagePageKeepsTheSavedProfile()
+		{
+			Play p = Options();
+			p.Do("tap icone_avatar");
+			p.Do("tap client5");
+			p.Do("tap retour_avatar");
+			p.Restart("littlemarket");
+			foreach (string c in new[] { "tap Title", "tap Title", "tap roue_options", "tap icone_langues", "tap retour_langues" }) p.Do(c);
+			p.Restart("fruitsmarket");
+			Play.Has(p.Game.Lines, "sprite avatar client5");
+		}
+
+		[Fact]
 		public void CreditsScrollAndCloseThemselves()
 		{
 			Play p = Options();
+			Assert.Contains(p.Game.Lines, l => l.StartsWith("text texte_credits: Little market\\n"));
 			var lines = p.Do("tap icone_credits");
 			Play.Has(lines, "move texte_credits 1 2.754");
 			Assert.Equal(0, KidECook_globales2.credits_en_cours);

@@ -169,6 +169,18 @@ namespace KidECook.Tests
 		}
 
 		[Fact]
+		public void LeavingTheTillPutsTheCoinsInTheHandBack()
+		{
+			Play p = AtTheTill(1);
+			var lines = Run(p, new[] { "drag monnaie2 mainouverte", "tap icone_porte_monnaie", "tap payer", "tap payer" });
+			Play.Has(lines, "text prixmarchandises: 3.00 $");
+			Play.Has(lines, "move piecefree21 -4 -4");
+			Assert.Equal(0f, KidECook_globales2.totaldollars);
+			lines = Run(p, new[] { "drag monnaie2 mainouverte", "drag monnaie1 mainouverte" });
+			Play.Has(lines, "text textbulle: Thank you, goodbye!");
+		}
+
+		[Fact]
 		public void FreeShoppingRoundPaidWithANoteAndACoin()
 		{
 			Play p = AtTheTill(7);
