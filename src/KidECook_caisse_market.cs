@@ -46,14 +46,14 @@ public class KidECook_caisse_market : MonoBehaviour
 			// state_game outside 1..4 leaves s empty, so Find returns null and the next line
 			// throws.
 			obj = GameObject.Find(s);
-			vec = obj.transform.localPosition;
+			vec = obj.transform.position;
 			obj = GameObject.Find("caisse");
 			vec.z = -16.0f;
 			vec.x += 0.37f;
 			vec.y -= 0.17f;
-			obj.transform.localPosition = vec;
-			// Parenting after setting localPosition means the offset from the scale is applied in
-			// the old parent's space; reordering changes where the till lands.
+			obj.transform.position = vec;
+			// Set in world space beside the scale, so parenting keeps the till where it lands
+			// every frame.
 			obj.transform.parent = GameObject.Find(s).transform;
 			break;
 		}

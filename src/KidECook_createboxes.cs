@@ -835,6 +835,15 @@ public class KidECook_createboxes : MonoBehaviour
 							}
 
 						}
+						else
+						{
+							KidECook_globales2.pickitems[mypickup].SetActive(false);
+							KidECook_tools2.Poids_en_plus (mypickup);
+							mypickup = (long) -1;
+							if (KidECook_globales2.checkpelle == 1){
+								vire_la_pelle();
+							}
+						}
 						switch (KidECook_globales2.Mode_Game)
 						{
 						case 1:case 2:
@@ -951,6 +960,15 @@ public class KidECook_createboxes : MonoBehaviour
 							obj.transform.parent = GameObject.Find ("ancrage_fruits").transform;
 							KidECook_globales2.strbalance[KidECook_globales2.fruits].name = obj.name;
 							KidECook_globales2.strbalance[KidECook_globales2.fruits].move = 0;
+							KidECook_globales2.pickitems[mypickup].SetActive(false);
+							KidECook_tools2.Poids_en_plus (mypickup);
+							mypickup = (long) -1;
+							if (KidECook_globales2.checkpelle == 1){
+								vire_la_pelle();
+							}
+						}
+						else
+						{
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
 							KidECook_tools2.Poids_en_plus (mypickup);
 							mypickup = (long) -1;

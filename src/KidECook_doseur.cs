@@ -18,10 +18,6 @@ public class KidECook_doseur : MonoBehaviour
 		
 	void Update()
 	{
-		float time;
-		// Scales the step to 60 fps, so a 1/30 s frame adds 2 * 0.0365.
-		time = Time.deltaTime * 60;
-		
 		if(MyProject.Common.KidECook_globales.flag_niveau == 0)
 			return;
 
@@ -29,12 +25,12 @@ public class KidECook_doseur : MonoBehaviour
 
 		vec_scale = objthis.transform.localScale;
 		// Only one step is added per raise of the flag, not one per frame.
-		vec_scale.y += (pas * time);
+		vec_scale.y += pas;
 		objthis.transform.localScale = vec_scale;	
 
 		vec_pos = objthis.transform.localPosition;
 		// Moves the jug up by 1/80 of the growth in scale, so its base stays roughly in place.
-		vec_pos.y += (pas * time) / 80.0f;
+		vec_pos.y += pas / 80.0f;
 		objthis.transform.localPosition = vec_pos;	
 	}
 }

@@ -62,6 +62,9 @@ public class KidECook_little_flecheg : MonoBehaviour {
 					StartCoroutine(KidECook_tools2.MoveSpriteXY ("bulle_options_little_aide3", -1.099f, -0.921f, 24f, true, false));	
 					obj = GameObject.Find ("aide_flecheg");
 					KidECook_Helper.SetVisible (obj, true);	
+					// Back from the last page, so the forward arrow shows again.
+					obj = GameObject.Find ("aide_fleched");
+					KidECook_Helper.SetVisible (obj, true);	
 					break;				
 				}
 			}

@@ -162,6 +162,7 @@ public class KidECook_piece1 : MonoBehaviour {
 						SetPosition(Input.mousePosition.x,Input.mousePosition.y);
 						if (KidECook_globales2.indexp1>4)
 						{
+							objpiecev.transform.parent=GameObject.Find ("bras").transform;
 							KidECook_globales2.indexp1-=1;
 						}
 						else

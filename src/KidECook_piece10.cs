@@ -177,6 +177,7 @@ public class KidECook_piece10 : MonoBehaviour {
                     // until the count drops back to 4.
                     if (KidECook_globales2.indexp010 > 4)
                     {
+                        p0.transform.parent = GameObject.Find("bras").transform;
                         KidECook_globales2.indexp010--;
                     }
                     else

@@ -168,6 +168,7 @@ public class KidECook_piece2 : MonoBehaviour {
                     // Above 4 only the count drops; the fifth sprite stays visible.
                     if (KidECook_globales2.indexp2 > 4)
                     {
+                        p0.transform.parent = GameObject.Find("bras").transform;
                         KidECook_globales2.indexp2--;
                     }
                     else

@@ -167,6 +167,7 @@ public class KidECook_piece50 : MonoBehaviour
 						// moved away.
 						if (KidECook_globales2.indexp050 > 4)
 						{
+							obj.transform.parent = GameObject.Find("bras").transform;
 							KidECook_globales2.indexp050--;
 						}
 						else

@@ -150,9 +150,6 @@ public class KidECook_quitteroui : MonoBehaviour
 			if ((i=KidECook_globales.str[i].apres) <0) break;			
 			}
 		
-		// Reset before the later loop that hides objs_in_game, so that loop never runs on this
-		// path.
-		KidECook_globales.index_objets=0;	// objets persos
 
 			clone=GameObject.Find("ile_flottante");
 			KidECook_Helper.SetVisible(clone,false);
@@ -540,13 +537,11 @@ public class KidECook_quitteroui : MonoBehaviour
 
 		  if (KidECook_globales.index_objets !=0)	// objets persos
 		  	{
-		  	// index_objets is set to 0 inside the loop, so at most the first object is hidden and
-		  	// the loop then stops.
 		  	for (i=0;i<KidECook_globales.index_objets;i++)
 			  	{
 				KidECook_Helper.SetVisible(KidECook_globales.objs_in_game[i],false);	
-				KidECook_globales.index_objets=0;
 			  	}
+			KidECook_globales.index_objets=0;
 		  	}
 
 		  KidECook_tools.Init_Contenu_fraises_et_autres();

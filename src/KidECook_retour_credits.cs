@@ -23,8 +23,8 @@ using MyProject.Common2;
 		void Update()
 		{
 			if (KidECook_globales2.move==1) return;
-			// Auto close when the credits end; credits_fini is cleared so it runs once. It returns
-			// nothing, so a tap in the same frame runs the close a second time.
+			// Auto close when the credits end; credits_fini is cleared so it runs once, and a tap in
+			// the same frame is not read.
 			if (KidECook_globales2.credits_fini==1)
 				{
 				// The credits panel leaves upward to y=4, while help and avatar leave left to
@@ -36,6 +36,7 @@ using MyProject.Common2;
 				obj=GameObject.Find("texte_credits");	// effacer le texte			
 				KidECook_Helper.SetVisible(obj,false);
 				KidECook_globales2.credits_fini=0;
+				return;
 				}
 			
 			if (Input.GetMouseButtonDown(0))

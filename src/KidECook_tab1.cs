@@ -85,12 +85,15 @@ public class KidECook_tab1 : MonoBehaviour {
 				KidECook_globales2.Flags = 1;				
 								
 				// An existing panel is slid back out by 0.58 before MoveTab slides this one in and
-				// records it as TAB.
-				if (KidECook_globales2.TAB != null)
+				// records it as TAB; the panel already in stays.
+				if (KidECook_globales2.TAB != null && KidECook_globales2.TAB != gameObject)
 				{
 					StartCoroutine("MoveTab2");
 				}
-				StartCoroutine("MoveTab");
+				if (KidECook_globales2.TAB != gameObject)
+				{
+					StartCoroutine("MoveTab");
+				}
 				
 				if (KidECook_globales2.MARCHAND != null)
 				{

@@ -555,8 +555,8 @@ public static void Change_Sprites_Position(String name1,String name2)
 	pos1.z=pos2.z;
 	pos2.z=pos3.z;
 		
-	obj1.transform.position = pos2;
-	obj2.transform.position = pos1;
+	obj1.transform.position = pos1;
+	obj2.transform.position = pos2;
 }
 
 public static void Change_Sprites_Position_obj(GameObject obj1,GameObject obj2)
@@ -572,8 +572,8 @@ public static void Change_Sprites_Position_obj(GameObject obj1,GameObject obj2)
 	pos1.z=pos2.z;
 	pos2.z=pos3.z;
 		
-	obj1.transform.position = pos2;
-	obj2.transform.position = pos1;
+	obj1.transform.position = pos1;
+	obj2.transform.position = pos2;
 }
 
 /// <summary>
@@ -2728,8 +2728,6 @@ public static void Clear_all_objs()
 			break;
 	}
 
-	KidECook_globales.index_objets=0;
-
 	GameObject saladier;
 
 	//recettes CHANTILLY
@@ -3033,12 +3031,11 @@ public static void Clear_all_objs()
 	//delete les objets in game
 	if(KidECook_globales.index_objets!=0)
 	{
-		// index_objets was set to 0 above, so this block is skipped.
 		for(i=0;i<KidECook_globales.index_objets;i++)
 		{
 			KidECook_Helper.SetVisible(KidECook_globales.objs_in_game[i],false);
-			KidECook_globales.index_objets=0;
 		}
+		KidECook_globales.index_objets=0;
 	}
 
 	KidECook_tools.Init_Contenu_fraises_et_autres();

@@ -25,7 +25,7 @@ public class webservice_put : MonoBehaviour
 		
 		// Only email, names, device model and OS are escaped. lang, app and version go in raw, so
 		// app and version must already be URL-safe. Gender and birthdate are always sent empty.
-		string urlBase = "http://www.dalberix.com/in-game/register-email.php?email="
+		string urlBase = "https://www.dalberix.com/in-game/register-email.php?email="
 			+  WWW.EscapeURL(email)
 				+ "&first-name=" + WWW.EscapeURL(firstName)
 				+ "&last-name=" +WWW.EscapeURL(lastName)

@@ -6,8 +6,9 @@ namespace Dalberix {
 		public static void Log(object msg) {
 			#if SELDENIX_LOG
 			#if UNITY_ANDROID
-			object[] param = new object[1];
-			param[0] = "DalberixLog > " + msg;
+			object[] param = new object[2];
+			param[0] = "DalberixLog";
+			param[1] = "" + msg;
 			AndroidJavaClass jDebug = new AndroidJavaClass("android.util.Log");
 			jDebug.CallStatic("d", param);
 			#else
@@ -18,10 +19,11 @@ namespace Dalberix {
 	
 	    public static void LogError(object msg) {
 			#if UNITY_ANDROID
-			object[] param = new object[1];
-			param[0] = "DalberixLog > " + msg;
+			object[] param = new object[2];
+			param[0] = "DalberixLog";
+			param[1] = "" + msg;
 			AndroidJavaClass jDebug = new AndroidJavaClass("android.util.Log");
-			jDebug.CallStatic("v", param);
+			jDebug.CallStatic("e", param);
 			#else
 			UnityEngine.Debug.LogError("DalberixLog > " + msg);
 			#endif

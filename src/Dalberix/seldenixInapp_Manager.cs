@@ -447,7 +447,10 @@ namespace Dalberix
         /// </summary>
         void OperationFinished (bool bSuccess)
         {
-            seldenixPopupManager.GetInstance().ForceClose(true);
+            if (seldenixPopupManager.GetInstance() != null)
+            {
+                seldenixPopupManager.GetInstance().ForceClose(true);
+            }
             this.m_bBusy = false;
 
             if (this.m_OperationFinishedCB != null)

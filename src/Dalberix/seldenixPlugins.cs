@@ -83,6 +83,10 @@ namespace Dalberix {
 		public void Init() {
 			#if UNITY_ANDROID && !UNITY_EDITOR
 			m_SeldenixPlugins = new seldenixPlugins_Android();
+			#elif UNITY_IOS && !UNITY_EDITOR
+			m_SeldenixPlugins = new seldenixPlugins_iOS();
+			#else
+			m_SeldenixPlugins = new seldenixPlugins_OSX();
 			#endif
 			m_SeldenixPlugins.Init();
 			

@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading.Tasks;
 using Dalberix;
@@ -55,6 +58,13 @@ namespace KidECook.Tests
 			Play.Has(lines, "text message: Thank you for your purchase!");
 			Tap(p, "popup_ok_ok");
 			Assert.True(result);
+
+			// A scene without the popup manager: the caller is told false at once.
+			p.Load("oxybulmenu");
+			result = null;
+			Play.Lacks(Call(p, () => seldenixInapp_Manager.GetInstance().Purchase(ok => result = ok, "full_version")), "error");
+			Assert.False(result);
+			Assert.False(seldenixInapp_Manager.GetInstance().isBusy());
 		}
 
 		[Fact]
@@ -274,11 +284,14 @@ namespace KidECook.Tests
 		{
 			Play p = new Play("framework");
 			var lines = Call(p, () => { seldenixDebug.Log("quiet"); seldenixDebug.LogError("oops"); }, 0);
-			Assert.Equal(new[] { "android android.util.Log.v(DalberixLog > oops)" }, lines);
+			Assert.Equal(new[] { "android android.util.Log.e(DalberixLog, oops)" }, lines);
 		}
 
-		/// <summary>Answers each request on 127.0.0.1 with the given body and keeps the request lines.</summary>
-		static TcpListener Server(string body, List<string> requests)
+		/// <summary>
+		/// A proxy on 127.0.0.1: it opens the tunnel a CONNECT asks for with the given certificate, answers each request
+		/// with the given body and keeps the request lines, the tunnel's and the one inside it.
+		/// </summary>
+		static TcpListener Server(string body, List<string> requests, X509Certificate2 certificate)
 		{
 			TcpListener server = new TcpListener(IPAddress.Loopback, 0);
 			server.Start();
@@ -288,18 +301,44 @@ namespace KidECook.Tests
 				{
 					while (true)
 						using (TcpClient c = server.AcceptTcpClient())
-						using (NetworkStream s = c.GetStream())
 						{
+							Stream s = c.GetStream();
 							StreamReader r = new StreamReader(s);
-							lock (requests) requests.Add(r.ReadLine());
+							string line = r.ReadLine();
+							lock (requests) requests.Add(line);
 							while (r.ReadLine() != "") { }
-							byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body);
-							s.Write(reply, 0, reply.Length);
+							if (line.StartsWith("CONNECT "))
+							{
+								s.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n"));
+								SslStream tls = new SslStream(s);
+								tls.AuthenticateAsServer(certificate);
+								s = tls;
+								r = new StreamReader(s);
+								lock (requests) requests.Add(r.ReadLine());
+								while (r.ReadLine() != "") { }
+							}
+							s.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n" + body));
+							s.Flush();
 						}
 				}
 				catch (SocketException) { }	// stopped
 			});
 			return server;
+		}
+
+		/// <summary>A certificate for host, trusted by this machine's user until it is removed from the store.</summary>
+		static X509Certificate2 Trusted(string host, X509Store store)
+		{
+			CertificateRequest request = new CertificateRequest("CN=" + host, RSA.Create(2048), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+			SubjectAlternativeNameBuilder names = new SubjectAlternativeNameBuilder();
+			names.AddDnsName(host);
+			request.CertificateExtensions.Add(names.Build());
+			request.CertificateExtensions.Add(new X509BasicConstraintsExtension(true, false, 0, true));
+			X509Certificate2 certificate;
+			using (X509Certificate2 made = request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(1)))
+				certificate = X509CertificateLoader.LoadPkcs12(made.Export(X509ContentType.Pfx), null);
+			store.Add(certificate);
+			return certificate;
 		}
 
 		static void SignUp(Play p)
@@ -322,7 +361,10 @@ namespace KidECook.Tests
 			PlayerPrefs.SetString("market", "googleplay");
 			PlayerPrefs.SetString("appid", "42");
 			var requests = new List<string>();
-			TcpListener good = Server("OK", requests), bad = Server("ERROR", requests);
+			X509Store store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+			store.Open(OpenFlags.ReadWrite);
+			X509Certificate2 certificate = Trusted("www.dalberix.com", store);
+			TcpListener good = Server("OK", requests, certificate), bad = Server("ERROR", requests, certificate);
 			string proxy = Environment.GetEnvironmentVariable("http_proxy");
 			try
 			{
@@ -330,7 +372,9 @@ namespace KidECook.Tests
 				SignUp(p);
 				Assert.True(enteremailmodule.GoodDisplay);
 				Assert.False(enteremailmodule.ErrorDisplay);
-				Assert.StartsWith("GET http://www.dalberix.com/in-game/register-email.php?email=kid%40example.com&first-name=Android+-+host&last-name=dalberix_googleplay_42&lang=en&app=kidecook&app-version=1.0", requests[0]);
+				// Sent over TLS: the proxy only sees the host it opens the tunnel to.
+				Assert.Equal("CONNECT www.dalberix.com:443 HTTP/1.1", requests[0]);
+				Assert.StartsWith("GET /in-game/register-email.php?email=kid%40example.com&first-name=Android+-+host&last-name=dalberix_googleplay_42&lang=en&app=kidecook&app-version=1.0", requests[1]);
 
 				Environment.SetEnvironmentVariable("http_proxy", "http://" + bad.LocalEndpoint);
 				SignUp(p);
@@ -342,6 +386,8 @@ namespace KidECook.Tests
 				Environment.SetEnvironmentVariable("http_proxy", proxy);
 				good.Stop();
 				bad.Stop();
+				store.Remove(certificate);
+				store.Close();
 			}
 		}
 

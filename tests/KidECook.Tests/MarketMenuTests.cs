@@ -103,7 +103,9 @@ namespace KidECook.Tests
 			Play.Has(lines, "move bulle_options_little_aide4 -1.099 -0.921");
 			Play.Has(lines, "hide aide_fleched");
 			Assert.Empty(p.Do("tap aide_fleched"));
-			Play.Has(p.Do("tap aide_flecheg"), "move bulle_options_little_aide3 -1.099 -0.921");
+			lines = p.Do("tap aide_flecheg");
+			Play.Has(lines, "move bulle_options_little_aide3 -1.099 -0.921");
+			Play.Has(lines, "show aide_fleched");
 			lines = p.Do("tap retour_aide3");
 			Play.Has(lines, "move bulle_options_little_choix -1.099 -0.921");
 			Play.Has(lines, "hide aide_flecheg");

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using MyProject.Common2;
+using UnityEngine;
 using Xunit;
 
 namespace KidECook.Tests
@@ -56,6 +57,9 @@ namespace KidECook.Tests
 			Play.Has(lines, "move box(Clone) 0.898 -0.728");
 			Assert.Equal(1, KidECook_globales2.state_game);
 			Assert.Equal(0, KidECook_globales2.Flags);
+			// The panel was already in: it stays, and nothing is left sliding it.
+			Play.Lacks(lines, "move tab1");
+			Assert.Equal(0, Engine.RunningCoroutines);
 		}
 
 		[Fact]
@@ -76,6 +80,19 @@ namespace KidECook.Tests
 			lines = p.Do("drag elem0 sol");
 			Play.Has(lines, "sound sfx_drop_object");
 			Play.Lacks(lines, "text textpoids");
+		}
+
+		[Fact]
+		public void FullScaleOfTheThirdAndFourthStallsStillWeighsAPiece()
+		{
+			foreach (int stall in new[] { 3, 4 })
+			{
+				Play p = new Play("fruitsmarket");
+				KidECook_globales2.state_game = stall;
+				Run(p, Weigh(0, 9));
+				Assert.Contains(p.Do("drag elem0 balance1"), l => l.StartsWith("text textpoids: "));
+				Play.Lacks(p.Do("move 0.5 0.5"), "move pick");
+			}
 		}
 
 		[Fact]
@@ -136,6 +153,13 @@ namespace KidECook.Tests
 			Play.Has(lines, "move portemonaie 0.82 -0.45");
 			Play.Has(lines, "hide toto0");
 			Assert.Equal(1, KidECook_globales2.caisse);
+			// The till keeps beside the scale of the stall, also one away from its parent's origin.
+			KidECook_globales2.state_game = 2;
+			p.Do("frames 3");
+			Vector3 scale = GameObject.Find("balance3").transform.position, till = GameObject.Find("caisse").transform.position;
+			Assert.Equal(scale.x + 0.37f, till.x, 3);
+			Assert.Equal(scale.y - 0.17f, till.y, 3);
+			KidECook_globales2.state_game = 1;
 			lines = p.Do("tap icone_porte_monnaie");
 			Play.Has(lines, "move mainouverte -2.742 -0.247");
 			Play.Has(lines, "move portemonaie 1.9 -0.45");
