@@ -86,12 +86,12 @@ public class KidECook_tab1 : MonoBehaviour {
 								
 				// An existing panel is slid back out by 0.58 before MoveTab slides this one in and
 				// records it as TAB; the panel already in stays.
-				if (KidECook_globales2.TAB != null && KidECook_globales2.TAB != gameObject)
-				{
-					StartCoroutine("MoveTab2");
-				}
 				if (KidECook_globales2.TAB != gameObject)
 				{
+					if (KidECook_globales2.TAB != null)
+					{
+						StartCoroutine("MoveTab2");
+					}
 					StartCoroutine("MoveTab");
 				}
 				
