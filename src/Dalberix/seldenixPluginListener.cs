@@ -5,7 +5,7 @@ namespace Dalberix
     /// <summary>
     /// Its LaunchApp method is reached by name through a native message, which closes the web view.
     /// </summary>
-    public class obteLiommandListener : MonoBehaviour
+    public class seldenixCommandListener : MonoBehaviour
     {
         public void LaunchApp (string jsonAppInfo)
         {

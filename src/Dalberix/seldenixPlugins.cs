@@ -17,7 +17,7 @@ namespace Dalberix {
 		// singleton
 		static seldenixPlugins s_Instance = null;
 		static seldenixPluginListener s_Listener = null;
-		static obteLiommandListener s_CommandListener = null;
+		static seldenixCommandListener s_CommandListener = null;
 
 		ISeldenixPlugins m_SeldenixPlugins;
 		
@@ -68,10 +68,10 @@ namespace Dalberix {
 			return s_Listener;
 		}
 		
-		public static obteLiommandListener getCommandListener() {
+		public static seldenixCommandListener getCommandListener() {
 			if ( s_CommandListener == null ) {
-				GameObject go = new GameObject("obteLiommandListener");
-				s_CommandListener = go.AddComponent<obteLiommandListener>();
+				GameObject go = new GameObject("seldenixCommandListener");
+				s_CommandListener = go.AddComponent<seldenixCommandListener>();
 			}
 			return s_CommandListener;
 		}
