@@ -33,7 +33,7 @@ namespace Dalberix {
 		/// <summary>
 		/// Slots stay null when a named child is missing; showing that popup type would then fail.
 		/// </summary>
-		seldenixPopup[]	m_Popup = new seldenixPopup[5];
+		seldenixPopup[]	m_Popup = new seldenixPopup[(int)eSELDENIX_POPUP.COUNT];
 		bool			m_bForceClose;
 
         bool            m_bIdle;
