@@ -44,8 +44,7 @@ namespace Dalberix {
 		}
 
 		public bool shouldHideGUI() {
-			bool bHide = m_bHideGUI || isSystemBusy();
-			return bHide;
+			return m_bHideGUI || isSystemBusy();
 		}
 
 		public void ShowGUI(bool bShow) { m_bHideGUI = !bShow; }

@@ -120,8 +120,7 @@ namespace Dalberix
         /// </summary>
         public ulong GetFreeSpace ()
         {
-            ulong size = 0;
-            return size;
+            return 0;
         }
 
         public void Ping(string ipAddr)

@@ -60,8 +60,7 @@ namespace Dalberix {
 		}
 		
 		static T LoadResource<T>(string path) where T : Object {
-			T res = Resources.Load<T>(path);
-			return res;
+			return Resources.Load<T>(path);
 		}
 
 		static void LoadFile() {
