@@ -37,8 +37,8 @@ namespace Dalberix
         bool m_bComplete = false;
         bool m_bError = false;
         bool m_bWebViewDisplayed = false;
-        ePingResult m_bPingResult = ePingResult.Waiting;
-        eInterstitialResult m_bInterstitialResult = eInterstitialResult.Waiting;
+        ePingResult m_PingResult = ePingResult.Waiting;
+        eInterstitialResult m_InterstitialResult = eInterstitialResult.Waiting;
 
         void Awake ()
         {
@@ -52,8 +52,8 @@ namespace Dalberix
             this.m_bComplete = false;
             this.m_bError = false;
             this.m_bWebViewDisplayed = false;
-            this.m_bPingResult = ePingResult.Waiting;
-            this.m_bInterstitialResult = eInterstitialResult.Waiting;
+            this.m_PingResult = ePingResult.Waiting;
+            this.m_InterstitialResult = eInterstitialResult.Waiting;
         }
 
         /// <summary>
@@ -91,11 +91,11 @@ namespace Dalberix
             // Only the exact text "SUCCESS" counts; anything else, including empty, is a failure.
             if (result == "SUCCESS")
             {
-                this.m_bPingResult = ePingResult.Success;
+                this.m_PingResult = ePingResult.Success;
             }
             else
             {
-                this.m_bPingResult = ePingResult.Failed;
+                this.m_PingResult = ePingResult.Failed;
             }
         }
 
@@ -105,18 +105,18 @@ namespace Dalberix
         /// </summary>
         public bool PingSuccess ()
         {
-            return this.m_bPingResult == ePingResult.Success;
+            return this.m_PingResult == ePingResult.Success;
         }
 
         void InterstitialResult (string result)
         {
             if (result == "SUCCESS")
             {
-                this.m_bInterstitialResult = eInterstitialResult.Success;
+                this.m_InterstitialResult = eInterstitialResult.Success;
             }
             else
             {
-                this.m_bInterstitialResult = eInterstitialResult.Failed;
+                this.m_InterstitialResult = eInterstitialResult.Failed;
             }
         }
 
@@ -126,12 +126,12 @@ namespace Dalberix
         /// </summary>
         public bool isInterstitialReady ()
         {
-            return this.m_bInterstitialResult == eInterstitialResult.Success;
+            return this.m_InterstitialResult == eInterstitialResult.Success;
         }
 
         public bool isInterstitialFailed ()
         {
-            return this.m_bInterstitialResult == eInterstitialResult.Failed;
+            return this.m_InterstitialResult == eInterstitialResult.Failed;
         }
     }
 
