@@ -13,7 +13,7 @@ namespace MyProject.Common
 		/// Fixed pools: 256 entries for str, objs_in_game and buffer_delete, and 800 for text
 		/// links. An index past these bounds throws.
 		/// </summary>
-		public static structures[] 	str = new structures[256];
+		public static structures[] 	str = new structures[Constants.NB_STRS];
 		public static str_textlinks[] textlinks = new str_textlinks[800];
 
 		public static int 		premiere;
@@ -47,7 +47,7 @@ namespace MyProject.Common
 		public static AudioClip sound;
 		public static AudioClip sfx;
 		
-		public static int[]  	buffer_delete = new int[256];
+		public static int[]  	buffer_delete = new int[Constants.NB_STRS];
 		
 		public static AudioSource audio_Musique = new AudioSource();
 		public static AudioSource audio_Sounds 	= new AudioSource();
