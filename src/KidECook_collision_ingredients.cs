@@ -482,8 +482,7 @@ public class KidECook_collision_ingredients : MonoBehaviour
 						KidECook_globales.rotate.z = -130 ;
 						KidECook_globales.phase = 2;
 					}
-					Quaternion oldrot = Quaternion.Euler(KidECook_globales.rotate);
-					obj2.transform.localRotation = oldrot;	
+					obj2.transform.localRotation = Quaternion.Euler(KidECook_globales.rotate);	
 				}
 				// Particles are made on every frame while the pick is fully tilted.
 				if (KidECook_globales.rotate.z == -130)
@@ -503,8 +502,7 @@ public class KidECook_collision_ingredients : MonoBehaviour
 						KidECook_globales.rotate.z = -130 ;
 						KidECook_globales.phase = 2;
 					}
-					Quaternion oldrot = Quaternion.Euler(KidECook_globales.rotate);
-					obj2.transform.localRotation = oldrot;	
+					obj2.transform.localRotation = Quaternion.Euler(KidECook_globales.rotate);	
 				}
 				if (KidECook_globales.rotate.z == -130)
 				{
@@ -523,8 +521,7 @@ public class KidECook_collision_ingredients : MonoBehaviour
 						KidECook_globales.rotate.z = -130 ;
 						KidECook_globales.phase = 2;
 					}
-					Quaternion oldrot = Quaternion.Euler(KidECook_globales.rotate);
-					obj2.transform.localRotation = oldrot;	
+					obj2.transform.localRotation = Quaternion.Euler(KidECook_globales.rotate);	
 				}
 				if (KidECook_globales.rotate.z == -130)
 				{
@@ -541,8 +538,7 @@ public class KidECook_collision_ingredients : MonoBehaviour
 						KidECook_globales.rotate.z = -130 ;
 						KidECook_globales.phase = 2;
 					}
-					Quaternion oldrot = Quaternion.Euler(KidECook_globales.rotate);
-					obj2.transform.localRotation = oldrot;	
+					obj2.transform.localRotation = Quaternion.Euler(KidECook_globales.rotate);	
 				}
 				if (KidECook_globales.rotate.z == -130)
 				{
@@ -560,8 +556,7 @@ public class KidECook_collision_ingredients : MonoBehaviour
 						KidECook_globales.rotate.z = -130 ;
 						KidECook_globales.phase = 2;
 					}
-					Quaternion oldrot = Quaternion.Euler(KidECook_globales.rotate);
-					obj2.transform.localRotation = oldrot;	
+					obj2.transform.localRotation = Quaternion.Euler(KidECook_globales.rotate);	
 				}
 				if (KidECook_globales.rotate.z == -130)
 				{
@@ -579,8 +574,7 @@ public class KidECook_collision_ingredients : MonoBehaviour
 						KidECook_globales.rotate.z = -130 ;
 						KidECook_globales.phase = 2;
 					}					
-					Quaternion oldrot = Quaternion.Euler(KidECook_globales.rotate);
-					obj2.transform.localRotation = oldrot;	
+					obj2.transform.localRotation = Quaternion.Euler(KidECook_globales.rotate);	
 				}
 				if (KidECook_globales.rotate.z == -130)
 				{
@@ -598,8 +592,7 @@ public class KidECook_collision_ingredients : MonoBehaviour
 						KidECook_globales.rotate.z = -130 ;
 						KidECook_globales.phase = 2;
 					}
-					Quaternion oldrot = Quaternion.Euler(KidECook_globales.rotate);
-					obj2.transform.localRotation = oldrot;	
+					obj2.transform.localRotation = Quaternion.Euler(KidECook_globales.rotate);	
 				}
 				if (KidECook_globales.rotate.z == -130)
 				{
@@ -617,8 +610,7 @@ public class KidECook_collision_ingredients : MonoBehaviour
 						KidECook_globales.rotate.z = -130 ;
 						KidECook_globales.phase = 2;
 					}
-					Quaternion oldrot = Quaternion.Euler(KidECook_globales.rotate);
-					obj2.transform.localRotation = oldrot;	
+					obj2.transform.localRotation = Quaternion.Euler(KidECook_globales.rotate);	
 				}
 				if (KidECook_globales.rotate.z == -130)
 				{
