@@ -40,7 +40,7 @@ public class KidECook_collision_ingredients : MonoBehaviour
 		if (KidECook_globales.stop_pick==1)
 			return;		
 		// Only type 2 objects are handled by this script.
-		if (KidECook_globales.type_objet!=2)
+		if (KidECook_globales.type_objet!=Constants.INGREDIENT)
 			return;
 			
 		// After a correct pouring ingredient is released (relache 1), a later tap on the pick

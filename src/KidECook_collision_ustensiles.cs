@@ -43,7 +43,7 @@ public class KidECook_collision_ustensiles: MonoBehaviour {
             return;
         }
 
-        if (KidECook_globales.type_objet != 1) {
+        if (KidECook_globales.type_objet != Constants.USTENSILE) {
             return;
         }
 

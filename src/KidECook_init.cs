@@ -652,7 +652,7 @@ public class KidECook_init : MonoBehaviour
 		string ingredient=Versement(code,out saladier,out couleur);
 		if(ingredient!=null)
 		{
-			KidECook_globales.type_objet=2;
+			KidECook_globales.type_objet=Constants.INGREDIENT;
 			KidECook_globales.id_voulu=KidECook_tools.getID(ingredient);
 			KidECook_globales.lock_frigo=0;
 			KidECook_globales.lock_placard=0;
@@ -671,7 +671,7 @@ public class KidECook_init : MonoBehaviour
 		}
 		if(Fruit(code)!=null)
 		{
-			KidECook_globales.type_objet=2;
+			KidECook_globales.type_objet=Constants.INGREDIENT;
 			KidECook_globales.id_voulu=KidECook_tools.getID(Fruit(code));
 			KidECook_globales.lock_frigo=0;
 			coupe=0;
@@ -685,7 +685,7 @@ public class KidECook_init : MonoBehaviour
 		case Constants.GETMOULE:
 		case Constants.GETMOULETARTE:
 		case Constants.PDTGETTARTE:
-			KidECook_globales.type_objet=1;
+			KidECook_globales.type_objet=Constants.USTENSILE;
 			KidECook_globales.id_voulu=Id_ustensile(code);
 			KidECook_globales.lock_plaques=0;
 			KidECook_globales.str[KidECook_globales.str_plaques].commande=0;
@@ -703,7 +703,7 @@ public class KidECook_init : MonoBehaviour
 		case Constants.GETVANILLIA:
 		case Constants.GETCHOCOLAT:
 		case Constants.GETOIL:
-			KidECook_globales.type_objet=2;
+			KidECook_globales.type_objet=Constants.INGREDIENT;
 			KidECook_globales.id_voulu=KidECook_tools.getID((code==Constants.GETOIL) ? "huile" : (code==Constants.GETCHOCOLAT) ? "chocolat" : "vanille");
 			KidECook_globales.lock_placard=0;
 			break;
@@ -733,7 +733,7 @@ public class KidECook_init : MonoBehaviour
 			KidECook_tools.allume("pate0");
 			break;
 		case Constants.APPLYROULEAU:
-			KidECook_globales.type_objet=1;
+			KidECook_globales.type_objet=Constants.USTENSILE;
 			KidECook_globales.id_voulu=24;
 			KidECook_globales.lock_plaques=0;
 			KidECook_globales.nb_move=0;
@@ -744,7 +744,7 @@ public class KidECook_init : MonoBehaviour
 			KidECook_tools.Place_objet("assiette_ile3",0.4f,-0.45f);
 			break;
 		case Constants.TAKEEGG:
-			KidECook_globales.type_objet=2;
+			KidECook_globales.type_objet=Constants.INGREDIENT;
 			KidECook_globales.id_voulu=KidECook_tools.getID("oeuf");
 			KidECook_globales.lock_frigo=0;
 			break;
@@ -1129,7 +1129,7 @@ public class KidECook_init : MonoBehaviour
 		{
 			if(KidECook_globales.phase<1) return false;
 			coupe=1;
-			KidECook_globales.type_objet=1;
+			KidECook_globales.type_objet=Constants.USTENSILE;
 			KidECook_globales.id_voulu=19;
 			KidECook_globales.lock_plaques=0;
 			y_couteau=10f;
