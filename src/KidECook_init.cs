@@ -1231,7 +1231,7 @@ public class KidECook_init : MonoBehaviour
 		GameObject obj=GameObject.Find(nom);
 		KidECook_Helper.SetVisible(obj,false);
 		obj.transform.localScale=new Vector3(1f,1f,1f);
-		for(int i=0;i<6;i++)
+		for(int i=0;i<gardes.Length;i++)
 		{
 			if(gardes[i]==nom)
 			{
