@@ -180,7 +180,7 @@ public class KidECook_choixrecette : MonoBehaviour
 		case 0:
 			// Stars are set from entry id*6 before any text is written, so every case starts with
 			// the star display for the new recipe.
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_STRAWBERRY_TT"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
 			// The ingredient slots are blanked before they are filled. Without this, a recipe with
@@ -214,7 +214,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 1:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_CARAMEL_TT"));
 			// This first sets textecuisson to the bare cooking label. Further down the same case,
 			// the line is replaced by the full text with times.
@@ -240,7 +240,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 2:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_MARMALADE_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -264,7 +264,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 3:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_CUSTARD_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -292,7 +292,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 4:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_PIE_PASTRY_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -323,7 +323,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 5:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_RICE_PUDDING_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -351,7 +351,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 6:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_FRUIT_SALAD_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -390,7 +390,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 7:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_FLAN_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -425,7 +425,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 8:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_PANCAKE_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -456,7 +456,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 9:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_CHOCOLATE_MOUSSE_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -481,7 +481,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 10:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_SEMOLINA_PUDDING_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -513,7 +513,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 11:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_FLOATING_ISLAND_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -545,7 +545,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 12:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_STRAWBERRY_PIE_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -588,7 +588,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 13:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_POUND_CAKE_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -619,7 +619,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 14:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_CHOCOLATE_CAKE_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -652,7 +652,7 @@ public class KidECook_choixrecette : MonoBehaviour
 			break;
 
 		case 15:
-			Clear_stars(id);
+			Affiche_etoiles(id);
 			KidECook_tools.Change_Texte_Texte("textetitre", KidECook_languagetreatment_kook.GetTextWithKey("DISH_APPLE_CAKE_TT"));
 			KidECook_tools.Change_Texte_Texte("textecuisson", KidECook_languagetreatment_kook.GetTextWithKey("INFO_COOKING"));
 			KidECook_tools.Change_Texte_Texte("texteingredients", KidECook_languagetreatment_kook.GetTextWithKey("INGREDIENT_TT"));
@@ -715,7 +715,7 @@ public class KidECook_choixrecette : MonoBehaviour
 	/// shows only the middle star (etoile2), two stars show the outer pair (etoile1 and etoile3),
 	/// and three stars show all of them. Any other value, including 0, leaves every star hidden.
 	/// </summary>
-	public static void Clear_stars(int id)
+	public static void Affiche_etoiles(int id)
 	{
 		long nbetoiles = KidECook_tools.recettedescription[id*6];
 			
