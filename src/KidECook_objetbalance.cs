@@ -95,7 +95,7 @@ public class KidECook_objetbalance : MonoBehaviour {
 							Quaternion quaternion = Quaternion.Euler (vec);
 							rotate.x = KidECook_tools2.targetbalance [targetid * 5];
 							rotate.y = KidECook_tools2.targetbalance [(targetid * 5) + 1];
-							newfruits = GameObject.Instantiate (KidECook_globales2.pickitems_sansombre [KidECook_globales2.balance]) as GameObject;
+							newfruits = GameObject.Instantiate (KidECook_globales2.pickitems_sansombre [KidECook_globales2.balance]);
 							newfruits.GetComponent<KidECook_objetbalance> ().id = targetid;
 							// Fixed depth for fruits sitting on the scale, in front of it and
 							// behind the dragged copy at -6.1.
@@ -140,7 +140,7 @@ public class KidECook_objetbalance : MonoBehaviour {
 	private void SetPositionOfPickup(long id, float x,float y){
 		float w = Screen.width;
 		float h = Screen.height;
-		float aspect = (float)w / (float)h;
+		float aspect = w / h;
 		x = x - (w /2);
 		y = y - (h /2);
 		Vector3 v3 = new Vector3();

@@ -19,7 +19,7 @@ public class KidECook_options_little : MonoBehaviour
     rotate.y=0;
     rotate.z=0;
 
-    m_ViewCamera = (Camera)GameObject.Find("Camera").GetComponent<Camera>();
+    m_ViewCamera = GameObject.Find("Camera").GetComponent<Camera>();
 
 	// loader titre
 	GameObject titre=GameObject.Find("titre_littlemarket");

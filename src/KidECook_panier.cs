@@ -19,7 +19,7 @@ public class KidECook_panier : MonoBehaviour
 
   void Start()
   {
-    m_ViewCamera = (Camera)GameObject.Find("Camera").GetComponent<Camera>();
+    m_ViewCamera = GameObject.Find("Camera").GetComponent<Camera>();
 	KidECook_tools2.Clear_Liste();
   }
 
@@ -110,7 +110,7 @@ public class KidECook_panier : MonoBehaviour
 
 	// icone categorie
     f = GameObject.Find("iconeliste");
-    tk2dSprite spr = (tk2dSprite)f.GetComponent<tk2dSprite>();
+    tk2dSprite spr = f.GetComponent<tk2dSprite>();
     spr.SetSprite(names_icones_liste[KidECook_globales2.nbliste]);
 
     return 0;

@@ -109,11 +109,11 @@ public class KidECook_piece50 : MonoBehaviour
 		float h = Screen.height;
 		// Maps pixel coordinates to local units where height spans -1..1 and width spans
 		// -ratio..ratio; e.g. on 1920x1080 the right edge gives x = 1.78.
-		float ratio = ((float)solution / (float)h);
+		float ratio = (solution / h);
 		x = x - (float)Screen.width / 2;
 		y = y - (float)Screen.height / 2;
-		p.x = ratio * 2 * (float)x / (float)solution;
-		p.y = 2 * (float)y / (float)h;
+		p.x = ratio * 2 * x / solution;
+		p.y = 2 * y / h;
 		// Fixed depth keeps the dragged coin in front of the scene sprites.
 		p.z = -16.1f;
 		objpiece.transform.localPosition = p;
