@@ -90,8 +90,7 @@ public class KidECook_panier : MonoBehaviour
     KidECook_globales2.nbliste--;
     GameObject f;
     f = GameObject.Find("texteiconeliste");
-    string res = KidECook_globales2.nbliste.ToString("0");
-    f.GetComponent<tk2dTextMesh>().text = res + " x";
+    f.GetComponent<tk2dTextMesh>().text = KidECook_globales2.nbliste.ToString("0") + " x";
     f.GetComponent<tk2dTextMesh>().Commit();
 
     if (KidECook_globales2.nbliste == 0)

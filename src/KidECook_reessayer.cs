@@ -144,8 +144,7 @@ using MyProject.Common2;
 			GameObject toto=GameObject.Find("texteiconeliste");
 			KidECook_Helper.SetVisible(toto,true);
 			tk2dTextMesh engine2=toto.GetComponent<tk2dTextMesh>();
-	            string aide=KidECook_globales2.nbliste.ToString("0");
-		    engine2.text = aide+" x";
+		    engine2.text = KidECook_globales2.nbliste.ToString("0")+" x";
 		    engine2.Commit();
 
 
