@@ -62,25 +62,25 @@ public class KidECook_init_market : MonoBehaviour {
 		// système
 		switch (KidECook_languagetreatment.myLanguage) {
 		case "English" : 
-			KidECook_globales2.language = 0;
+			KidECook_globales2.language = Constants2.ENGLISH;
 			break;
 		case "French" : 
-			KidECook_globales2.language = 1;
+			KidECook_globales2.language = Constants2.FRANCAIS;
 			break;
 		case "German" : 
-			KidECook_globales2.language = 2;
+			KidECook_globales2.language = Constants2.DEUTSCH;
 			break;
 		case "Spanish" : 
-			KidECook_globales2.language = 4;
+			KidECook_globales2.language = Constants2.ESPAGNOL;
 			break;
 		case "Italian" : 
-			KidECook_globales2.language = 6;
+			KidECook_globales2.language = Constants2.ITALIEN;
 			break;
 		case "Dutch" : 
-			KidECook_globales2.language = 3;
+			KidECook_globales2.language = Constants2.NEDERLANDS;
 			break;
 		case "Portuguese" : 
-			KidECook_globales2.language = 5;
+			KidECook_globales2.language = Constants2.PORTUGAIS;
 			break;
 		}
 		// Three separate sources let music, voice and effects play at once; they are added to this

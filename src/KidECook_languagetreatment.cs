@@ -65,41 +65,41 @@ public class KidECook_languagetreatment : MonoBehaviour{
 		{
 		case "English":
 		{
-			id_langue = 0;
+			id_langue = Constants2.ENGLISH;
 			break;
 		}
 		case "French":
 		{
-			id_langue = 1;
+			id_langue = Constants2.FRANCAIS;
 			break;
 		}
 		case "German":
 		{
-			id_langue = 2;
+			id_langue = Constants2.DEUTSCH;
 			break;
 		}
 		case "Spanish":
 		{
-			id_langue = 4;
+			id_langue = Constants2.ESPAGNOL;
 			break;
 		}
 		case "Italian":
 		{
-			id_langue = 6;
+			id_langue = Constants2.ITALIEN;
 			break;
 		}
 		case "Dutch":
 		{
-			id_langue = 3;
+			id_langue = Constants2.NEDERLANDS;
 			break;
 		}
 		case "Portuguese":
 		{
-			id_langue = 5;
+			id_langue = Constants2.PORTUGAIS;
 			break;
 		}
 		default:{
-			id_langue = 0;
+			id_langue = Constants2.ENGLISH;
 			break;
 		}
 		}
