@@ -95,7 +95,7 @@ using MyProject.Common2;
 
 
 		i=0;
-		for (i=0;i<60;i++)
+		for (i=0;i<KidECook_globales2.tb_id.Length;i++)
 			{
 			KidECook_globales2.tb_id[i]=0;
 			}
