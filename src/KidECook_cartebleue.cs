@@ -13,13 +13,13 @@ public class KidECook_cartebleue : MonoBehaviour
 	
 	// variables
 	
-	GameObject objpiece;
+	GameObject objcarte;
 	long mypickup;
 	
 	void Start ()
 	{
 		m_ViewCamera = GameObject.Find("Camera").GetComponent<Camera>();
-		objpiece = this.gameObject;
+		objcarte = this.gameObject;
 		mypickup = -1;
 	}
 	
@@ -94,7 +94,7 @@ public class KidECook_cartebleue : MonoBehaviour
 		vec.x = fRatio * 2.0f * x/fWidth;
 		vec.y = 2.0f * y/fHeight;
 		vec.z = -16.1f;
-		objpiece.transform.localPosition = vec;
+		objcarte.transform.localPosition = vec;
 	}
 	
 	/// <summary>

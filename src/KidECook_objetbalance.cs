@@ -30,7 +30,7 @@ public class KidECook_objetbalance : MonoBehaviour {
 		GameObject thisobj = gameObject;
 		Vector3 vec;
 		Vector3 scale = new Vector3 (0, 0, 0);
-		Vector3 rotate;
+		Vector3 pos;
 		int targetid;
 		// on touche
 		if (mypickup == -1) {
@@ -93,14 +93,14 @@ public class KidECook_objetbalance : MonoBehaviour {
 							vec.y = 0f;
 							vec.z = KidECook_tools2.targetbalance [(targetid * 5) + 3];          
 							Quaternion quaternion = Quaternion.Euler (vec);
-							rotate.x = KidECook_tools2.targetbalance [targetid * 5];
-							rotate.y = KidECook_tools2.targetbalance [(targetid * 5) + 1];
+							pos.x = KidECook_tools2.targetbalance [targetid * 5];
+							pos.y = KidECook_tools2.targetbalance [(targetid * 5) + 1];
 							newfruits = GameObject.Instantiate (KidECook_globales2.pickitems_sansombre [KidECook_globales2.balance]);
 							newfruits.GetComponent<KidECook_objetbalance> ().id = targetid;
 							// Fixed depth for fruits sitting on the scale, in front of it and
 							// behind the dragged copy at -6.1.
-							rotate.z = -14f;					
-							newfruits.transform.localPosition = rotate;
+							pos.z = -14f;					
+							newfruits.transform.localPosition = pos;
 							newfruits.transform.localScale = scale;
 							newfruits.transform.localRotation = quaternion;
 							newfruits.name = "fruits_" + targetid;

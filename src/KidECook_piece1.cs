@@ -64,10 +64,10 @@ public class KidECook_piece1 : MonoBehaviour {
 					{
 						index++;
 						KidECook_globales2.indexp1++;
-						var bl=KidECook_globales2.p100[KidECook_globales2.indexp1].transform.localPosition;
-						bl.x=KidECook_tools2.target1[index*2];
-						bl.y=KidECook_tools2.target1[index*2+1];
-						KidECook_globales2.p100[KidECook_globales2.indexp1].transform.localPosition=bl;
+						var pos=KidECook_globales2.p100[KidECook_globales2.indexp1].transform.localPosition;
+						pos.x=KidECook_tools2.target1[index*2];
+						pos.y=KidECook_tools2.target1[index*2+1];
+						KidECook_globales2.p100[KidECook_globales2.indexp1].transform.localPosition=pos;
 						KidECook_globales2.p100[KidECook_globales2.indexp1].transform.parent=GameObject.Find ("bras").transform;
 					}
 					else
@@ -202,10 +202,10 @@ public class KidECook_piece1 : MonoBehaviour {
 					{
 						index++;
 						KidECook_globales2.indexp1++;
-						var bl=KidECook_globales2.p100[KidECook_globales2.indexp1].transform.localPosition;
-						bl.x=KidECook_tools2.target1[index*2];
-						bl.y=KidECook_tools2.target1[index*2+1];
-						KidECook_globales2.p100[KidECook_globales2.indexp1].transform.localPosition=bl;
+						var pos=KidECook_globales2.p100[KidECook_globales2.indexp1].transform.localPosition;
+						pos.x=KidECook_tools2.target1[index*2];
+						pos.y=KidECook_tools2.target1[index*2+1];
+						KidECook_globales2.p100[KidECook_globales2.indexp1].transform.localPosition=pos;
 						KidECook_globales2.p100[KidECook_globales2.indexp1].transform.parent=GameObject.Find ("bras").transform;
 					}
 					else

@@ -368,12 +368,12 @@ public class KidECook_piece2 : MonoBehaviour {
 
         obj = GameObject.Find("mainfermee");
 
-        Vector3 oldpos= obj.transform.localPosition;
-        Vector3 posfinal = oldpos;
+        Vector3 pos= obj.transform.localPosition;
+        Vector3 posfinal = pos;
 
-        oldpos.x = -0.962f;
-        oldpos.y = -0.247f;
-        obj.transform.localPosition = oldpos;
+        pos.x = -0.962f;
+        pos.y = -0.247f;
+        obj.transform.localPosition = pos;
 
         StartCoroutine(KidECook_tools2.MoveSpriteXY("mainfermee", posfinal.x, posfinal.y, 4, true));
         KidECook_globales2.fl_porte_monnaie = 1;

@@ -105,14 +105,14 @@ public class KidECook_piece50 : MonoBehaviour
 	private void SetPosition(float x, float y)
 	{
 		Vector3 p;
-		float solution = Screen.width;
+		float w = Screen.width;
 		float h = Screen.height;
 		// Maps pixel coordinates to local units where height spans -1..1 and width spans
 		// -ratio..ratio; e.g. on 1920x1080 the right edge gives x = 1.78.
-		float ratio = (solution / h);
+		float ratio = (w / h);
 		x = x - (float)Screen.width / 2;
 		y = y - (float)Screen.height / 2;
-		p.x = ratio * 2 * x / solution;
+		p.x = ratio * 2 * x / w;
 		p.y = 2 * y / h;
 		// Fixed depth keeps the dragged coin in front of the scene sprites.
 		p.z = -16.1f;
@@ -356,16 +356,16 @@ public class KidECook_piece50 : MonoBehaviour
 	
 	void Rammasse_argent()
 	{
-		GameObject uf = GameObject.Find("mainouverte");
-		KidECook_Helper.SetVisible(uf, false);
-		uf = GameObject.Find("mainfermee");
-		Vector3 v = uf.transform.localPosition;
+		GameObject obj = GameObject.Find("mainouverte");
+		KidECook_Helper.SetVisible(obj, false);
+		obj = GameObject.Find("mainfermee");
+		Vector3 v = obj.transform.localPosition;
 		Vector3 v0 = v;
 		// The closed hand starts at a fixed offset and slides back to where it was, so it looks
 		// like it grabs the money.
 		v.x = -0.962f;
 		v.y = -0.247f;
-		uf.transform.localPosition = v;
+		obj.transform.localPosition = v;
 		StartCoroutine(KidECook_tools2.MoveSpriteXY("mainfermee", v0.x, v0.y, 4f, true, false));
 		KidECook_globales2.fl_porte_monnaie = 1;
 	}
