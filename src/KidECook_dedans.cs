@@ -82,8 +82,8 @@ public class KidECook_dedans : MonoBehaviour
 	    	ray = m_ViewCamera.ScreenPointToRay(Input.mousePosition);
 	    	if (GetComponent<Collider>().Raycast(ray, out hitInfo, 100000000.0f))
 			{
-				float decal_z;
-				decal_z = 9.0f;
+				float vit;
+				vit = 9.0f;
 				vect_rot.x = 0.0f;											// --- reset de la rotation ---
 				vect_rot.y = 0.0f;	
 				vect_rot.z = 0.0f;
@@ -137,11 +137,11 @@ public class KidECook_dedans : MonoBehaviour
 								
 								// The fruit must be renamed "toto"+i before this call, because the
 								// move looks the sprite up by that name.
-								StartCoroutine(KidECook_tools2.MoveSpriteXY("toto"+i, 0.791f, 0.804f, decal_z, true, false));
+								StartCoroutine(KidECook_tools2.MoveSpriteXY("toto"+i, 0.791f, 0.804f, vit, true, false));
 
-								// Each later fruit gets a decal_z 0.8 lower and a rotation 100
+								// Each later fruit gets a vit 0.8 lower and a rotation 100
 								// degrees further on, so the fruit arrive in a spread pile.
-								decal_z -= 0.8f;
+								vit -= 0.8f;
 								vect_rot.z += 100.0f;
 							}
 							i++;
@@ -178,9 +178,9 @@ public class KidECook_dedans : MonoBehaviour
 								rotation = Quaternion.Euler(vect_rot);
 								obj_balance.transform.localRotation = rotation;
 								
-								StartCoroutine(KidECook_tools2.MoveSpriteXY("toto"+i, 0.791f, 0.804f, decal_z, true, false));
+								StartCoroutine(KidECook_tools2.MoveSpriteXY("toto"+i, 0.791f, 0.804f, vit, true, false));
 
-								decal_z -= 0.8f;
+								vit -= 0.8f;
 								vect_rot.z += 100.0f;
 							}
 							i++;
@@ -214,9 +214,9 @@ public class KidECook_dedans : MonoBehaviour
 								rotation = Quaternion.Euler(vect_rot);
 								obj_balance.transform.localRotation = rotation;
 								
-								StartCoroutine(KidECook_tools2.MoveSpriteXY("toto"+i, 0.791f, 0.804f, decal_z, true, false));
+								StartCoroutine(KidECook_tools2.MoveSpriteXY("toto"+i, 0.791f, 0.804f, vit, true, false));
 
-								decal_z -= 0.8f;
+								vit -= 0.8f;
 								vect_rot.z += 100.0f;
 							}
 							i++;
@@ -251,9 +251,9 @@ public class KidECook_dedans : MonoBehaviour
 								rotation = Quaternion.Euler(vect_rot);
 								obj_balance.transform.localRotation = rotation;
 								
-								StartCoroutine(KidECook_tools2.MoveSpriteXY("toto"+i, 0.791f, 0.804f, decal_z, true, false));
+								StartCoroutine(KidECook_tools2.MoveSpriteXY("toto"+i, 0.791f, 0.804f, vit, true, false));
 
-								decal_z -= 0.8f;
+								vit -= 0.8f;
 								vect_rot.z += 100.0f;
 							}
 							i++;
