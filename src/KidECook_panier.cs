@@ -101,11 +101,11 @@ public class KidECook_panier : MonoBehaviour
 
     // texte color
     tk2dTextMesh text1 = f.GetComponent<tk2dTextMesh>();
-    Color positionColor = text1.color;
-    positionColor.r = color_texte[KidECook_globales2.nbliste * 3];
-    positionColor.g = color_texte[KidECook_globales2.nbliste * 3 + 1];
-    positionColor.b = color_texte[KidECook_globales2.nbliste * 3 + 2];
-    text1.color = positionColor;
+    Color col = text1.color;
+    col.r = color_texte[KidECook_globales2.nbliste * 3];
+    col.g = color_texte[KidECook_globales2.nbliste * 3 + 1];
+    col.b = color_texte[KidECook_globales2.nbliste * 3 + 2];
+    text1.color = col;
 
 	// icone categorie
     f = GameObject.Find("iconeliste");

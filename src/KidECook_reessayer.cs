@@ -123,8 +123,8 @@ using MyProject.Common2;
 		KidECook_globales2.Flags=0;
 		KidECook_globales2.fl_pickup=0;
 		
-		GameObject	cliv=GameObject.Find("iconeliste2");
-      	KidECook_Helper.SetVisible(cliv,false);
+		GameObject	iconeliste2=GameObject.Find("iconeliste2");
+      	KidECook_Helper.SetVisible(iconeliste2,false);
 		KidECook_globales2.liste=0;
 		KidECook_globales2.nbliste=5;
 		
@@ -136,27 +136,27 @@ using MyProject.Common2;
 		// Validation panels are numbered 1 to 15, matching the 15 slots of each tick table.
 		for (int i=1;i<16;i++)
 			{
-			GameObject cliv=GameObject.Find("paneauvalide"+i);
-			KidECook_Helper.SetVisible(cliv,false);
+			GameObject panneau=GameObject.Find("paneauvalide"+i);
+			KidECook_Helper.SetVisible(panneau,false);
 			}
 
 
-			GameObject toto=GameObject.Find("texteiconeliste");
-			KidECook_Helper.SetVisible(toto,true);
-			tk2dTextMesh engine2=toto.GetComponent<tk2dTextMesh>();
-		    engine2.text = KidECook_globales2.nbliste.ToString("0")+" x";
-		    engine2.Commit();
+			GameObject texte=GameObject.Find("texteiconeliste");
+			KidECook_Helper.SetVisible(texte,true);
+			tk2dTextMesh textmesh=texte.GetComponent<tk2dTextMesh>();
+		    textmesh.text = KidECook_globales2.nbliste.ToString("0")+" x";
+		    textmesh.Commit();
 
 
 		
 		
 			
-		tk2dTextMesh engin=toto.GetComponent<tk2dTextMesh>();
-            Color colo=engin.color;
+		tk2dTextMesh textmesh_col=texte.GetComponent<tk2dTextMesh>();
+            Color colo=textmesh_col.color;
             colo.r=color_texte[ KidECook_globales2.nbliste*3   ];
             colo.g=color_texte[ KidECook_globales2.nbliste*3 +1];
             colo.b=color_texte[ KidECook_globales2.nbliste*3 +2];         
-	    engin.color=colo;
+	    textmesh_col.color=colo;
 		
 			
 			
