@@ -23,30 +23,30 @@ public class KidECook_options_little : MonoBehaviour
 
 	// loader titre
 	GameObject titre=GameObject.Find("titre_littlemarket");
-	tk2dSprite titre1=titre.GetComponent<tk2dSprite>();
+	tk2dSprite sprt=titre.GetComponent<tk2dSprite>();
 	// Any language not listed leaves the title on its default sprite.
 	switch(KidECook_languagetreatment.myLanguage)
 	{
 	case "English":
-	  titre1.SetSprite("titre_en");
+	  sprt.SetSprite("titre_en");
 	  break;
 	case "French":
-	  titre1.SetSprite("titre_fr");
+	  sprt.SetSprite("titre_fr");
 	  break;
 	case "German":
-	  titre1.SetSprite("titre_de");
+	  sprt.SetSprite("titre_de");
 	  break;
 	case "Spanish":
-	  titre1.SetSprite("titre_es");
+	  sprt.SetSprite("titre_es");
 	  break;
 	case "Italian":
-	  titre1.SetSprite("titre_it");
+	  sprt.SetSprite("titre_it");
 	  break;
 	case "Dutch":
-	  titre1.SetSprite("titre_nl");
+	  sprt.SetSprite("titre_nl");
 	  break;
 	case "Portuguese":
-	  titre1.SetSprite("titre_pt");
+	  sprt.SetSprite("titre_pt");
 	  break;
 	default:
 	  break;
@@ -55,15 +55,15 @@ public class KidECook_options_little : MonoBehaviour
    
   void Update()
   {
-    Quaternion deltaRotation;
+    Quaternion rotation;
     // Rotation speed is frame-rate independent: 2 degrees per sixtieth of a second, clockwise.
     float f = Time.deltaTime * 60f;
 	// gestion de la roue dans les options little
 	
 	// anim rotate
 	rotate.z-=(2.0f*f);
-	deltaRotation = Quaternion.Euler(rotate);
-	objthis.transform.localRotation = deltaRotation;
+	rotation = Quaternion.Euler(rotate);
+	objthis.transform.localRotation = rotation;
 	
 	// The wheel keeps spinning even while taps are blocked, because these checks come after the
 	// rotation.

@@ -7,7 +7,7 @@ using MyProject.Common2;
 	/// </summary>
 	public class KidECook_retour_aide : MonoBehaviour
 		{
-		private string parent;
+		private string parent_name;
 
 		public GameObject objthis;
 		public GameObject obj;
@@ -22,7 +22,7 @@ using MyProject.Common2;
 			m_ViewCamera = GameObject.Find("Camera").GetComponent<Camera>();
 			// The panel to close is this button's parent, so the button must stay a direct child
 			// of its help panel.
-			parent= objthis.transform.parent.name;
+			parent_name= objthis.transform.parent.name;
 		}
 
 		void Update()
@@ -34,7 +34,7 @@ using MyProject.Common2;
 				if (GetComponent<Collider>().Raycast (ray, out hitInfo, 100000000.0f))
 					{							
 					KidECook_tools2.Play_sfx("clic_sfx");
-					KidECook_tools2.Place_objet(parent,-4.0f,-0.921f);
+					KidECook_tools2.Place_objet(parent_name,-4.0f,-0.921f);
 					// move=1 locks every back button until the slide ends.
 					KidECook_globales2.move=1;
 					StartCoroutine(KidECook_tools2.MoveSpriteXY("bulle_options_little_choix",-1.099f,-0.921f,24,true,false));
