@@ -19,7 +19,7 @@ public class KidECook_panier : MonoBehaviour
 
   void Start()
   {
-    m_ViewCamera = (Camera)GameObject.Find("Camera").GetComponent<Camera>();
+    m_ViewCamera = GameObject.Find("Camera").GetComponent<Camera>();
 	KidECook_tools2.Clear_Liste();
   }
 
@@ -90,8 +90,7 @@ public class KidECook_panier : MonoBehaviour
     KidECook_globales2.nbliste--;
     GameObject f;
     f = GameObject.Find("texteiconeliste");
-    string res = KidECook_globales2.nbliste.ToString("0");
-    f.GetComponent<tk2dTextMesh>().text = res + " x";
+    f.GetComponent<tk2dTextMesh>().text = KidECook_globales2.nbliste.ToString("0") + " x";
     f.GetComponent<tk2dTextMesh>().Commit();
 
     if (KidECook_globales2.nbliste == 0)
@@ -102,15 +101,15 @@ public class KidECook_panier : MonoBehaviour
 
     // texte color
     tk2dTextMesh text1 = f.GetComponent<tk2dTextMesh>();
-    Color positionColor = text1.color;
-    positionColor.r = color_texte[KidECook_globales2.nbliste * 3];
-    positionColor.g = color_texte[KidECook_globales2.nbliste * 3 + 1];
-    positionColor.b = color_texte[KidECook_globales2.nbliste * 3 + 2];
-    text1.color = positionColor;
+    Color col = text1.color;
+    col.r = color_texte[KidECook_globales2.nbliste * 3];
+    col.g = color_texte[KidECook_globales2.nbliste * 3 + 1];
+    col.b = color_texte[KidECook_globales2.nbliste * 3 + 2];
+    text1.color = col;
 
 	// icone categorie
     f = GameObject.Find("iconeliste");
-    tk2dSprite spr = (tk2dSprite)f.GetComponent<tk2dSprite>();
+    tk2dSprite spr = f.GetComponent<tk2dSprite>();
     spr.SetSprite(names_icones_liste[KidECook_globales2.nbliste]);
 
     return 0;
