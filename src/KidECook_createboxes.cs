@@ -30,7 +30,7 @@ public class KidECook_createboxes : MonoBehaviour
 		KidECook_globales2.pickitems[id].transform.localPosition = v;
 	}
 
-	public static long mypickup = (long) -1;
+	public static long mypickup = -1;
 
 	void Update()
 	{
@@ -481,7 +481,7 @@ public class KidECook_createboxes : MonoBehaviour
 		
 		Vector3	mypos  = new Vector3 (0.0f,0.0f,0.0f);
 
-		KidECook_globales2.test = (int) 0;
+		KidECook_globales2.test = 0;
 		if (KidECook_globales2.fl_payer == 1) return;
 		if (KidECook_globales2.liste == 1) return;
 		if (KidECook_globales2.assez == 1) return;
@@ -532,7 +532,7 @@ public class KidECook_createboxes : MonoBehaviour
 						if (KidECook_globales2.balance != -1 && KidECook_globales2.balance != mypickup)
 						{
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
-							mypickup = (long) -1;
+							mypickup = -1;
 							return;
 						}
 						KidECook_globales2.nb_fruits++;
@@ -551,7 +551,7 @@ public class KidECook_createboxes : MonoBehaviour
 							obj = GameObject.Find (KidECook_globales2.sbalance);
 							position.x = GameObject.Find ("posfruits"+i).transform.position.x;
 							position.y = GameObject.Find ("posfruits"+i).transform.position.y;
-							obj = (GameObject) Instantiate (KidECook_globales2.pickitems_sansombre[mypickup]);
+							obj = Instantiate (KidECook_globales2.pickitems_sansombre[mypickup]);
 							obj.GetComponent<KidECook_objetbalance> ().id = i;
 							i = obj.GetComponent<KidECook_objetbalance> ().id;
 							position.z = -14.05f - (KidECook_globales2.fruits/100.0f);
@@ -564,7 +564,7 @@ public class KidECook_createboxes : MonoBehaviour
 							KidECook_globales2.strbalance[KidECook_globales2.fruits].move = 0;
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
 							KidECook_tools2.Poids_en_plus (mypickup);
-							mypickup = (long) -1;
+							mypickup = -1;
 							if (KidECook_globales2.checkpelle == 1){
 								vire_la_pelle();
 							}
@@ -574,7 +574,7 @@ public class KidECook_createboxes : MonoBehaviour
 						{
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
 							KidECook_tools2.Poids_en_plus (mypickup);
-							mypickup = (long) -1;
+							mypickup = -1;
 							if (KidECook_globales2.checkpelle == 1){
 								vire_la_pelle();
 							}
@@ -590,7 +590,7 @@ public class KidECook_createboxes : MonoBehaviour
 					{
 						KidECook_tools2.Play_sfx("sfx_drop_object");
 						KidECook_globales2.pickitems[mypickup].SetActive(false);
-						mypickup = (long) -1;
+						mypickup = -1;
 						if (KidECook_globales2.checkpelle == 1){
 							vire_la_pelle();
 						}
@@ -615,7 +615,7 @@ public class KidECook_createboxes : MonoBehaviour
 		
 		Vector3	mypos  = new Vector3 (0.0f,0.0f,0.0f);
 
-		KidECook_globales2.test = (int) 0;
+		KidECook_globales2.test = 0;
 		if (KidECook_globales2.fl_payer == 1) return;
 		if (KidECook_globales2.liste == 1) return;
 		if (KidECook_globales2.assez == 1) return;
@@ -667,7 +667,7 @@ public class KidECook_createboxes : MonoBehaviour
 						if (KidECook_globales2.balance != -1 && KidECook_globales2.balance != mypickup)
 						{
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
-							mypickup = (long) -1;
+							mypickup = -1;
 							return;
 						}
 						KidECook_globales2.nb_fruits++;
@@ -685,7 +685,7 @@ public class KidECook_createboxes : MonoBehaviour
 							obj = GameObject.Find (KidECook_globales2.sbalance);
 							position.x = GameObject.Find ("posfruits"+i).transform.position.x;
 							position.y = GameObject.Find ("posfruits"+i).transform.position.y;
-							obj = (GameObject) Instantiate (KidECook_globales2.pickitems_sansombre[mypickup]);
+							obj = Instantiate (KidECook_globales2.pickitems_sansombre[mypickup]);
 							obj.GetComponent<KidECook_objetbalance> ().id = i;
 							i = obj.GetComponent<KidECook_objetbalance> ().id;
 							position.z = -14.05f - (KidECook_globales2.fruits/100.0f);
@@ -698,7 +698,7 @@ public class KidECook_createboxes : MonoBehaviour
 							KidECook_globales2.strbalance[KidECook_globales2.fruits].move = 0;
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
 							KidECook_tools2.Poids_en_plus (mypickup);
-							mypickup = (long) -1;
+							mypickup = -1;
 							if (KidECook_globales2.checkpelle == 1){
 								vire_la_pelle();
 							}
@@ -707,7 +707,7 @@ public class KidECook_createboxes : MonoBehaviour
 						{
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
 							KidECook_tools2.Poids_en_plus (mypickup);
-							mypickup = (long) -1;
+							mypickup = -1;
 							if (KidECook_globales2.checkpelle == 1){
 								vire_la_pelle();
 							}
@@ -722,7 +722,7 @@ public class KidECook_createboxes : MonoBehaviour
 					else
 					{
 						KidECook_globales2.pickitems[mypickup].SetActive(false);
-						mypickup = (long) -1;
+						mypickup = -1;
 						if (KidECook_globales2.checkpelle == 1){
 							vire_la_pelle();
 						}
@@ -747,7 +747,7 @@ public class KidECook_createboxes : MonoBehaviour
 		
 		Vector3	mypos  = new Vector3 (0.0f,0.0f,0.0f);
 
-		KidECook_globales2.test = (int) 0;
+		KidECook_globales2.test = 0;
 		if (KidECook_globales2.fl_payer == 1) return;
 		if (KidECook_globales2.liste == 1) return;
 		if (KidECook_globales2.assez == 1) return;
@@ -798,7 +798,7 @@ public class KidECook_createboxes : MonoBehaviour
 						if (KidECook_globales2.balance != -1 && KidECook_globales2.balance != mypickup)
 						{
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
-							mypickup = (long) -1;
+							mypickup = -1;
 							return;
 						}
 						KidECook_globales2.nb_fruits++;
@@ -816,7 +816,7 @@ public class KidECook_createboxes : MonoBehaviour
 							obj = GameObject.Find (KidECook_globales2.sbalance);
 							position.x = GameObject.Find ("posfruits"+i).transform.position.x;
 							position.y = GameObject.Find ("posfruits"+i).transform.position.y;
-							obj = (GameObject) Instantiate (KidECook_globales2.pickitems_sansombre[mypickup]);
+							obj = Instantiate (KidECook_globales2.pickitems_sansombre[mypickup]);
 							obj.GetComponent<KidECook_objetbalance> ().id = i;
 							i = obj.GetComponent<KidECook_objetbalance> ().id;
 							position.z = -14.05f - (KidECook_globales2.fruits/100.0f);
@@ -829,7 +829,7 @@ public class KidECook_createboxes : MonoBehaviour
 							KidECook_globales2.strbalance[KidECook_globales2.fruits].move = 0;
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
 							KidECook_tools2.Poids_en_plus (mypickup);
-							mypickup = (long) -1;
+							mypickup = -1;
 							if (KidECook_globales2.checkpelle == 1){
 								vire_la_pelle();
 							}
@@ -839,7 +839,7 @@ public class KidECook_createboxes : MonoBehaviour
 						{
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
 							KidECook_tools2.Poids_en_plus (mypickup);
-							mypickup = (long) -1;
+							mypickup = -1;
 							if (KidECook_globales2.checkpelle == 1){
 								vire_la_pelle();
 							}
@@ -854,7 +854,7 @@ public class KidECook_createboxes : MonoBehaviour
 					else
 					{
 						KidECook_globales2.pickitems[mypickup].SetActive(false);
-						mypickup = (long) -1;
+						mypickup = -1;
 						if (KidECook_globales2.checkpelle == 1){
 							vire_la_pelle();
 						}
@@ -879,7 +879,7 @@ public class KidECook_createboxes : MonoBehaviour
 		
 		Vector3	mypos  = new Vector3 (0.0f,0.0f,0.0f);
 
-		KidECook_globales2.test = (int) 0;
+		KidECook_globales2.test = 0;
 		if (KidECook_globales2.fl_payer == 1) return;
 		if (KidECook_globales2.liste == 1) return;
 		if (KidECook_globales2.assez == 1) return;
@@ -931,7 +931,7 @@ public class KidECook_createboxes : MonoBehaviour
 						if (KidECook_globales2.balance != -1 && KidECook_globales2.balance != mypickup)
 						{
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
-							mypickup = (long) -1;
+							mypickup = -1;
 							return;
 						}
 						KidECook_globales2.nb_fruits++;
@@ -949,7 +949,7 @@ public class KidECook_createboxes : MonoBehaviour
 							obj = GameObject.Find (KidECook_globales2.sbalance);
 							position.x = GameObject.Find ("posfruits"+i).transform.position.x;
 							position.y = GameObject.Find ("posfruits"+i).transform.position.y;
-							obj = (GameObject) Instantiate (KidECook_globales2.pickitems_sansombre[mypickup]);
+							obj = Instantiate (KidECook_globales2.pickitems_sansombre[mypickup]);
 							obj.GetComponent<KidECook_objetbalance> ().id = i;
 							i = obj.GetComponent<KidECook_objetbalance> ().id;
 							position.z = -14.05f - (KidECook_globales2.fruits/100.0f);
@@ -962,7 +962,7 @@ public class KidECook_createboxes : MonoBehaviour
 							KidECook_globales2.strbalance[KidECook_globales2.fruits].move = 0;
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
 							KidECook_tools2.Poids_en_plus (mypickup);
-							mypickup = (long) -1;
+							mypickup = -1;
 							if (KidECook_globales2.checkpelle == 1){
 								vire_la_pelle();
 							}
@@ -971,7 +971,7 @@ public class KidECook_createboxes : MonoBehaviour
 						{
 							KidECook_globales2.pickitems[mypickup].SetActive(false);
 							KidECook_tools2.Poids_en_plus (mypickup);
-							mypickup = (long) -1;
+							mypickup = -1;
 							if (KidECook_globales2.checkpelle == 1){
 								vire_la_pelle();
 							}
@@ -986,7 +986,7 @@ public class KidECook_createboxes : MonoBehaviour
 					else
 					{
 						KidECook_globales2.pickitems[mypickup].SetActive(false);
-						mypickup = (long) -1;
+						mypickup = -1;
 						if (KidECook_globales2.checkpelle == 1){
 							vire_la_pelle();
 						}
