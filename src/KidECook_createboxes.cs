@@ -472,8 +472,8 @@ public class KidECook_createboxes : MonoBehaviour
 	}
 	void Update_tab1()
 	{
-		RaycastHit	ray;
-		Ray			wehaveit;
+		RaycastHit	hit;
+		Ray			ray;
 		
 		long j;
 		GameObject obj;
@@ -490,11 +490,11 @@ public class KidECook_createboxes : MonoBehaviour
 			if (Input.GetMouseButtonDown(0))
 			{
 				KidECook_globales2.fl_pickup = 0;
-				wehaveit = KidECook_globales2.m_ViewCamera.ScreenPointToRay (Input.mousePosition);
+				ray = KidECook_globales2.m_ViewCamera.ScreenPointToRay (Input.mousePosition);
 				for (j = 0; j < 15; j++)
 				{
 					if (KidECook_globales2.items_valide_tab1[j] < 0) continue;
-					if (KidECook_globales2.items[j].GetComponent<Collider>().Raycast (wehaveit, out ray, 100000000f))
+					if (KidECook_globales2.items[j].GetComponent<Collider>().Raycast (ray, out hit, 100000000f))
 					{
 						mypickup = j;
 						KidECook_globales2.pickitems[mypickup].SetActive(true);
@@ -522,7 +522,7 @@ public class KidECook_createboxes : MonoBehaviour
 		{
 			if (Input.GetMouseButtonUp(0))
 			{
-				wehaveit = KidECook_globales2.m_ViewCamera.ScreenPointToRay(Input.mousePosition);
+				ray = KidECook_globales2.m_ViewCamera.ScreenPointToRay(Input.mousePosition);
 				if (mypickup != -1)
 					
 				{
@@ -606,8 +606,8 @@ public class KidECook_createboxes : MonoBehaviour
 
 	void Update_tab2()
 	{
-		RaycastHit	ray;
-		Ray			wehaveit;
+		RaycastHit	hit;
+		Ray			ray;
 		
 		long j;
 		GameObject obj;
@@ -625,11 +625,11 @@ public class KidECook_createboxes : MonoBehaviour
 			if (Input.GetMouseButtonDown(0))
 			{
 				KidECook_globales2.fl_pickup = 0;
-				wehaveit = KidECook_globales2.m_ViewCamera.ScreenPointToRay (Input.mousePosition);
+				ray = KidECook_globales2.m_ViewCamera.ScreenPointToRay (Input.mousePosition);
 				for (j = 0; j < 15; j++)
 				{
 					if (KidECook_globales2.items_valide_tab2[j] < 0) continue;
-					if (KidECook_globales2.items[j].GetComponent<Collider>().Raycast (wehaveit, out ray, 100000000f))
+					if (KidECook_globales2.items[j].GetComponent<Collider>().Raycast (ray, out hit, 100000000f))
 					{
 						mypickup = j;
 						KidECook_globales2.pickitems[mypickup].SetActive(true);
@@ -657,7 +657,7 @@ public class KidECook_createboxes : MonoBehaviour
 		{
 			if (Input.GetMouseButtonUp(0))
 			{
-				wehaveit = KidECook_globales2.m_ViewCamera.ScreenPointToRay(Input.mousePosition);
+				ray = KidECook_globales2.m_ViewCamera.ScreenPointToRay(Input.mousePosition);
 				if (mypickup != -1)
 
 				{
@@ -738,8 +738,8 @@ public class KidECook_createboxes : MonoBehaviour
 
 	void Update_tab3()
 	{
-		RaycastHit	ray;
-		Ray			wehaveit;
+		RaycastHit	hit;
+		Ray			ray;
 		
 		long j;
 		GameObject obj;
@@ -756,11 +756,11 @@ public class KidECook_createboxes : MonoBehaviour
 			if (Input.GetMouseButtonDown(0))
 			{
 				KidECook_globales2.fl_pickup = 0;
-				wehaveit = KidECook_globales2.m_ViewCamera.ScreenPointToRay (Input.mousePosition);
+				ray = KidECook_globales2.m_ViewCamera.ScreenPointToRay (Input.mousePosition);
 				for (j = 0; j < 15; j++)
 				{
 					if (KidECook_globales2.items_valide_tab3[j] < 0) continue;
-					if (KidECook_globales2.items[j].GetComponent<Collider>().Raycast (wehaveit, out ray, 100000000f))
+					if (KidECook_globales2.items[j].GetComponent<Collider>().Raycast (ray, out hit, 100000000f))
 					{
 						mypickup = j;
 						KidECook_globales2.pickitems[mypickup].SetActive(true);
@@ -788,7 +788,7 @@ public class KidECook_createboxes : MonoBehaviour
 		{
 			if (Input.GetMouseButtonUp(0))
 			{
-				wehaveit = KidECook_globales2.m_ViewCamera.ScreenPointToRay(Input.mousePosition);
+				ray = KidECook_globales2.m_ViewCamera.ScreenPointToRay(Input.mousePosition);
 				if (mypickup != -1)
 					
 				{
@@ -870,8 +870,8 @@ public class KidECook_createboxes : MonoBehaviour
 
 	void Update_tab4()
 	{
-		RaycastHit	ray;
-		Ray			wehaveit;
+		RaycastHit	hit;
+		Ray			ray;
 		
 		long j;
 		GameObject obj;
@@ -888,11 +888,11 @@ public class KidECook_createboxes : MonoBehaviour
 			if (Input.GetMouseButtonDown(0))
 			{
 				KidECook_globales2.fl_pickup = 0;
-				wehaveit = KidECook_globales2.m_ViewCamera.ScreenPointToRay (Input.mousePosition);
+				ray = KidECook_globales2.m_ViewCamera.ScreenPointToRay (Input.mousePosition);
 				for (j = 0; j < 15; j++)
 				{
 					if (KidECook_globales2.items_valide_tab4[j] < 0) continue;
-					if (KidECook_globales2.items[j].GetComponent<Collider>().Raycast (wehaveit, out ray, 100000000f))
+					if (KidECook_globales2.items[j].GetComponent<Collider>().Raycast (ray, out hit, 100000000f))
 					{
 						mypickup = j;
 						KidECook_globales2.pickitems[mypickup].SetActive(true);
@@ -920,7 +920,7 @@ public class KidECook_createboxes : MonoBehaviour
 		{
 			if (Input.GetMouseButtonUp(0))
 			{
-				wehaveit = KidECook_globales2.m_ViewCamera.ScreenPointToRay(Input.mousePosition);
+				ray = KidECook_globales2.m_ViewCamera.ScreenPointToRay(Input.mousePosition);
 				if (mypickup != -1)
 					
 				{
