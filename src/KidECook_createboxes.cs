@@ -479,7 +479,7 @@ public class KidECook_createboxes : MonoBehaviour
 		GameObject obj;
 		Vector3	position;
 		
-		Vector3	mypos  = new Vector3 (0.0f,0.0f,0.0f);
+		Vector3	scale  = new Vector3 (0.0f,0.0f,0.0f);
 
 		KidECook_globales2.test = 0;
 		if (KidECook_globales2.fl_payer == 1) return;
@@ -543,8 +543,8 @@ public class KidECook_createboxes : MonoBehaviour
 							Vector3 vectrot;
 							int i = KidECook_tools2.GetTarget ();
 							if (KidECook_globales2.fruits == 0) KidECook_globales2.balance = (int) mypickup;
-							mypos.x = KidECook_tools2.targetbalance [i * 5 + 2];
-							mypos.y = mypos.x;mypos.z = 0.0f;
+							scale.x = KidECook_tools2.targetbalance [i * 5 + 2];
+							scale.y = scale.x;scale.z = 0.0f;
 							vectrot.x = 0.0f;vectrot.y = 0.0f;
 							vectrot.z = KidECook_tools2.targetbalance [i * 5 + 3];
 							Quaternion q = Quaternion.Euler (vectrot);
@@ -556,7 +556,7 @@ public class KidECook_createboxes : MonoBehaviour
 							i = obj.GetComponent<KidECook_objetbalance> ().id;
 							position.z = -14.05f - (KidECook_globales2.fruits/100.0f);
 							obj.transform.localPosition = position;
-							obj.transform.localScale = mypos;
+							obj.transform.localScale = scale;
 							obj.transform.localRotation = q;
 							obj.name = "fruits_" + i;
 							obj.transform.parent = GameObject.Find ("ancrage_fruits").transform;
@@ -613,7 +613,7 @@ public class KidECook_createboxes : MonoBehaviour
 		GameObject obj;
 		Vector3	position;
 		
-		Vector3	mypos  = new Vector3 (0.0f,0.0f,0.0f);
+		Vector3	scale  = new Vector3 (0.0f,0.0f,0.0f);
 
 		KidECook_globales2.test = 0;
 		if (KidECook_globales2.fl_payer == 1) return;
@@ -677,8 +677,8 @@ public class KidECook_createboxes : MonoBehaviour
 							Vector3 vectrot;
 							int i = KidECook_tools2.GetTarget ();
 							if (KidECook_globales2.fruits == 0) KidECook_globales2.balance = (int) mypickup;
-							mypos.x = KidECook_tools2.targetbalance [i * 5 + 2];
-							mypos.y = mypos.x;mypos.z = 0.0f;
+							scale.x = KidECook_tools2.targetbalance [i * 5 + 2];
+							scale.y = scale.x;scale.z = 0.0f;
 							vectrot.x = 0.0f;vectrot.y = 0.0f;
 							vectrot.z = KidECook_tools2.targetbalance [i * 5 + 3];
 							Quaternion q = Quaternion.Euler (vectrot);
@@ -690,7 +690,7 @@ public class KidECook_createboxes : MonoBehaviour
 							i = obj.GetComponent<KidECook_objetbalance> ().id;
 							position.z = -14.05f - (KidECook_globales2.fruits/100.0f);
 							obj.transform.localPosition = position;
-							obj.transform.localScale = mypos;
+							obj.transform.localScale = scale;
 							obj.transform.localRotation = q;
 							obj.name = "fruits_" + i;
 							obj.transform.parent = GameObject.Find ("ancrage_fruits").transform;
@@ -745,7 +745,7 @@ public class KidECook_createboxes : MonoBehaviour
 		GameObject obj;
 		Vector3	position;
 		
-		Vector3	mypos  = new Vector3 (0.0f,0.0f,0.0f);
+		Vector3	scale  = new Vector3 (0.0f,0.0f,0.0f);
 
 		KidECook_globales2.test = 0;
 		if (KidECook_globales2.fl_payer == 1) return;
@@ -808,8 +808,8 @@ public class KidECook_createboxes : MonoBehaviour
 							Vector3 vectrot;
 							int i = KidECook_tools2.GetTarget ();
 							if (KidECook_globales2.fruits == 0) KidECook_globales2.balance = (int) mypickup;
-							mypos.x = KidECook_tools2.targetbalance [i * 5 + 2];
-							mypos.y = mypos.x;mypos.z = 0.0f;
+							scale.x = KidECook_tools2.targetbalance [i * 5 + 2];
+							scale.y = scale.x;scale.z = 0.0f;
 							vectrot.x = 0.0f;vectrot.y = 0.0f;
 							vectrot.z = KidECook_tools2.targetbalance [i * 5 + 3];
 							Quaternion q = Quaternion.Euler (vectrot);
@@ -821,7 +821,7 @@ public class KidECook_createboxes : MonoBehaviour
 							i = obj.GetComponent<KidECook_objetbalance> ().id;
 							position.z = -14.05f - (KidECook_globales2.fruits/100.0f);
 							obj.transform.localPosition = position;
-							obj.transform.localScale = mypos;
+							obj.transform.localScale = scale;
 							obj.transform.localRotation = q;
 							obj.name = "fruits_" + i;
 							obj.transform.parent = GameObject.Find ("ancrage_fruits").transform;
@@ -877,7 +877,7 @@ public class KidECook_createboxes : MonoBehaviour
 		GameObject obj;
 		Vector3	position;
 		
-		Vector3	mypos  = new Vector3 (0.0f,0.0f,0.0f);
+		Vector3	scale  = new Vector3 (0.0f,0.0f,0.0f);
 
 		KidECook_globales2.test = 0;
 		if (KidECook_globales2.fl_payer == 1) return;
@@ -941,8 +941,8 @@ public class KidECook_createboxes : MonoBehaviour
 							Vector3 vectrot;
 							int i = KidECook_tools2.GetTarget ();
 							if (KidECook_globales2.fruits == 0) KidECook_globales2.balance = (int) mypickup;
-							mypos.x = KidECook_tools2.targetbalance [i * 5 + 2];
-							mypos.y = mypos.x;mypos.z = 0.0f;
+							scale.x = KidECook_tools2.targetbalance [i * 5 + 2];
+							scale.y = scale.x;scale.z = 0.0f;
 							vectrot.x = 0.0f;vectrot.y = 0.0f;
 							vectrot.z = KidECook_tools2.targetbalance [i * 5 + 3];
 							Quaternion q = Quaternion.Euler (vectrot);
@@ -954,7 +954,7 @@ public class KidECook_createboxes : MonoBehaviour
 							i = obj.GetComponent<KidECook_objetbalance> ().id;
 							position.z = -14.05f - (KidECook_globales2.fruits/100.0f);
 							obj.transform.localPosition = position;
-							obj.transform.localScale = mypos;
+							obj.transform.localScale = scale;
 							obj.transform.localRotation = q;
 							obj.name = "fruits_" + i;
 							obj.transform.parent = GameObject.Find ("ancrage_fruits").transform;
