@@ -47,12 +47,12 @@ public class KidECook_createboxes : MonoBehaviour
 	{
 		int i;
 		GameObject obj;
-		int test = KidECook_globales2.premiere;
-		int t;
-		int o;
+		int ligne = KidECook_globales2.premiere;
+		int trouve;
+		int suivante;
 		string txt = KidECook_languagetreatment.GetTextWithKey ("SELLER_much_goods");
 
-		t = 0;
+		trouve = 0;
 		switch (KidECook_globales2.state_game)
 		{
 			case 1: 
@@ -74,20 +74,20 @@ public class KidECook_createboxes : MonoBehaviour
 		}
 		do
 		{
-			if (KidECook_globales2.str[test].id == KidECook_globales2.id)
+			if (KidECook_globales2.str[ligne].id == KidECook_globales2.id)
 			{
-				t = 1;
+				trouve = 1;
 				break;
 			}
-			o = KidECook_globales2.str[test].apres;
-			if (o < 0) break;
-			test = o;
+			suivante = KidECook_globales2.str[ligne].apres;
+			if (suivante < 0) break;
+			ligne = suivante;
 		} while (true);
-		if (t == 0) return (0);
+		if (trouve == 0) return (0);
 
-		if ((KidECook_globales2.poidsgrammes == KidECook_globales2.str[test].poidsgrammes)
+		if ((KidECook_globales2.poidsgrammes == KidECook_globales2.str[ligne].poidsgrammes)
 		    &&
-		    (KidECook_globales2.poidskilos == KidECook_globales2.str[test].poidskilos))
+		    (KidECook_globales2.poidskilos == KidECook_globales2.str[ligne].poidskilos))
 		{
 			
 			StartCoroutine (Bulle_on (txt, 2));
@@ -138,13 +138,13 @@ public class KidECook_createboxes : MonoBehaviour
 		long			i;
 		long j;
 		long k;
-		long test;
+		long num_croix;
 		GameObject obj;
 		Vector3 position;
 		Application.targetFrameRate = 60;
 
 
-		tk2dSprite	tab3_sprite;
+		tk2dSprite	sprt;
 		GameObject	sprite;
 		Color			color;
 		tk2dTextMesh	texte_mesh= null;
@@ -181,10 +181,10 @@ public class KidECook_createboxes : MonoBehaviour
 		KidECook_Helper.SetVisible (sprite,false);
 
 		sprite = GameObject.Find ("bulle");
-		tab3_sprite = sprite.GetComponent<tk2dSprite> ();
-		color = tab3_sprite.color;
+		sprt = sprite.GetComponent<tk2dSprite> ();
+		color = sprt.color;
 		color.a = 0.0f;
-		tab3_sprite.color = color;
+		sprt.color = color;
 		sprite = GameObject.Find("textbulle");
 		texte_mesh = sprite.GetComponent<tk2dTextMesh>();
 		color.r = 0.0f;
@@ -228,8 +228,8 @@ public class KidECook_createboxes : MonoBehaviour
 		}
 		for (i = 0; i < 60; i++)
 		{
-			test = i + 1;
-			obj = GameObject.Find ("croix" + test);
+			num_croix = i + 1;
+			obj = GameObject.Find ("croix" + num_croix);
 			position = obj.transform.localPosition;
 			KidECook_globales2.xy_croix[i,0] = position.x;
 			KidECook_globales2.xy_croix[i,1] = position.y;
@@ -296,8 +296,8 @@ public class KidECook_createboxes : MonoBehaviour
 		KidECook_savefile.Load ();
 		KidECook_tools2.Change_Texte_Texte ("avatarname",KidECook_globales2.name_player);
 		obj = GameObject.Find ("avatar");
-		tab3_sprite = obj.GetComponent<tk2dSprite> ();
-		tab3_sprite.SetSprite (KidECook_tools2.tb_avatar[KidECook_globales2.avatar]);
+		sprt = obj.GetComponent<tk2dSprite> ();
+		sprt.SetSprite (KidECook_tools2.tb_avatar[KidECook_globales2.avatar]);
 
 		KidECook_tools2.update_marchands();
 		string passedinputLang = KidECook_languagetreatment.myLanguage;
