@@ -271,8 +271,7 @@ public class KidECook_createboxes : MonoBehaviour
 			{
 				KidECook_Helper.SetVisible (obj,true);
 				obj = GameObject.Find ("texteiconeliste");
-				string nbliste_str = KidECook_globales2.nbliste.ToString ("0");
-				obj.GetComponent<tk2dTextMesh>().text = nbliste_str + " x";
+				obj.GetComponent<tk2dTextMesh>().text = KidECook_globales2.nbliste.ToString ("0") + " x";
 				obj.GetComponent<tk2dTextMesh>().Commit();
 			}
 			break;

@@ -470,8 +470,7 @@ KidECook_globales2.nbliste=5;
 			KidECook_Helper.SetVisible (obj,true);
 			obj=GameObject.Find("texteiconeliste");
 			// Mode 2 shows the count of lists as text, e.g. "5 x", in black.
-			string nb = KidECook_globales2.nbliste.ToString("0");
-			obj.GetComponent<tk2dTextMesh>().text = nb+" x";
+			obj.GetComponent<tk2dTextMesh>().text = KidECook_globales2.nbliste.ToString("0")+" x";
 			tk2dTextMesh tempText;
 			Color couleur;
 			tempText = obj.GetComponent<tk2dTextMesh>();
