@@ -285,33 +285,33 @@ public class KidECook_billet20 : MonoBehaviour
 	/// </summary>
 	public bool verif_depasse(float somme)
 	{//calcul avec deux chiffres après la virgule !!!
-		string s2=KidECook_languagetreatment.GetTextWithKey("SELLER_payment_reminder");
-		string s3=KidECook_languagetreatment.GetTextWithKey("SELLER_payment_bye");
+		string txt_rappel=KidECook_languagetreatment.GetTextWithKey("SELLER_payment_reminder");
+		string txt_aurevoir=KidECook_languagetreatment.GetTextWithKey("SELLER_payment_bye");
 
 		
 		// Rounding both sides to cents lets float sums compare equal; 19.999999 and 20.0 both
 		// become 20.00.
-		float temp1=Mathf.Round(KidECook_globales2.prix_a_payer*100f)/100f;
-		float temp2=Mathf.Round((KidECook_globales2.totaldollars+somme)*100f)/100f;
+		float prix_arrondi=Mathf.Round(KidECook_globales2.prix_a_payer*100f)/100f;
+		float total_arrondi=Mathf.Round((KidECook_globales2.totaldollars+somme)*100f)/100f;
 		
-		if(temp2>temp1)
+		if(total_arrondi>prix_arrondi)
 		{
 			KidECook_globales2.test_monnaie=1;
-			StartCoroutine(Bulle_on(s2,2));//temps d'affichage en secondes
+			StartCoroutine(Bulle_on(txt_rappel,2));//temps d'affichage en secondes
 			StartCoroutine(KidECook_tools2.MoveSpriteXY("billet20p",4.049f,-0.071f,12f));//position degué pour le rendu de monnaie
 
 			return true;
 		}
 		else
 		{
-			if(temp2==temp1)
+			if(total_arrondi==prix_arrondi)
 			{
 				
 				// gagne=1 stops notes being placed on the arm, and test_monnaie stays 1, so no
 				// further drags start.
 				KidECook_globales2.gagne=1;
 				KidECook_globales2.test_monnaie=1;
-				StartCoroutine(Bulle_on(s3,2));
+				StartCoroutine(Bulle_on(txt_aurevoir,2));
 				StartCoroutine(KidECook_tools2.MoveSpriteXY("billet20p",4.049f,-0.071f,96f,false,false));
 				Rammasse_argent();
 				KidECook_tools2.Play_sfx("sfx_new");
@@ -449,13 +449,13 @@ public class KidECook_billet20 : MonoBehaviour
 		
 		obj = GameObject.Find("mainfermee");
 		Vector3 temp=obj.transform.localPosition;
-		Vector3 temp2=temp;
+		Vector3 pos_origine=temp;
 		
 		temp.x=-0.962f;
 		temp.y=-0.247f;
 		obj.transform.localPosition=temp;
 		
-		StartCoroutine(KidECook_tools2.MoveSpriteXY("mainfermee",temp2.x,temp2.y,4f));
+		StartCoroutine(KidECook_tools2.MoveSpriteXY("mainfermee",pos_origine.x,pos_origine.y,4f));
 		
 		// Raised for other scripts to react to the collected money.
 		KidECook_globales2.fl_porte_monnaie=1;
