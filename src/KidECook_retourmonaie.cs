@@ -392,7 +392,7 @@ public class KidECook_retourmonaie : MonoBehaviour {
 			KidECook_tools2.nettoie_main();
 			
 			KidECook_globales2.Flags=0;
-			KidECook_tools2.clear_toto ();
+			KidECook_tools2.Clear_panier ();
 			KidECook_tools2.Play_sfx("sfx_welcom");
 			break;
 		case 1:
@@ -450,7 +450,7 @@ KidECook_globales2.nbliste=5;
 			
 			KidECook_globales2.Flags=0;
 			KidECook_globales2.fl_pickup=0;
-			KidECook_tools2.clear_toto ();
+			KidECook_tools2.Clear_panier ();
 			KidECook_tools2.Play_sfx("sfx_welcom");
 			break;
 		}

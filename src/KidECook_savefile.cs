@@ -79,7 +79,7 @@ public class KidECook_savefile : MonoBehaviour
 		KidECook_globales2.liste = 0;
 		KidECook_globales2.move = 0;
 		KidECook_globales2.assez = 0;
-		KidECook_tools2.clear_toto();
+		KidECook_tools2.Clear_panier();
 	}
 
 
