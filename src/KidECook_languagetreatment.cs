@@ -106,7 +106,7 @@ public class KidECook_languagetreatment : MonoBehaviour{
 
 		KidECook_globales2.langue = id_langue;
 
-		ReleadTexts();
+		ReloadTexts();
 	}
 	// Update is called once per frame
 	void Update (){
@@ -116,7 +116,7 @@ public class KidECook_languagetreatment : MonoBehaviour{
 	/// Any name not matched below, including null, keeps the English file. If the asset is missing,
 	/// Resources.Load returns null and the Split line throws.
 	/// </summary>
-	public static void ReleadTexts(){
+	public static void ReloadTexts(){
 		string file="strings_en_little";
 
 		if (myLanguage == "French"){
