@@ -13,7 +13,7 @@ public class KidECook_oeufjaune : MonoBehaviour
 	// Use this for initialization
 	private void Start ()
 	{
-		m_ViewCamera = (Camera)GameObject.Find("Camera").GetComponent<Camera>();
+		m_ViewCamera = GameObject.Find("Camera").GetComponent<Camera>();
 		// Registers this object in the shared slot so whatever consumes command 18 can reach it.
 		KidECook_globales.str[KidECook_globales.str_jaune].obj = gameObject;
 	}

@@ -11,7 +11,7 @@ public class KidECook_ok : MonoBehaviour
 
 	void Start ()
 	{
-		m_ViewCamera = (Camera)GameObject.Find("Camera").GetComponent<Camera>();
+		m_ViewCamera = GameObject.Find("Camera").GetComponent<Camera>();
 		objthis = gameObject;
 		fl = 0;
 	}

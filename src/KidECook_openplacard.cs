@@ -10,7 +10,7 @@ public class KidECook_openplacard : MonoBehaviour
 	// Use this for initialization
 	private void Start ()
 	{
-		m_ViewCamera = (Camera)GameObject.Find("Camera").GetComponent<Camera>();	
+		m_ViewCamera = GameObject.Find("Camera").GetComponent<Camera>();	
 	}
 	
 	// Update is called once per frame
