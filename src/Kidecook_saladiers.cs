@@ -181,11 +181,11 @@ public class KidECook_saladiers : MonoBehaviour
 		Vector3 vec;
 	    float screen_x = Screen.width;
 		float screen_y = Screen.height;
-		float screen_ratio = (float)screen_x / (float)screen_y;
+		float screen_ratio = screen_x / screen_y;
 		x -= screen_x / 2.0f;
 		y -= screen_y / 2.0f;
-		vec.x = ( (float)screen_ratio * 2.0f * (float)x ) / (float)screen_x ;
-		vec.y = ( 2.0f * (float)y ) / (float)screen_y ;
+		vec.x = ( screen_ratio * 2.0f * x ) / screen_x ;
+		vec.y = ( 2.0f * y ) / screen_y ;
 		vec.z = -24;
 		obj.transform.localPosition = vec;
 	}

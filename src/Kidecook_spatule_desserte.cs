@@ -74,7 +74,7 @@ public class KidECook_spatule_desserte : MonoBehaviour
 	    float screen_x = Screen.width;
 		float screen_y = Screen.height;
 		
-		float screen_ratio = (float)screen_x / (float)screen_y;
+		float screen_ratio = screen_x / screen_y;
 
 			
 		
@@ -82,7 +82,7 @@ public class KidECook_spatule_desserte : MonoBehaviour
 		y -= screen_y / 2.0f;
 
 	
-        vec.x = ( (float) screen_ratio * 2.0f * (float) x ) / (float)screen_x ;
+        vec.x = ( screen_ratio * 2.0f * x ) / screen_x ;
 
 		// The spatula is held within ±0.26 on x and pinned at y -0.33, so it slides only along the
 		// bowl.

@@ -73,7 +73,7 @@ public class KidECook_spatule_plaques : MonoBehaviour
 	    float screen_x = Screen.width;
 		float screen_y = Screen.height;
 		
-		float screen_ratio = (float)screen_x / (float)screen_y;
+		float screen_ratio = screen_x / screen_y;
 
 			
 		
@@ -81,7 +81,7 @@ public class KidECook_spatule_plaques : MonoBehaviour
 		y -= screen_y / 2.0f;
 
 	
-        vec.x = ( (float) screen_ratio * 2.0f * (float) x ) / (float)screen_x ;
+        vec.x = ( screen_ratio * 2.0f * x ) / screen_x ;
 
 		
 		// The x range is asymmetric, -0.31 to 0.26, with y pinned at -0.3.
