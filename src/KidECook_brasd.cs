@@ -25,32 +25,32 @@ public class KidECook_brasd : MonoBehaviour
 		switch (KidECook_languagetreatment_kook.myLanguage_kook)
 		{
 		case "English":
-			KidECook_globales.language=0;
+			KidECook_globales.language=Constants.ENGLISH;
 			
 			break;
 		case "French":
-			KidECook_globales.language=1;
+			KidECook_globales.language=Constants.FRANCAIS;
 			
 			break;
 		case "German":
-			KidECook_globales.language=2;
+			KidECook_globales.language=Constants.DEUTSCH;
 			
 			
 			break;
 		case "Spanish":
-			KidECook_globales.language=4;
+			KidECook_globales.language=Constants.ESPAGNOL;
 			
 			break;
 		case "Italian":
-			KidECook_globales.language=6;
+			KidECook_globales.language=Constants.ITALIEN;
 			
 			break;
 		case "Dutch":
-			KidECook_globales.language=3;
+			KidECook_globales.language=Constants.NEDERLANDS;
 			
 			break;
 		case "Portuguese":
-			KidECook_globales.language=5;
+			KidECook_globales.language=Constants.PORTUGAIS;
 			
 			break;
 		}		
