@@ -16,7 +16,7 @@ public class KidECook_adapt_special : MonoBehaviour {
 	void Update () {
 		if (KidECook_globales.state_tabledetravail == 1)
 		{
-			Basta();
+			ParkOffScreen();
 		}
 		else
 		{
@@ -40,7 +40,7 @@ public class KidECook_adapt_special : MonoBehaviour {
 		
 	}
 
-	void Basta()
+	void ParkOffScreen()
 	{
 		var tpos = this.gameObject.transform.position;
 		tpos.x = -2;
