@@ -70,13 +70,13 @@ public class KidECook_home_button_kidekook : MonoBehaviour
 	// fonction booleenne qui dit si le fade-out est fini
 	private bool Fade_off_fini ()
 	{	
-		tk2dSprite _sprite_tuto;
+		tk2dSprite sprt;
 		
 		GameObject obj = GameObject.Find ("fade_global");
-		_sprite_tuto = obj.GetComponent<tk2dSprite> ();
+		sprt = obj.GetComponent<tk2dSprite> ();
 		// This is an exact float comparison, so it needs the fade to end with an alpha of exactly
 		// 1.0. The home script checks >= instead.
-		if (_sprite_tuto.color.a == 1.0f)
+		if (sprt.color.a == 1.0f)
 		{
 			return true;
 		}
