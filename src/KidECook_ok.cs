@@ -18,7 +18,7 @@ public class KidECook_ok : MonoBehaviour
 
 	void Update ()
 	{
-		Vector3 screenPosition;
+		Vector3 pos;
 	    // Scales motion to a 60 fps frame, so the arrow moves 0.003 units per sixtieth of a second
 	    // at any frame rate.
 	    float f = Time.deltaTime * 60f;
@@ -26,12 +26,12 @@ public class KidECook_ok : MonoBehaviour
 		// si pas visible ==> stopper le holoflux
 		if( ! GetComponent<Renderer>().isVisible ) return;
 
-		screenPosition=objthis.transform.localPosition;
+		pos=objthis.transform.localPosition;
 		// anim petit fleche ok qui descend
 		switch(fl)
 		{
         case 0:
-		  if(screenPosition.y> -1.917f)
+		  if(pos.y> -1.917f)
 		  {
 		    // Adding one and masking with 1 flips between 0 and 1, so fl never leaves the two
 		    // cases.
@@ -39,24 +39,24 @@ public class KidECook_ok : MonoBehaviour
 		  }
 		  else
 		  {
-		    screenPosition.y += (0.003f*f);
+		    pos.y += (0.003f*f);
 		  }
 		  break;
         case 1:
-		  if(screenPosition.y<-1.969f)
+		  if(pos.y<-1.969f)
 		  {
 		    fl=(fl+1) & 1;  // passe en 0
 		  }
 		  else
 		  {
-		    screenPosition.y -= (0.003f*f);
+		    pos.y -= (0.003f*f);
 		  }
 		  break;
 		default:
 		  break;
 		}
 		
-		objthis.transform.localPosition=screenPosition;
+		objthis.transform.localPosition=pos;
 
 
 		if ( Input.GetMouseButtonDown(0))
