@@ -105,12 +105,12 @@ public class KidECook_collision_crepes : MonoBehaviour
 		Vector3 vec = obj.transform.localPosition;
 		float sw = Screen.width;
 		float sh = Screen.height;
-		float spect = sw/sh;
+		float aspect = sw/sh;
 		
 		x -= sw/2;
 		y -= sh/2;
 		
-		vec.x = (spect*2*x)/sw;
+		vec.x = (aspect*2*x)/sw;
 		vec.y = (2*y)/sh;
 		
 		obj.transform.localPosition = vec;
