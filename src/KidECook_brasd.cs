@@ -144,8 +144,7 @@ public class KidECook_brasd : MonoBehaviour
 
 		}
 		// Swings between -20 and +20 degrees, a full cycle every pi seconds.
-		float temp = Mathf.Sin(Time.time*2)*20;
-		rotate.z = temp;
+		rotate.z = Mathf.Sin(Time.time*2)*20;
 		objthis.transform.rotation = Quaternion.Euler( rotate );
 
 	}

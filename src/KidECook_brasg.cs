@@ -23,8 +23,7 @@ public class KidECook_brasg : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		float temp = Mathf.Sin(Time.time*2)*20;
-		rotate.z = temp;
+		rotate.z = Mathf.Sin(Time.time*2)*20;
 		objthis.transform.rotation = Quaternion.Euler( rotate );
 		
 	

@@ -19,10 +19,8 @@ public class KidECook_louche1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float z;
 		// Period is 2π/2.5, about 2.5 seconds.
-		z = Mathf.Sin(Time.time * 2.5f) * 10.0f;
-		rotate.z = z;
+		rotate.z = Mathf.Sin(Time.time * 2.5f) * 10.0f;
 		objthis.transform.rotation = Quaternion.Euler (rotate);
 	}
 }

@@ -19,9 +19,7 @@ public class KidECook_louche2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float z;
-		z = Mathf.Sin(Time.time * 2f) * 12.0f;
-		rotate.z = z;
+		rotate.z = Mathf.Sin(Time.time * 2f) * 12.0f;
 		objthis.transform.rotation = Quaternion.Euler (rotate);
 	}
 }

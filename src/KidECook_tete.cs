@@ -22,9 +22,7 @@ public class KidECook_tete : MonoBehaviour
 	// Update is called once per frame
 	private void Update() 
 	{
-		float z = Mathf.Sin(Time.time * 2.5f) * 15.0f;
-	
-		rotate.z = z;		
+		rotate.z = Mathf.Sin(Time.time * 2.5f) * 15.0f;		
 		objthis.transform.rotation = Quaternion.Euler(rotate);	
 	}
 }
