@@ -22,8 +22,7 @@ public class KidECook_boutons_rotate : MonoBehaviour
 		// any rate.
 		float temp= Time.deltaTime *60;
 		rotate.z -=2*temp;
-		Quaternion quaternion = Quaternion.Euler( rotate );
-		objthis.transform.localRotation = quaternion;	
+		objthis.transform.localRotation = Quaternion.Euler( rotate );	
 
 	}
 }

@@ -39,7 +39,6 @@ public class KidECook_move_bras : MonoBehaviour {
 			}
 			break;
 		}
-		Quaternion quaternion = Quaternion.Euler (rotate);
-		objthis.transform.localRotation = quaternion;
+		objthis.transform.localRotation = Quaternion.Euler (rotate);
 	}
 }

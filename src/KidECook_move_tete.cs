@@ -37,7 +37,6 @@ public class KidECook_move_tete : MonoBehaviour {
 			}
 			break;
 		}
-		Quaternion quaternion = Quaternion.Euler (rotate);
-		objthis.transform.localRotation = quaternion;
+		objthis.transform.localRotation = Quaternion.Euler (rotate);
 	}
 }

@@ -23,7 +23,6 @@ public class KidECook_rotate_bouton_market : MonoBehaviour {
 		rotate.z-=2*(timespeed);
 		
 		
-		Quaternion targetQuat = Quaternion.Euler (rotate);
-		objthis.transform.localRotation=targetQuat;
+		objthis.transform.localRotation=Quaternion.Euler (rotate);
 	}
 }
