@@ -810,7 +810,7 @@ public static void Change_Texte_Texte(String name, string text)
 public static GameObject Clone_obj(GameObject obj)
 {
 
-	GameObject c = (GameObject)UnityEngine.Object.Instantiate(obj);
+	GameObject c = UnityEngine.Object.Instantiate(obj);
 
 	return (c);
 }
@@ -818,7 +818,7 @@ public static GameObject Clone_obj(GameObject obj)
 public static GameObject Clone_obj(String org_name,String target_name)
 {
 	GameObject obj=GameObject.Find(org_name);
-	GameObject c = (GameObject)UnityEngine.Object.Instantiate(obj);
+	GameObject c = UnityEngine.Object.Instantiate(obj);
 	c.name=target_name;
 
 	return (c);
@@ -828,7 +828,7 @@ public static void Cree_obj(String org_name,String target_name,String obj_name,V
 {
 
 	GameObject obj=GameObject.Find(org_name);
-	GameObject c = (GameObject)UnityEngine.Object.Instantiate(obj);
+	GameObject c = UnityEngine.Object.Instantiate(obj);
 	c.name=target_name;
 	c.transform.localPosition=vec;
 	tk2dSprite sprite2=c.GetComponent<tk2dSprite>();
