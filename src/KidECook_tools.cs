@@ -810,9 +810,7 @@ public static void Change_Texte_Texte(String name, string text)
 public static GameObject Clone_obj(GameObject obj)
 {
 
-	GameObject c = UnityEngine.Object.Instantiate(obj);
-
-	return (c);
+	return UnityEngine.Object.Instantiate(obj);
 }
 
 public static GameObject Clone_obj(String org_name,String target_name)
