@@ -879,7 +879,7 @@ public static void init_strs()
 	//mise a zero du tableau
 	int i;
 		
-	for(i = 0; i < 256;i++)
+	for(i = 0; i < Constants.NB_STRS;i++)
 	{
 		KidECook_globales.str[i].avant = i-1;
 		KidECook_globales.str[i].apres = i+1;
@@ -900,7 +900,7 @@ public static void init_strs()
 public static int get_str()
 {
 	int i;
-	if ( KidECook_globales.libre == 256) return(-1);
+	if ( KidECook_globales.libre == Constants.NB_STRS) return(-1);
 
 	i = KidECook_globales.libre;
 	int ad = KidECook_globales.str[i].apres;
@@ -1802,7 +1802,7 @@ public static void Init_graduations()
 	long i;
 	float pos=-0.3050f;
 		
-	for(i=0;i<1001;i++)
+	for(i=0;i<KidECook_globales.posgraduations.Length;i++)
 	{
 		KidECook_globales.posgraduations[i]=pos;
 		pos+=0.000641f;
@@ -3285,7 +3285,7 @@ public static void Aff_Plat()
 public static int cherche_place_saladier()
 {
 	int i=0;
-	for(;i<6;i++)
+	for(;i<KidECook_tools.placesaladiers.Length;i++)
 	{
 		if(KidECook_tools.placesaladiers[i]<0)
 		{
@@ -3349,7 +3349,7 @@ public static void liquide_saladier_off()
 
 public static void Clear_Pos_Saladiers()
 {
-	for(int i=0;i<6;i++)
+	for(int i=0;i<KidECook_tools.placesaladiers.Length;i++)
 	{
 		KidECook_tools.placesaladiers[i]=-1;
 	}
