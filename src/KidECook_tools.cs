@@ -3378,11 +3378,11 @@ public static void Make_particules_bulles(String master,String point,String part
 
 	Vector3 vec = tosend.transform.position;
 	
-	GameObject kaka = GameObject.Find(particule);
+	GameObject modele = GameObject.Find(particule);
 
 	int i=KidECook_tools.get_str();
 
-	KidECook_globales.str[ i ].obj=KidECook_tools.Clone_obj(kaka);
+	KidECook_globales.str[ i ].obj=KidECook_tools.Clone_obj(modele);
 		
 	KidECook_globales.str[ i ].commande = 31;
 	KidECook_globales.str[ i ].id = 1001;
@@ -3487,13 +3487,13 @@ public static void Make_particules(String point,String particule)
 
 	Vector3 vec = tosend.transform.position;
 	
-	GameObject kaka = GameObject.Find(particule);
+	GameObject modele = GameObject.Find(particule);
 
 	int i=KidECook_tools.get_str();
 
 	KidECook_globales.str[ i ].Name=KidECook_globales.str[ KidECook_globales.str_ingredient].Name;
 	
-	KidECook_globales.str[ i ].obj=KidECook_tools.Clone_obj(kaka);
+	KidECook_globales.str[ i ].obj=KidECook_tools.Clone_obj(modele);
 
 		
 	KidECook_globales.str[ i ].commande = 30;
