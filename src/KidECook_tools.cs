@@ -3373,10 +3373,10 @@ public static void Make_particules_bulles(String master,String point,String part
 	if((KidECook_globales.nb_particules & 1)==1)
 		KidECook_tools.Play_sfxNR("sfx_boil_pan");
 
-	GameObject pick = GameObject.Find(master);
-	UnityEngine.GameObject tosend = seldenixUtils.FindInChildren(pick, point, false);
+	GameObject obj_master = GameObject.Find(master);
+	UnityEngine.GameObject obj_point = seldenixUtils.FindInChildren(obj_master, point, false);
 
-	Vector3 vec = tosend.transform.position;
+	Vector3 vec = obj_point.transform.position;
 	
 	GameObject modele = GameObject.Find(particule);
 
@@ -3483,9 +3483,9 @@ public static void Make_particules(String point,String particule)
 
 	GameObject pick = GameObject.Find("pick");
 
-	UnityEngine.GameObject tosend = seldenixUtils.FindInChildren(pick, point, false);
+	UnityEngine.GameObject obj_point = seldenixUtils.FindInChildren(pick, point, false);
 
-	Vector3 vec = tosend.transform.position;
+	Vector3 vec = obj_point.transform.position;
 	
 	GameObject modele = GameObject.Find(particule);
 
