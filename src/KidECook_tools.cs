@@ -2637,9 +2637,9 @@ public static void Init_les_structures()
 
 	//******* 
 	i = KidECook_tools.get_str();
-	GameObject chan=GameObject.Find("ile_flottante");
-	Vector3 vec=chan.transform.localPosition;
-	KidECook_globales.str[ i ].obj=chan;
+	GameObject ile=GameObject.Find("ile_flottante");
+	Vector3 vec=ile.transform.localPosition;
+	KidECook_globales.str[ i ].obj=ile;
 	KidECook_globales.str[ i ].commande = 1;
 	KidECook_globales.str[ i ].id = 8000;
 	KidECook_globales.str[ i ].vitesse = 1 * 0.2f;
