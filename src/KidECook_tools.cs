@@ -2814,10 +2814,10 @@ public static void Clear_all_objs()
 	KidECook_globales.flag_bouton_plaque=0;
 	KidECook_globales.melange=0;
 
-	GameObject grub=GameObject.Find("pick(Clone)");
-	if(grub !=null)
+	GameObject pick_clone=GameObject.Find("pick(Clone)");
+	if(pick_clone !=null)
 	{
-		UnityEngine.Object.Destroy(grub);
+		UnityEngine.Object.Destroy(pick_clone);
 	}
 
 	// Every bowl below takes the same parked position as saladier_eau.
