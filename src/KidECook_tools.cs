@@ -3046,41 +3046,41 @@ public static void Clear_all_objs()
 public static void Re_init_emplacements()
 {
 	Vector3 vec;
-	GameObject yo;
-	yo=GameObject.Find("frigo");
+	GameObject obj;
+	obj=GameObject.Find("frigo");
 	
-	vec = yo.transform.localPosition;
+	vec = obj.transform.localPosition;
 	vec.x = -2.57f;
 	vec.y = 0.5f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 	
-	yo=GameObject.Find("four");
-	vec = yo.transform.localPosition;
+	obj=GameObject.Find("four");
+	vec = obj.transform.localPosition;
 	vec.x = 0.43f;
 	vec.y = -1.6f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 	
-	yo=GameObject.Find("placard");
-	vec = yo.transform.localPosition;
+	obj=GameObject.Find("placard");
+	vec = obj.transform.localPosition;
 	vec.x = -1.17f;
 	vec.y = 1.54f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 	
-	yo=GameObject.Find("tabledetravail");
-	vec = yo.transform.localPosition;
+	obj=GameObject.Find("tabledetravail");
+	vec = obj.transform.localPosition;
 	vec.x = 0.647f;
 	vec.y = -0.567f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 	
-	yo=GameObject.Find("casserole_contenu_top");
-	vec = yo.transform.localPosition;
+	obj=GameObject.Find("casserole_contenu_top");
+	vec = obj.transform.localPosition;
 	vec.y = -0.07f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 
-	yo=GameObject.Find("casserole_contenu_bot");
-	vec = yo.transform.localPosition;
+	obj=GameObject.Find("casserole_contenu_bot");
+	vec = obj.transform.localPosition;
 	vec.y = 0.098f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 
 	Restore_ratelier();
 }
