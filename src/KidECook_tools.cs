@@ -2005,83 +2005,83 @@ public static void Bloque_tout()
 /// </summary>
 public static void Kill_rondelles()
 {
-	GameObject fraise;
+	GameObject obj;
 	int i;
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_fraise1"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_fraise1"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_fraise2"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_fraise2"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_fraise3"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_fraise3"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_pomme"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_pomme"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_ananas"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_ananas"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_banane"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_banane"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_kiwi"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_kiwi"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 
 	//kill crepes
 	for(i=0;i<10;i++)
 	{
-		fraise=GameObject.Find("crepe"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("crepe"+i);
+		if(obj!=null)
 		{
-			Vector3 vec=fraise.transform.localPosition;
+			Vector3 vec=obj.transform.localPosition;
 			vec.x=4;
 			vec.y=4;
-			fraise.transform.localPosition=vec;
+			obj.transform.localPosition=vec;
 		}
 	}
 }
