@@ -3605,13 +3605,13 @@ public static void Next_script_index()
 public static void clear_ingredients()
 {
 	int i;
-	GameObject pick;
+	GameObject ingredient;
 	for(i=0;i<16;i++)
 	{
-		pick=GameObject.Find("ingredient"+i);
-		if(pick!=null)
+		ingredient=GameObject.Find("ingredient"+i);
+		if(ingredient!=null)
 		{
-			UnityEngine.Object.Destroy(pick);
+			UnityEngine.Object.Destroy(ingredient);
 		}
 	}
 }
