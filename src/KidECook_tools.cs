@@ -947,7 +947,7 @@ public static void delete_str( int x )
 	if (x != 0 )
 	{
 		int ad = KidECook_globales.str[x].apres;
-		int sa = ad;
+		int suivant = ad;
 		// A negative successor means x was the tail, so the tail moves back to its predecessor.
 		if ( ad < 0 )
 		{
@@ -955,15 +955,15 @@ public static void delete_str( int x )
 			KidECook_globales.derniere = ad;
 		}
 		ad = KidECook_globales.str[x].avant;
-		int sb = ad;
+		int precedent = ad;
 		i=KidECook_globales.libre;
 		ad=x;
 		KidECook_globales.libre=ad;
 		KidECook_globales.str[i].avant=ad;
 		ad=i;
 		KidECook_globales.str[x].apres=ad;
-		x=sa;
-		i=sb;
+		x=suivant;
+		i=precedent;
 		ad=x;
 		KidECook_globales.str[i].apres=ad;
 		// Only relinks the backward pointer when x had a successor.
