@@ -822,7 +822,7 @@ public static GameObject Clone_obj(String org_name,String target_name)
 	return (c);
 }
 
-public static void Cree_obj(String org_name,String target_name,String obj_name,Vector3 vec)
+public static void Cree_obj(String org_name,String target_name,String sprite_name,Vector3 vec)
 {
 
 	GameObject obj=GameObject.Find(org_name);
@@ -830,7 +830,7 @@ public static void Cree_obj(String org_name,String target_name,String obj_name,V
 	c.name=target_name;
 	c.transform.localPosition=vec;
 	tk2dSprite sprite2=c.GetComponent<tk2dSprite>();
-	sprite2.SetSprite(obj_name);
+	sprite2.SetSprite(sprite_name);
 }
 
 /// <summary>
