@@ -1612,21 +1612,21 @@ public static String Change_valeurs_string_special(String s, long val,long type=
 			str=str.Replace("%s",string.Empty);
 			break;
 		case 1:
-			float gui1=(float)val*0.33f;
+			float conv1=(float)val*0.33f;
 
-			str=s.Insert(i,gui1.ToString("G7"));
+			str=s.Insert(i,conv1.ToString("G7"));
 			str=str.Replace("%s",string.Empty);
 			break;
 		case 2:
-			float gui2=(float)val*2.11f;
+			float conv2=(float)val*2.11f;
 
-			str=s.Insert(i,gui2.ToString("G7"));
+			str=s.Insert(i,conv2.ToString("G7"));
 			str=str.Replace("%s",string.Empty);
 			break;
 		case 3:
-			float gui3=(float)val*0.03f;
+			float conv3=(float)val*0.03f;
 
-			str=s.Insert(i,gui3.ToString("G7"));
+			str=s.Insert(i,conv3.ToString("G7"));
 			str=str.Replace("%s",string.Empty);
 			break;
 		}
