@@ -25,7 +25,7 @@ public class webservice_put : MonoBehaviour
 		
 		// Only email, names, device model and OS are escaped. lang, app and version go in raw, so
 		// app and version must already be URL-safe. Gender and birthdate are always sent empty.
-		string urlBase = "https://www.dalberix.com/in-game/register-email.php?email="
+		string url = "https://www.dalberix.com/in-game/register-email.php?email="
 			+  WWW.EscapeURL(email)
 				+ "&first-name=" + WWW.EscapeURL(firstName)
 				+ "&last-name=" +WWW.EscapeURL(lastName)
@@ -37,9 +37,9 @@ public class webservice_put : MonoBehaviour
 				+  "&gender="+gend
 				+  "&birthdate="+bd;
 		
-		Debug.Log(urlBase);
-		s_mailURL = urlBase;
-		var www = new WWW(urlBase);
+		Debug.Log(url);
+		s_mailURL = url;
+		var www = new WWW(url);
 		
 		yield return www;
 		
