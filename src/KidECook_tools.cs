@@ -810,29 +810,27 @@ public static void Change_Texte_Texte(String name, string text)
 public static GameObject Clone_obj(GameObject obj)
 {
 
-	GameObject c = (GameObject)UnityEngine.Object.Instantiate(obj);
-
-	return (c);
+	return UnityEngine.Object.Instantiate(obj);
 }
 
 public static GameObject Clone_obj(String org_name,String target_name)
 {
 	GameObject obj=GameObject.Find(org_name);
-	GameObject c = (GameObject)UnityEngine.Object.Instantiate(obj);
+	GameObject c = UnityEngine.Object.Instantiate(obj);
 	c.name=target_name;
 
 	return (c);
 }
 
-public static void Cree_obj(String org_name,String target_name,String obj_name,Vector3 vec)
+public static void Cree_obj(String org_name,String target_name,String sprite_name,Vector3 vec)
 {
 
 	GameObject obj=GameObject.Find(org_name);
-	GameObject c = (GameObject)UnityEngine.Object.Instantiate(obj);
+	GameObject c = UnityEngine.Object.Instantiate(obj);
 	c.name=target_name;
 	c.transform.localPosition=vec;
 	tk2dSprite sprite2=c.GetComponent<tk2dSprite>();
-	sprite2.SetSprite(obj_name);
+	sprite2.SetSprite(sprite_name);
 }
 
 /// <summary>
@@ -881,7 +879,7 @@ public static void init_strs()
 	//mise a zero du tableau
 	int i;
 		
-	for(i = 0; i < 256;i++)
+	for(i = 0; i < Constants.NB_STRS;i++)
 	{
 		KidECook_globales.str[i].avant = i-1;
 		KidECook_globales.str[i].apres = i+1;
@@ -902,7 +900,7 @@ public static void init_strs()
 public static int get_str()
 {
 	int i;
-	if ( KidECook_globales.libre == 256) return(-1);
+	if ( KidECook_globales.libre == Constants.NB_STRS) return(-1);
 
 	i = KidECook_globales.libre;
 	int ad = KidECook_globales.str[i].apres;
@@ -949,7 +947,7 @@ public static void delete_str( int x )
 	if (x != 0 )
 	{
 		int ad = KidECook_globales.str[x].apres;
-		int sa = ad;
+		int suivant = ad;
 		// A negative successor means x was the tail, so the tail moves back to its predecessor.
 		if ( ad < 0 )
 		{
@@ -957,15 +955,15 @@ public static void delete_str( int x )
 			KidECook_globales.derniere = ad;
 		}
 		ad = KidECook_globales.str[x].avant;
-		int sb = ad;
+		int precedent = ad;
 		i=KidECook_globales.libre;
 		ad=x;
 		KidECook_globales.libre=ad;
 		KidECook_globales.str[i].avant=ad;
 		ad=i;
 		KidECook_globales.str[x].apres=ad;
-		x=sa;
-		i=sb;
+		x=suivant;
+		i=precedent;
 		ad=x;
 		KidECook_globales.str[i].apres=ad;
 		// Only relinks the backward pointer when x had a successor.
@@ -1614,21 +1612,21 @@ public static String Change_valeurs_string_special(String s, long val,long type=
 			str=str.Replace("%s",string.Empty);
 			break;
 		case 1:
-			float gui1=(float)val*0.33f;
+			float conv1=(float)val*0.33f;
 
-			str=s.Insert(i,gui1.ToString("G7"));
+			str=s.Insert(i,conv1.ToString("G7"));
 			str=str.Replace("%s",string.Empty);
 			break;
 		case 2:
-			float gui2=(float)val*2.11f;
+			float conv2=(float)val*2.11f;
 
-			str=s.Insert(i,gui2.ToString("G7"));
+			str=s.Insert(i,conv2.ToString("G7"));
 			str=str.Replace("%s",string.Empty);
 			break;
 		case 3:
-			float gui3=(float)val*0.03f;
+			float conv3=(float)val*0.03f;
 
-			str=s.Insert(i,gui3.ToString("G7"));
+			str=s.Insert(i,conv3.ToString("G7"));
 			str=str.Replace("%s",string.Empty);
 			break;
 		}
@@ -1804,7 +1802,7 @@ public static void Init_graduations()
 	long i;
 	float pos=-0.3050f;
 		
-	for(i=0;i<1001;i++)
+	for(i=0;i<KidECook_globales.posgraduations.Length;i++)
 	{
 		KidECook_globales.posgraduations[i]=pos;
 		pos+=0.000641f;
@@ -2007,83 +2005,83 @@ public static void Bloque_tout()
 /// </summary>
 public static void Kill_rondelles()
 {
-	GameObject fraise;
+	GameObject obj;
 	int i;
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_fraise1"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_fraise1"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_fraise2"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_fraise2"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_fraise3"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_fraise3"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_pomme"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_pomme"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_ananas"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_ananas"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_banane"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_banane"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 	for(i=0;i<40;i++)
 	{
-		fraise=GameObject.Find("rondelle_kiwi"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("rondelle_kiwi"+i);
+		if(obj!=null)
 		{
-			UnityEngine.Object.Destroy(fraise);
+			UnityEngine.Object.Destroy(obj);
 		}
 	}
 
 	//kill crepes
 	for(i=0;i<10;i++)
 	{
-		fraise=GameObject.Find("crepe"+i);
-		if(fraise!=null)
+		obj=GameObject.Find("crepe"+i);
+		if(obj!=null)
 		{
-			Vector3 vec=fraise.transform.localPosition;
+			Vector3 vec=obj.transform.localPosition;
 			vec.x=4;
 			vec.y=4;
-			fraise.transform.localPosition=vec;
+			obj.transform.localPosition=vec;
 		}
 	}
 }
@@ -2639,9 +2637,9 @@ public static void Init_les_structures()
 
 	//******* 
 	i = KidECook_tools.get_str();
-	GameObject chan=GameObject.Find("ile_flottante");
-	Vector3 vec=chan.transform.localPosition;
-	KidECook_globales.str[ i ].obj=chan;
+	GameObject ile=GameObject.Find("ile_flottante");
+	Vector3 vec=ile.transform.localPosition;
+	KidECook_globales.str[ i ].obj=ile;
 	KidECook_globales.str[ i ].commande = 1;
 	KidECook_globales.str[ i ].id = 8000;
 	KidECook_globales.str[ i ].vitesse = 1 * 0.2f;
@@ -2816,10 +2814,10 @@ public static void Clear_all_objs()
 	KidECook_globales.flag_bouton_plaque=0;
 	KidECook_globales.melange=0;
 
-	GameObject grub=GameObject.Find("pick(Clone)");
-	if(grub !=null)
+	GameObject pick_clone=GameObject.Find("pick(Clone)");
+	if(pick_clone !=null)
 	{
-		UnityEngine.Object.Destroy(grub);
+		UnityEngine.Object.Destroy(pick_clone);
 	}
 
 	// Every bowl below takes the same parked position as saladier_eau.
@@ -3048,41 +3046,41 @@ public static void Clear_all_objs()
 public static void Re_init_emplacements()
 {
 	Vector3 vec;
-	GameObject yo;
-	yo=GameObject.Find("frigo");
+	GameObject obj;
+	obj=GameObject.Find("frigo");
 	
-	vec = yo.transform.localPosition;
+	vec = obj.transform.localPosition;
 	vec.x = -2.57f;
 	vec.y = 0.5f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 	
-	yo=GameObject.Find("four");
-	vec = yo.transform.localPosition;
+	obj=GameObject.Find("four");
+	vec = obj.transform.localPosition;
 	vec.x = 0.43f;
 	vec.y = -1.6f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 	
-	yo=GameObject.Find("placard");
-	vec = yo.transform.localPosition;
+	obj=GameObject.Find("placard");
+	vec = obj.transform.localPosition;
 	vec.x = -1.17f;
 	vec.y = 1.54f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 	
-	yo=GameObject.Find("tabledetravail");
-	vec = yo.transform.localPosition;
+	obj=GameObject.Find("tabledetravail");
+	vec = obj.transform.localPosition;
 	vec.x = 0.647f;
 	vec.y = -0.567f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 	
-	yo=GameObject.Find("casserole_contenu_top");
-	vec = yo.transform.localPosition;
+	obj=GameObject.Find("casserole_contenu_top");
+	vec = obj.transform.localPosition;
 	vec.y = -0.07f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 
-	yo=GameObject.Find("casserole_contenu_bot");
-	vec = yo.transform.localPosition;
+	obj=GameObject.Find("casserole_contenu_bot");
+	vec = obj.transform.localPosition;
 	vec.y = 0.098f;
-	yo.transform.localPosition = vec;
+	obj.transform.localPosition = vec;
 
 	Restore_ratelier();
 }
@@ -3287,7 +3285,7 @@ public static void Aff_Plat()
 public static int cherche_place_saladier()
 {
 	int i=0;
-	for(;i<6;i++)
+	for(;i<KidECook_tools.placesaladiers.Length;i++)
 	{
 		if(KidECook_tools.placesaladiers[i]<0)
 		{
@@ -3351,7 +3349,7 @@ public static void liquide_saladier_off()
 
 public static void Clear_Pos_Saladiers()
 {
-	for(int i=0;i<6;i++)
+	for(int i=0;i<KidECook_tools.placesaladiers.Length;i++)
 	{
 		KidECook_tools.placesaladiers[i]=-1;
 	}
@@ -3375,16 +3373,16 @@ public static void Make_particules_bulles(String master,String point,String part
 	if((KidECook_globales.nb_particules & 1)==1)
 		KidECook_tools.Play_sfxNR("sfx_boil_pan");
 
-	GameObject pick = GameObject.Find(master);
-	UnityEngine.GameObject tosend = seldenixUtils.FindInChildren(pick, point, false);
+	GameObject obj_master = GameObject.Find(master);
+	UnityEngine.GameObject obj_point = seldenixUtils.FindInChildren(obj_master, point, false);
 
-	Vector3 vec = tosend.transform.position;
+	Vector3 vec = obj_point.transform.position;
 	
-	GameObject kaka = GameObject.Find(particule);
+	GameObject modele = GameObject.Find(particule);
 
 	int i=KidECook_tools.get_str();
 
-	KidECook_globales.str[ i ].obj=KidECook_tools.Clone_obj(kaka);
+	KidECook_globales.str[ i ].obj=KidECook_tools.Clone_obj(modele);
 		
 	KidECook_globales.str[ i ].commande = 31;
 	KidECook_globales.str[ i ].id = 1001;
@@ -3485,17 +3483,17 @@ public static void Make_particules(String point,String particule)
 
 	GameObject pick = GameObject.Find("pick");
 
-	UnityEngine.GameObject tosend = seldenixUtils.FindInChildren(pick, point, false);
+	UnityEngine.GameObject obj_point = seldenixUtils.FindInChildren(pick, point, false);
 
-	Vector3 vec = tosend.transform.position;
+	Vector3 vec = obj_point.transform.position;
 	
-	GameObject kaka = GameObject.Find(particule);
+	GameObject modele = GameObject.Find(particule);
 
 	int i=KidECook_tools.get_str();
 
 	KidECook_globales.str[ i ].Name=KidECook_globales.str[ KidECook_globales.str_ingredient].Name;
 	
-	KidECook_globales.str[ i ].obj=KidECook_tools.Clone_obj(kaka);
+	KidECook_globales.str[ i ].obj=KidECook_tools.Clone_obj(modele);
 
 		
 	KidECook_globales.str[ i ].commande = 30;
@@ -3607,13 +3605,13 @@ public static void Next_script_index()
 public static void clear_ingredients()
 {
 	int i;
-	GameObject pick;
+	GameObject ingredient;
 	for(i=0;i<16;i++)
 	{
-		pick=GameObject.Find("ingredient"+i);
-		if(pick!=null)
+		ingredient=GameObject.Find("ingredient"+i);
+		if(ingredient!=null)
 		{
-			UnityEngine.Object.Destroy(pick);
+			UnityEngine.Object.Destroy(ingredient);
 		}
 	}
 }
