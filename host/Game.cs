@@ -17,7 +17,7 @@ namespace KidECookHost
 		public static string ScenesFolder = Path.Combine(AppContext.BaseDirectory, "scenes");
 		const int MaxFrames = 600, QuietFrames = 10;
 
-		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 		readonly List<string> lines = new List<string>();
 		public Action<string> Echo;
 
