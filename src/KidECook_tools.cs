@@ -619,7 +619,7 @@ public static IEnumerator MoveSpriteXYN( string name, float targetx,float target
 	newPos.y=targety;
 	newPos.z = obj.transform.localPosition.z;
 		
-	vit=32f;
+	vit=Constants.VITESSE;
 		
 	// Exact float equality ends the loop. SmoothDamp with a small smooth time settles onto the
 	// target, but if the target cannot be reached exactly the coroutine keeps running.
@@ -646,7 +646,7 @@ public static IEnumerator MoveSprite( string name, float targetx,float targety)
 	newPos.y=targety;
 	newPos.z = obj.transform.localPosition.z;
 		
-	vit=32f;
+	vit=Constants.VITESSE;
 		
 	while (obj.transform.localPosition.x != newPos.x || obj.transform.localPosition.y != newPos.y)
 	{
@@ -679,7 +679,7 @@ public static IEnumerator MoveSpriteXY( string name, float targetx,float targety
 		KidECook_Helper.SetVisible(obj, false);
 	}
 
-	vit=32f;
+	vit=Constants.VITESSE;
 	            
 	while (obj.transform.localPosition.x != newPos.x || obj.transform.localPosition.y != newPos.y)
 	{
@@ -712,7 +712,7 @@ public static IEnumerator MoveSpriteXY_obj( GameObject obj, float targetx,float 
 		KidECook_Helper.SetVisible(obj, false);
 	}
 
-	vit=32f;
+	vit=Constants.VITESSE;
 	            
 	while (obj.transform.localPosition.x != newPos.x || obj.transform.localPosition.y != newPos.y)
 	{
@@ -853,7 +853,7 @@ private IEnumerator MoveSpriteXY2( string name, float targetx,float targety,floa
 		KidECook_Helper.SetVisible(obj, false);
 	}
 
-	vit=32f;
+	vit=Constants.VITESSE;
 
 	while (obj.transform.localPosition.x != newPos.x || obj.transform.localPosition.y != newPos.y)
 	{
