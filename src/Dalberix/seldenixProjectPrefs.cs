@@ -60,7 +60,8 @@ namespace Dalberix {
 		}
 		
 		static T LoadResource<T>(string path) where T : Object {
-			return Resources.Load<T>(path);
+			T res = Resources.Load<T>(path);
+			return res;
 		}
 
 		static void LoadFile() {
